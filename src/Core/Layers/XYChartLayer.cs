@@ -1,0 +1,167 @@
+using System.Resources;
+using Infragistics.UltraChart.Data;
+using Infragistics.UltraChart.Resources;
+using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Serializations;
+using Infragistics.UltraChart.Shared.Styles;
+using Infragistics.UltraChart.Core.Primitives;
+
+
+namespace Infragistics.UltraChart.Core.Layers
+{
+	/// <summary>
+	/// Validates and maps the X/Y(/Z) column indexes for scatter and bubble charts.
+	/// </summary>
+	public class XYChartLayer : ChartLayer
+	{
+		#region Constructor(s)
+
+		public XYChartLayer( IChartComponent component, ChartCore core ) : base( component, core )
+		{
+		}
+		#endregion
+
+
+		/// <summary>
+		/// Validates whether the data is valid for the chart
+		/// </summary>
+		protected override void ValidateDataForChart()
+		{
+			base.ValidateDataForChart();
+			int type, type2, type3;
+			int numOfColumns = data.GetColumnCount();
+
+			IChartDataFilter dataFilter = data as IChartDataFilter;
+			ScatterChartAppearance scatterChartAppearance = GetAppearance() as ScatterChartAppearance;
+			BubbleChartAppearance bubbleChartAppearance = GetAppearance() as BubbleChartAppearance;
+			
+			if ( dataFilter != null )
+			{
+				if (scatterChartAppearance != null)
+				{
+					type = dataFilter.GetFilteredColumnNumber(scatterChartAppearance.ColumnX);				
+					type2 = dataFilter.GetFilteredColumnNumber(scatterChartAppearance.ColumnY);				
+					// Scatter charts have no Z column. 0 keeps the shared range check below from
+					// failing for it.
+					type3 = 0;
+				}
+				else if (bubbleChartAppearance != null)
+				{			
+					type = dataFilter.GetFilteredColumnNumber(bubbleChartAppearance.ColumnX);				
+					type2 = dataFilter.GetFilteredColumnNumber(bubbleChartAppearance.ColumnY);				
+					type3 = dataFilter.GetFilteredColumnNumber(bubbleChartAppearance.ColumnZ);				
+				}
+				else
+					return;
+
+				// An index of -1 or one beyond the filtered column count means a configured column
+				// was filtered away or does not exist.
+				if (type >= numOfColumns || type2 >= numOfColumns || type3 >= numOfColumns || 
+					type == -1 || type2 == -1 || type3 == -1)
+				{
+					dataIsValid = false;
+					return;
+				}
+			}
+			else
+			{
+				if (scatterChartAppearance != null)
+				{
+					// The numeric check uses row 0 only.
+					if (data.IsColumnNumeric(0, scatterChartAppearance.ColumnX) && data.IsColumnNumeric(0, scatterChartAppearance.ColumnY))
+						dataIsValid = true;
+					else
+						dataIsValid = false;
+					return;
+				}
+				else if (bubbleChartAppearance != null)
+				{
+					int count = 0;
+					// A bubble chart is valid only if it has at least one row and at least three
+					// numeric columns, whichever columns they are.
+					dataIsValid = false;
+					if (data.GetRowCount() > 0)
+					{
+						int columnCount = data.GetColumnCount();
+						for (int i = 0; i < columnCount; i++)
+						{
+							if (data.IsColumnNumeric(i))
+							{
+								count++;
+								if (count == 3)
+								{
+									dataIsValid = true;
+									return;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Sets up the data filter.
+		/// </summary>
+		public override void SetupDataFilter()
+		{
+			base.SetupDataFilter();
+			if (data is IChartDataFilter)
+			{
+				ScatterChartAppearance scatterChartAppearance = GetAppearance() as ScatterChartAppearance;
+				BubbleChartAppearance bubbleChartAppearance = GetAppearance() as BubbleChartAppearance;
+
+				int type, type2, type3;
+				if (scatterChartAppearance != null)
+				{
+					type = scatterChartAppearance.ColumnX;				
+					type2 = scatterChartAppearance.ColumnY;				
+					// -1 marks the missing Z column for scatter charts.
+					type3 = -1;
+				}
+				else if (bubbleChartAppearance != null)
+				{			
+					type = bubbleChartAppearance.ColumnX;				
+					type2 = bubbleChartAppearance.ColumnY;				
+					type3 = bubbleChartAppearance.ColumnZ;				
+				}
+				else
+					return;
+
+				IChartDataFilter p = (IChartDataFilter)data;
+				// When rows and columns are swapped, the configured indexes refer to rows of the
+				// real data.
+				if (p.GetSwapRowsAndColumns())
+				{
+					if (!p.IsColumnIncluded(type))
+						type = p.GetRealRowNumber(type);
+					if (!p.IsColumnIncluded(type2))
+						type2 = p.GetRealRowNumber(type2);
+					if (!p.IsColumnIncluded(type3))
+						type3 = p.GetRealRowNumber(type3);
+				}
+				else
+				{
+					if (!p.IsColumnIncluded(type))
+						type = p.GetRealColumnNumber(type);
+					if (!p.IsColumnIncluded(type2))
+						type2 = p.GetRealColumnNumber(type2);
+					if (!p.IsColumnIncluded(type3))
+						type3 = p.GetRealColumnNumber(type3);
+				}
+				if (scatterChartAppearance != null)
+				{
+					// Scatter writes the backing fields, while bubble goes through the properties.
+					scatterChartAppearance.columnXVar = type;
+					scatterChartAppearance.columnYVar = type2;
+				}
+				else if (bubbleChartAppearance != null)
+				{
+					bubbleChartAppearance.ColumnX = type;
+					bubbleChartAppearance.ColumnY = type2;
+					bubbleChartAppearance.ColumnZ = type3;
+				}
+			}
+		}
+	}
+}
