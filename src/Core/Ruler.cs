@@ -1067,15 +1067,15 @@ namespace Infragistics.UltraChart.Core
 			}
 			if ( input is long )
 			{
-				retVal = (long)d_i;
+				retVal = (long)input;
 			}
 			if ( input is int )
 			{
-				retVal = (int)d_i;
+				retVal = (int)input;
 			}
 			if ( input is double )
 			{
-				retVal = (long)((double)d_i);
+				retVal = (long)((double)input);
 			}
 
 			return retVal;
