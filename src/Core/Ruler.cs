@@ -525,6 +525,7 @@ namespace Infragistics.UltraChart.Core
 			{
 				m_Minimum = value;
 				CorrectLogRanges();
+				CorrectWindowMinMax();
 			}
 		}
 
@@ -541,6 +542,7 @@ namespace Infragistics.UltraChart.Core
 			{
 				m_Maximum = value;
 				CorrectLogRanges();
+				CorrectWindowMinMax();
 			}
 		}
 

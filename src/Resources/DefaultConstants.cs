@@ -301,5 +301,43 @@ namespace Infragistics.UltraChart.Resources
 		public const bool D_RadarMidPoints = false;
 
 		#endregion Radar chart
+
+		#region Styles
+
+		// Declared after the scalars above, which LabelStyle and LineStyle read while they are built.
+
+		/// <summary>Default label style of the X axis.</summary>
+		public static readonly LabelStyle D_AxisXLabelStyle = AxisLabelStyle(StringAlignment.Center, StringAlignment.Near);
+		/// <summary>Default label style of the X2 axis.</summary>
+		public static readonly LabelStyle D_AxisX2LabelStyle = AxisLabelStyle(StringAlignment.Center, StringAlignment.Far);
+		/// <summary>Default label style of the Y axis.</summary>
+		public static readonly LabelStyle D_AxisYLabelStyle = AxisLabelStyle(StringAlignment.Far, StringAlignment.Center);
+		/// <summary>Default label style of the Y2 axis.</summary>
+		public static readonly LabelStyle D_AxisY2LabelStyle = AxisLabelStyle(StringAlignment.Near, StringAlignment.Center);
+		/// <summary>Default label style of the Z axis.</summary>
+		public static readonly LabelStyle D_AxisZLabelStyle = AxisLabelStyle(StringAlignment.Center, StringAlignment.Center);
+		/// <summary>Default group label style of the X axis.</summary>
+		public static readonly LabelStyle D_AxisXGroupLabelStyle = AxisLabelStyle(StringAlignment.Center, StringAlignment.Near);
+		/// <summary>Default group label style of the X2 axis.</summary>
+		public static readonly LabelStyle D_AxisX2GroupLabelStyle = AxisLabelStyle(StringAlignment.Center, StringAlignment.Far);
+		/// <summary>Default group label style of the Y axis.</summary>
+		public static readonly LabelStyle D_AxisYGroupLabelStyle = AxisLabelStyle(StringAlignment.Far, StringAlignment.Center);
+		/// <summary>Default group label style of the Y2 axis.</summary>
+		public static readonly LabelStyle D_AxisY2GroupLabelStyle = AxisLabelStyle(StringAlignment.Near, StringAlignment.Center);
+		/// <summary>Default group label style of the Z axis.</summary>
+		public static readonly LabelStyle D_AxisZGroupLabelStyle = AxisLabelStyle(StringAlignment.Center, StringAlignment.Center);
+		/// <summary>Default style of the Gantt chart's owner labels.</summary>
+		public static readonly LabelStyle D_GanttChartOwnersLabelStyle = new LabelStyle(D_TextFont, D_TextColor, D_TextWrapText, D_TextClipText, D_TextFontSizeBestFit, StringAlignment.Near, StringAlignment.Center, TextOrientation.Horizontal);
+		/// <summary>Default style of axis lines; the same draw style as radar data lines.</summary>
+		public static readonly LineStyle D_AxisLineStyle = new LineStyle(D_LineStartStyle, D_LineEndStyle, D_RadarDataLineStyle);
+		/// <summary>Default legend margins.</summary>
+		public static readonly Margins D_LegendMargins = new Margins(5, 5, 5, 5);
+
+		private static LabelStyle AxisLabelStyle(StringAlignment horizontal, StringAlignment vertical)
+		{
+			return new LabelStyle(D_AxisLabelFont, D_TitleFontColor, false, true, false, horizontal, vertical, TextOrientation.Horizontal);
+		}
+
+		#endregion Styles
 	}
 }

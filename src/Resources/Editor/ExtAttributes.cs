@@ -2,7 +2,6 @@
 
 using System;
 using System.ComponentModel;
-using Infragistics.Shared;
 using Infragistics.UltraChart.Shared.Styles;
 
 #endregion //Using directives

@@ -1,0 +1,24 @@
+using System;
+using System.Drawing;
+
+namespace Infragistics.UltraChart.Core
+{
+	/// <summary>
+	/// Small colour helpers.
+	/// </summary>
+	public sealed class MiscFunctions
+	{
+		private MiscFunctions()
+		{
+		}
+
+		/// <summary>
+		/// The colour with each channel lowered by the fraction (0 keeps it, 1 gives black); alpha stays.
+		/// </summary>
+		public static Color DarkenColor(Color color, double fraction)
+		{
+			double keep = 1.0 - Math.Max(0.0, Math.Min(1.0, fraction));
+			return Color.FromArgb(color.A, (int)(color.R * keep), (int)(color.G * keep), (int)(color.B * keep));
+		}
+	}
+}

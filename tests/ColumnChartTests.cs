@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+
+using Example;
+using Infragistics.UltraChart.Core;
+using Infragistics.UltraChart.Core.Primitives;
+using Infragistics.UltraChart.Core.Util;
+using Infragistics.UltraChart.Resources;
+using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Styles;
+using Xunit;
+
+namespace Chart.Tests
+{
+	public class ColumnChartTests
+	{
+		internal static readonly Rectangle Bounds = new Rectangle(0, 0, 400, 300);
+
+		internal static ChartControl Chart(ChartType type, object data)
+		{
+			ChartControl chart = new ChartControl();
+			chart.ChartType = type;
+			chart.Data.DataSource = data;
+			return chart;
+		}
+
+		internal static List<T> Drawn<T>(ChartControl chart) where T : Primitive
+		{
+			return chart.Core.CreateSceneGraph(Bounds).OfType<T>().ToList();
+		}
+
+		[Fact]
+		public void ColumnChartDrawsOneColumnPerCellClusteredByRowWithSpacing()
+		{
+			ChartControl chart = Chart(ChartType.ColumnChart, new double[,] { { 1, 4 }, { 2, -3 } });
+			chart.ColumnChart.ColumnSpacing = 1;
+			chart.ColumnChart.SeriesSpacing = 2;
+			List<Box> boxes = Drawn<Box>(chart);
+
+			Assert.Equal(4, boxes.Count);
+			// 4 columns + 1 column gap per row + 2 series gaps = 8 slots of equal width
+			int slot = boxes[0].rect.Width;
+			Assert.Equal(new[] { 0, 2, 5, 7 }, boxes.Select(b => (int)Math.Round((b.rect.X - boxes[0].rect.X) / (double)slot)).ToArray());
+			Assert.True(boxes[1].rect.Height > boxes[0].rect.Height);
+			// the negative value hangs below the zero line where the others stand on it
+			Assert.Equal(boxes[0].rect.Bottom, boxes[3].rect.Top);
+			Assert.Equal(boxes[0].PE.Fill, boxes[1].PE.Fill);
+			Assert.NotEqual(boxes[0].PE.Fill, boxes[2].PE.Fill);
+		}
+
+		[Fact]
+		public void StackColumnChartStacksEachRowAndRejectsMixedSigns()
+		{
+			List<Box> boxes = Drawn<Box>(Chart(ChartType.StackColumnChart, new double[,] { { 1, 2 }, { 3, 1 } }));
+			Assert.Equal(4, boxes.Count);
+			Assert.Equal(boxes[0].rect.X, boxes[1].rect.X);
+			Assert.Equal(boxes[0].rect.Top, boxes[1].rect.Bottom);
+			Assert.NotEqual(boxes[0].rect.X, boxes[2].rect.X);
+
+			ChartControl mixed = Chart(ChartType.StackColumnChart, new double[,] { { 1, -2 }, { 3, 1 } });
+			SceneGraph scene = mixed.Core.CreateSceneGraph(Bounds);
+			Assert.Single(scene.OfType<Text>());
+			Assert.Empty(scene.OfType<Box>());
+		}
+
+		[Fact]
+		public void UseMinMaxDrawsOnlyValuesInRange()
+		{
+			ChartControl chart = Chart(ChartType.ColumnChart, new double[,] { { 1, 5, 9 } });
+			chart.Data.MinValue = 2;
+			chart.Data.MaxValue = 8;
+			chart.Data.UseMinMax = true;
+			Assert.Equal(new object[] { 5.0 }, Drawn<Box>(chart).Select(b => b.Value).ToArray());
+		}
+
+		[Fact]
+		public void ChartTextPutsALabelOnEachMatchingColumn()
+		{
+			ChartControl chart = Chart(ChartType.ColumnChart, new double[,] { { 1, 2 }, { 3, 4 } });
+			ChartTextAppearance text = new ChartTextAppearance();
+			text.Row = 1;
+			chart.ColumnChart.ChartText.Add(text);
+			Assert.Equal(2, Drawn<Text>(chart).Count);
+
+			System.Collections.Hashtable env = new System.Collections.Hashtable();
+			env[DefaultConstants.ENV_DATA_VALUE] = 2.5;
+			Assert.Equal("v=2.50 (2.5)", LabelFormatter.replaceKeywords(env, "v=<" + DefaultConstants.ENV_DATA_VALUE + ":0.00> (<" + DefaultConstants.ENV_DATA_VALUE + ">)"));
+		}
+
+		[Fact]
+		public void ExampleDrawsAChartFromACsvFileToAPng()
+		{
+			string csv = Path.GetTempFileName() + ".csv", png = Path.GetTempFileName() + ".png";
+			File.WriteAllText(csv, "Q1,Q2\n3,4\n5,6\n");
+			Assert.Equal(0, Program.Main(new[] { "ColumnChart", csv, "--png", png }));
+			using (Bitmap image = new Bitmap(png))
+			{
+				Assert.Equal(800, image.Width);
+				Color fill = Chart(ChartType.ColumnChart, new double[,] { { 1 } }).Core.ColorModel.getFillColor(0, 0, 0);
+				bool found = false;
+				for (int x = 0; x < image.Width && !found; x += 4)
+					for (int y = 0; y < image.Height && !found; y += 4)
+						found = image.GetPixel(x, y).ToArgb() == fill.ToArgb();
+				Assert.True(found);
+			}
+		}
+	}
+}
