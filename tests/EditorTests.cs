@@ -1,0 +1,248 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+
+using Example;
+using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Resources.Editor;
+using Infragistics.UltraChart.Shared.Styles;
+using Xunit;
+
+namespace Chart.Tests
+{
+	/// <summary>
+	/// Stands in for the property grid: the context, the service provider and the editor service;
+	/// User plays the user's part while a drop-down or dialog is open.
+	/// </summary>
+	internal class GridHost : ITypeDescriptorContext, IWindowsFormsEditorService
+	{
+		public object Instance { get; set; }
+		public PropertyDescriptor PropertyDescriptor { get; set; }
+		public IContainer Container { get { return null; } }
+		public Action<Control> User;
+		public int Changes, Closes;
+		public DialogResult Result;
+
+		public GridHost(object instance, string property)
+		{
+			Instance = instance;
+			PropertyDescriptor = TypeDescriptor.GetProperties(instance)[property];
+		}
+
+		public object Edit(object value)
+		{
+			UITypeEditor editor = (UITypeEditor)PropertyDescriptor.GetEditor(typeof(UITypeEditor));
+			return editor.EditValue(this, this, value);
+		}
+
+		public bool OnComponentChanging() { return true; }
+		public void OnComponentChanged() { Changes++; }
+		public object GetService(Type type) { return type == typeof(IWindowsFormsEditorService) ? this : null; }
+		public void CloseDropDown() { Closes++; }
+		public void DropDownControl(Control control) { User(control); }
+
+		public DialogResult ShowDialog(Form form)
+		{
+			form.Shown += delegate { User(form); if (form.Visible) form.Close(); };
+			Result = form.ShowDialog();
+			return Result;
+		}
+
+		/// <summary>
+		/// Presses a key in the control the way the message loop hands a dialog key to it.
+		/// </summary>
+		public static void Key(Control control, Keys key)
+		{
+			typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { key });
+		}
+
+		public static T Find<T>(Control parent, string name = null) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (c is T && (name == null || c.Name == name)) return (T)c;
+				T inner = Find<T>(c, name);
+				if (inner != null) return inner;
+			}
+			return null;
+		}
+	}
+
+	public class EditorTests
+	{
+		/// <summary>
+		/// Selects the list item showing the text and presses Enter, or Escape when text is null.
+		/// </summary>
+		private static Action<Control> PickFromList(string text)
+		{
+			return c =>
+			{
+				ListBox list = GridHost.Find<ListBox>(c);
+				if (text == null) { list.SelectedIndex = 0; GridHost.Key(c, Keys.Escape); return; }
+				list.SelectedIndex = list.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(text);
+				GridHost.Key(c, Keys.Enter);
+			};
+		}
+
+		[Fact]
+		public void ChartTypeEditorOnTheExampleControlPicksATypeAndEscapeKeepsTheOld()
+		{
+			ChartControl chart = new ChartControl();
+			GridHost host = new GridHost(chart, "ChartType");
+			Assert.Equal(UITypeEditorEditStyle.DropDown, ((UITypeEditor)host.PropertyDescriptor.GetEditor(typeof(UITypeEditor))).GetEditStyle(host));
+
+			host.User = c =>
+			{
+				Assert.IsType<ChartTypeCtrl>(c);
+				Assert.Equal(ChartType.ColumnChart, GridHost.Find<ListBox>(c).SelectedItem);
+				PickFromList("StackColumnChart")(c);
+			};
+			Assert.Equal(ChartType.StackColumnChart, host.Edit(ChartType.ColumnChart));
+			Assert.Equal(1, host.Changes);
+			Assert.Equal(1, host.Closes);
+
+			host.User = PickFromList(null);
+			Assert.Equal(ChartType.LineChart, host.Edit(ChartType.LineChart));
+			Assert.Equal(1, host.Changes);
+			Assert.Equal(2, host.Closes);
+		}
+
+		[Fact]
+		public void PaintElementListEditorsReturnThePickedValue()
+		{
+			PaintElement pe = new PaintElement();
+			var cases = new (string property, object old, string pick, object picked)[]
+			{
+				("Texture", TexturePresets.LightGrain, "CustomImage", TexturePresets.CustomImage),
+				("Hatch", FillHatchStyle.None, "None", FillHatchStyle.None),
+				("FillGradientStyle", GradientStyle.None, "Circular", GradientStyle.Circular),
+				("FillOpacity", (byte)255, "128", (byte)128),
+				("StrokeWidth", 1, "4", 4),
+			};
+			foreach (var t in cases)
+			{
+				GridHost host = new GridHost(pe, t.property);
+				host.User = c =>
+				{
+					c.CreateControl();
+					using (Bitmap bitmap = new Bitmap(c.Width, c.Height)) c.DrawToBitmap(bitmap, c.ClientRectangle);
+					PickFromList(t.pick)(c);
+				};
+				Assert.Equal(t.picked, host.Edit(t.old));
+				host.User = PickFromList(null);
+				Assert.Equal(t.old, host.Edit(t.old));
+			}
+		}
+
+		[Fact]
+		public void LineEditorsListTheirEnumValues()
+		{
+			foreach (UITypeEditor editor in new UITypeEditor[] { new LineCapStyleEditor(), new LineStyleEditor() })
+			{
+				GridHost host = new GridHost(new PaintElement(), "StrokeWidth");
+				object old = editor is LineCapStyleEditor ? (object)LineCapStyle.NoAnchor : LineDrawStyle.Solid;
+				object pick = editor is LineCapStyleEditor ? (object)LineCapStyle.ArrowAnchor : LineDrawStyle.Solid;
+				host.User = c =>
+				{
+					Assert.Equal(Enum.GetValues(old.GetType()).Cast<object>(), GridHost.Find<ListBox>(c).Items.Cast<object>());
+					PickFromList(pick.ToString())(c);
+				};
+				Assert.Equal(pick, editor.EditValue(host, host, old));
+			}
+		}
+
+		[Fact]
+		public void ShadowControlTurnsTheAngleByKeysAndByClick()
+		{
+			GridHost host = new GridHost(new PaintElement(), "StrokeWidth");
+			ShadowControlEditor editor = new ShadowControlEditor();
+			host.User = c => { GridHost.Key(c, Keys.Left); GridHost.Key(c, Keys.Left); GridHost.Key(c, Keys.Enter); };
+			Assert.Equal(60, editor.EditValue(host, host, 30));
+			host.User = c => { GridHost.Key(c, Keys.Right); GridHost.Key(c, Keys.Escape); };
+			Assert.Equal(30, editor.EditValue(host, host, 30));
+			// a click straight above the centre is 90 degrees, left of it 180, below -90
+			foreach (var (x, y, angle) in new[] { (70, 5, 90), (2, 71, 180), (70, 138, -90) })
+			{
+				host.User = c => typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+				Assert.Equal(angle, editor.EditValue(host, host, 0));
+			}
+		}
+
+		[Fact]
+		public void ContentAlignmentAxesAndEventEditorsReturnTheirValues()
+		{
+			GridHost host = new GridHost(new PaintElement(), "StrokeWidth");
+			host.User = c => GridHost.Find<Button>(c, "BottomRight").PerformClick();
+			Assert.Equal(ContentAlignment.BottomRight, new Infragistics.UltraChart.Resources.Editor.ContentAlignmentEditor().EditValue(host, host, ContentAlignment.TopLeft));
+			host.User = c => GridHost.Key(c, Keys.Escape);
+			Assert.Equal(ContentAlignment.TopLeft, new Infragistics.UltraChart.Resources.Editor.ContentAlignmentEditor().EditValue(host, host, ContentAlignment.TopLeft));
+
+			// the check list turns the ...Visible flags on and off and leaves the other flags
+			int old = AxisStyle.MathStyleLog | AxisStyle.MajorTickVisible;
+			host.User = c =>
+			{
+				CheckedListBox list = GridHost.Find<CheckedListBox>(c);
+				Assert.True(list.GetItemChecked(list.Items.IndexOf("MajorTickVisible")));
+				list.SetItemChecked(list.Items.IndexOf("MajorTickVisible"), false);
+				list.SetItemChecked(list.Items.IndexOf("AxisLineVisible"), true);
+				GridHost.Find<Button>(c, "okButton").PerformClick();
+			};
+			Assert.Equal(AxisStyle.MathStyleLog | AxisStyle.AxisLineVisible, new AxesVisiblityEditor().EditValue(host, host, old));
+
+			CSOMEventControlEditor events = new CSOMEventControlEditor();
+			host.User = c => { GridHost.Find<TextBox>(c).Text = "onClick"; GridHost.Key(c, Keys.Enter); };
+			Assert.Equal("onClick", events.EditValue(host, host, "old"));
+			host.User = c => { GridHost.Find<TextBox>(c).Text = "typed"; GridHost.Key(c, Keys.Escape); };
+			Assert.Equal("old", events.EditValue(host, host, "old"));
+		}
+
+		[Fact]
+		public void PaintElementConverterExpandsOnlyThePropertiesOfTheElementType()
+		{
+			PaintElement pe = new PaintElement();
+			pe.ElementType = PaintElementType.Hatch;
+			TypeConverter converter = TypeDescriptor.GetConverter(pe);
+			Assert.True(converter.GetPropertiesSupported());
+			var names = converter.GetProperties(null, pe, new Attribute[] { BrowsableAttribute.Yes }).Cast<PropertyDescriptor>().Select(p => p.Name).ToList();
+			Assert.Contains("Hatch", names);
+			Assert.Contains("ElementType", names);
+			Assert.DoesNotContain("FillGradientStyle", names);
+			pe.ElementType = PaintElementType.Gradient;
+			names = converter.GetProperties(null, pe, null).Cast<PropertyDescriptor>().Select(p => p.Name).ToList();
+			Assert.Contains("FillGradientStyle", names);
+			Assert.DoesNotContain("Hatch", names);
+		}
+
+		[Fact]
+		public void ProxyBaseCreatesTheNamedClassOrReportsWhy()
+		{
+			ProxyBase proxy = new ProxyBase("Chart", "Infragistics.UltraChart.Resources.Appearance.PaintElement");
+			Assert.False(proxy.Error);
+			Assert.IsType<PaintElement>(proxy.Instance);
+
+			proxy = new ProxyBase("Chart", "Infragistics.UltraChart.Resources.Appearance.PaintElement",
+				null, new[] { typeof(Color) }, new object[] { Color.Red });
+			Assert.False(proxy.Error);
+			Assert.Equal(Color.Red, ((PaintElement)proxy.Instance).Fill);
+
+			proxy = new ProxyBase("No.Such.Design", "X");
+			Assert.True(proxy.Error);
+			Assert.Null(proxy.Instance);
+			Assert.Contains("No.Such.Design", proxy.Message);
+
+			proxy = new ProxyBase("Chart", "No.Such.Class");
+			Assert.True(proxy.Error);
+			Assert.False(string.IsNullOrEmpty(proxy.Message));
+
+			proxy = new ChartWizardProxy("No.Such.Design, Version=1.0");
+			Assert.True(proxy.Error);
+			Assert.EndsWith("Attempts to get any other version also failed.", proxy.Message);
+		}
+	}
+}
