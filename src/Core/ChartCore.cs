@@ -36,6 +36,7 @@ namespace Infragistics.UltraChart.Core
 		private IChartData data;
 		private IColorModel colorModel = new SeriesColorModel(palette);
 		private SceneGraph scene = new SceneGraph();
+		private Point crossHairPoint = new Point(-1, -1);
 
 		#endregion Fields
 
@@ -97,6 +98,15 @@ namespace Infragistics.UltraChart.Core
 			get { return scene; }
 		}
 
+		/// <summary>
+		/// The pointer position the crosshair follows; none is drawn while it is outside the plot.
+		/// </summary>
+		public Point CrossHairPoint
+		{
+			get { return crossHairPoint; }
+			set { crossHairPoint = value; }
+		}
+
 		#endregion Properties
 
 		#region Scene
@@ -125,7 +135,26 @@ namespace Infragistics.UltraChart.Core
 				layer.SetBounds(plot);
 				layer.FillSceneGraph(scene);
 			}
+			AddCrossHair(plot);
 			return scene;
+		}
+
+		/// <summary>
+		/// Draws the crosshair through the pointer when it is inside the plot; for a polar chart
+		/// its centre and radius are the plot's.
+		/// </summary>
+		private void AddCrossHair(Rectangle plot)
+		{
+			if (!plot.Contains(crossHairPoint))
+				return;
+			CrossHairLayer crossHair = new CrossHairLayer(component, this);
+			crossHair.ChartType = ChartType;
+			crossHair.hairx = crossHairPoint.X;
+			crossHair.hairy = crossHairPoint.Y;
+			crossHair.Center = new Point(plot.X + plot.Width / 2, plot.Y + plot.Height / 2);
+			crossHair.Radius = Math.Min(plot.Width, plot.Height) / 2;
+			crossHair.SetBounds(plot);
+			crossHair.FillSceneGraph(scene);
 		}
 
 		/// <summary>

@@ -30,6 +30,21 @@ namespace Infragistics.UltraChart.Core.Primitives
 		}
 
 		/// <summary>
+		/// A string at the point in a new label style.
+		/// </summary>
+		public Text(Point point, string text) : this(point, text, new LabelStyle())
+		{
+		}
+
+		/// <summary>
+		/// How the string is drawn.
+		/// </summary>
+		public LabelStyle GetLabelStyle()
+		{
+			return labelStyle;
+		}
+
+		/// <summary>
 		/// A string aligned in the rectangle.
 		/// </summary>
 		public Text(Rectangle bounds, string text, LabelStyle labelStyle) : this(bounds.Location, text, labelStyle)

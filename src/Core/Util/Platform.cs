@@ -26,5 +26,18 @@ namespace Infragistics.UltraChart.Core.Util
 				return measure.MeasureString(text, font);
 			}
 		}
+
+		/// <summary>
+		/// The average width in pixels of the texts in the font, at most the maximum; 0 for none.
+		/// </summary>
+		public static int GetStringArrayAverageSizePixels(string[] texts, Font font, int maximum)
+		{
+			if (texts == null || texts.Length == 0)
+				return 0;
+			double sum = 0;
+			foreach (string text in texts)
+				sum += GetStringSizePixels(text, font).Width;
+			return (int)Math.Min(maximum, Math.Ceiling(sum / texts.Length));
+		}
 	}
 }

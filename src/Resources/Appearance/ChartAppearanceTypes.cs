@@ -65,6 +65,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		Polar,
 
 		/// <summary>
+		/// The legend appearance.
+		/// </summary>
+		Legend,
+
+		/// <summary>
 		/// The heat map chart appearance.
 		/// </summary>
 		HeatMap,

@@ -70,7 +70,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				// Rebinds the assigned object to this component, even if it was created for
 				// another one.
 				lineAppearance.SetComponent( this.component );
-				((IChartComponent)this).Invalidate(Shared.Styles.CacheLevel.LayerLevelCache);
+				UpdateAll(false, true);
 			}
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
@@ -115,7 +115,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					value = new ScatterChartAppearance( this.component );
 				scatterAppearance = value;
 				scatterAppearance.SetComponent( this.component );
-				((IChartComponent)this).Invalidate(Shared.Styles.CacheLevel.LayerLevelCache);
+				UpdateAll(false, true);
 			}
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
@@ -164,7 +164,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				// Only the data appearances are marked dirty after replacement. Line and Scatter
 				// are not.
 				dataAppearanceScatter.SetDirty(true);
-				((IChartComponent)this).Invalidate(Shared.Styles.CacheLevel.LayerLevelCache);
+				UpdateAll(false, true);
 			}
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
@@ -203,7 +203,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				dataAppearanceLine = value;
 				dataAppearanceLine.SetComponent(this.component);
 				dataAppearanceLine.SetDirty(true);
-				((IChartComponent)this).Invalidate(Shared.Styles.CacheLevel.LayerLevelCache);
+				UpdateAll(false, true);
 			}
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
