@@ -8,6 +8,7 @@ using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Core
@@ -99,6 +100,21 @@ namespace Infragistics.UltraChart.Core
 
 		#endregion Properties
 
+		#region Events
+
+		/// <summary>
+		/// Raised for each primitive just before it is drawn.
+		/// </summary>
+		public event EventHandler<ChartDrawItemEventArgs> DrawItem;
+
+		/// <summary>
+		/// Raised when a layer finds its data invalid, before the message is drawn in place of
+		/// the chart; a handler may change the message and its style.
+		/// </summary>
+		public event EventHandler<ChartDataInvalidEventArgs> DataInvalid;
+
+		#endregion Events
+
 		#region Scene
 
 		/// <summary>
@@ -119,12 +135,18 @@ namespace Infragistics.UltraChart.Core
 					LabelStyle style = new LabelStyle();
 					style.HorizontalAlign = StringAlignment.Center;
 					style.VerticalAlign = StringAlignment.Center;
-					scene.Add(new Text(plot, layer.GetDataInvalidMessage(), style));
+					ChartDataInvalidEventArgs invalid = new ChartDataInvalidEventArgs(layer.GetDataInvalidMessage(), style);
+					if (DataInvalid != null)
+						DataInvalid(this, invalid);
+					scene.Add(new Text(plot, invalid.Text, invalid.LabelStyle));
 					return scene;
 				}
 				layer.SetBounds(plot);
 				layer.FillSceneGraph(scene);
 			}
+			AnnotationsAppearance annotations = component.GetChartAppearance(ChartAppearanceTypes.Annotations) as AnnotationsAppearance;
+			if (annotations != null)
+				annotations.RenderAnnotations(scene, bounds, grid);
 			return scene;
 		}
 
@@ -135,6 +157,8 @@ namespace Infragistics.UltraChart.Core
 		{
 			foreach (Primitive primitive in CreateSceneGraph(bounds))
 			{
+				if (DrawItem != null)
+					DrawItem(this, new ChartDrawItemEventArgs(primitive));
 				primitive.Render(g);
 			}
 			g.ResetTransform();

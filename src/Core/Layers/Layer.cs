@@ -71,11 +71,11 @@ namespace Infragistics.UltraChart.Core.Layers
 		}
 
 		/// <summary>
-		/// The layer's ID, reported with chart events.
+		/// The layer's ID, reported with chart events; the layer's class name until one is set.
 		/// </summary>
 		public virtual string LayerID
 		{
-			get { return layerID; }
+			get { return layerID != null ? layerID : GetType().Name; }
 			set { layerID = value; }
 		}
 

@@ -117,7 +117,17 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// <summary>
 		/// The title below the chart.
 		/// </summary>
-		TitleBottom
+		TitleBottom,
+
+		/// <summary>
+		/// The annotations drawn over the chart.
+		/// </summary>
+		Annotations,
+
+		/// <summary>
+		/// The drill-down levels.
+		/// </summary>
+		DrillDown
 	}
 
 	#endregion ChartAppearanceTypes

@@ -9,6 +9,15 @@ namespace Infragistics.UltraChart.Shared.Styles
 	/// </summary>
 	public enum ScrollScaleEventType
 	{
+		/// <summary>
+		/// The visible window of an axis moved.
+		/// </summary>
+		Scroll,
+
+		/// <summary>
+		/// The visible window of an axis grew or shrank.
+		/// </summary>
+		Scale
 	}
 
 	#endregion ScrollScaleEventType
