@@ -1,72 +1,70 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 
 using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Core.Primitives
 {
 	/// <summary>
-	/// A circle round a centre, filled and stroked with its paint element.
+	/// An ellipse filling its bounding rectangle; a circle when made from a centre and radius.
 	/// </summary>
 	public class Ellipse : PrimitiveShape
 	{
-		#region Fields
+		/// <summary>
+		/// The dash style of the outline, or null for a solid one.
+		/// </summary>
+		public LineStyle lineStyle;
 
 		/// <summary>
-		/// The centre.
+		/// The rectangle the ellipse fills.
 		/// </summary>
-		public Point center;
+		public Rectangle rect;
 
 		/// <summary>
-		/// The radius, in pixels.
+		/// A circle around the centre.
 		/// </summary>
-		public int radius;
-
-		#endregion Fields
-
-		/// <summary>
-		/// A circle of the radius round the centre.
-		/// </summary>
-		public Ellipse(Point center, int radius)
+		public Ellipse(Point center, int radius) : this(new Rectangle(center.X - radius, center.Y - radius, radius * 2, radius * 2))
 		{
-			this.center = center;
-			this.radius = radius;
-		}
-
-		#region Drawing
-
-		/// <summary>
-		/// The square the circle fills.
-		/// </summary>
-		private Rectangle Bounds
-		{
-			get { return new Rectangle(center.X - radius, center.Y - radius, 2 * radius, 2 * radius); }
 		}
 
 		/// <summary>
-		/// Whether the point lies in the circle.
+		/// The ellipse filling the rectangle.
+		/// </summary>
+		public Ellipse(Rectangle rect)
+		{
+			this.rect = rect;
+		}
+
+		/// <summary>
+		/// Whether the point lies in the ellipse.
 		/// </summary>
 		public override bool HitTest(Point point)
 		{
-			double dx = point.X - center.X, dy = point.Y - center.Y;
-			return dx * dx + dy * dy <= (double)radius * radius;
+			if (rect.Width <= 0 || rect.Height <= 0)
+				return false;
+			double dx = (point.X - (rect.X + rect.Width / 2.0)) / (rect.Width / 2.0);
+			double dy = (point.Y - (rect.Y + rect.Height / 2.0)) / (rect.Height / 2.0);
+			return dx * dx + dy * dy <= 1.0;
 		}
 
 		/// <summary>
-		/// Fills and strokes the circle.
+		/// Fills and strokes the ellipse.
 		/// </summary>
 		public override void Render(Graphics g)
 		{
-			Rectangle bounds = Bounds;
-			if (PE.FillOpacity > 0)
-				g.FillEllipse(PaintElement.GetBrush(PE, bounds), bounds);
+			g.FillEllipse(PaintElement.GetBrush(PE, rect), rect);
 			if (PE.StrokeWidth > 0)
 			{
 				using (Pen pen = PaintElement.GetPen(PE))
-					g.DrawEllipse(pen, bounds);
+				{
+					DashStyle dash;
+					if (lineStyle != null && Enum.TryParse(lineStyle.DrawStyle.ToString(), out dash))
+						pen.DashStyle = dash;
+					g.DrawEllipse(pen, rect);
+				}
 			}
 		}
-
-		#endregion Drawing
 	}
 }

@@ -8,14 +8,12 @@ using Infragistics.UltraChart.Shared.Styles;
 namespace Infragistics.UltraChart.Core.Primitives
 {
 	/// <summary>
-	/// A straight line between two points, stroked with its paint element and line style.
+	/// A straight line between two points.
 	/// </summary>
 	public class Line : PrimitiveShape
 	{
-		#region Fields
-
 		/// <summary>
-		/// The caps of the line's ends.
+		/// The dash style and end caps, or null for a plain solid line.
 		/// </summary>
 		public LineStyle lineStyle;
 
@@ -29,45 +27,38 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// </summary>
 		public Point p2;
 
-		#endregion Fields
-
-		#region Constructors
-
 		/// <summary>
-		/// A plain line between the points.
+		/// A solid line from p1 to p2.
 		/// </summary>
-		public Line(Point p1, Point p2) : this(p1, p2, new LineStyle())
-		{
-		}
-
-		/// <summary>
-		/// A line between the points in the line style.
-		/// </summary>
-		public Line(Point p1, Point p2, LineStyle lineStyle)
+		public Line(Point p1, Point p2)
 		{
 			this.p1 = p1;
 			this.p2 = p2;
+		}
+
+		/// <summary>
+		/// A line from p1 to p2 in the style.
+		/// </summary>
+		public Line(Point p1, Point p2, LineStyle lineStyle) : this(p1, p2)
+		{
 			this.lineStyle = lineStyle;
 		}
 
-		#endregion Constructors
-
-		#region Drawing
-
 		/// <summary>
-		/// Whether the point lies within half the stroke width (and two pixels) of the line.
+		/// Whether the point lies within the stroke (at least two pixels either side) of the line.
 		/// </summary>
 		public override bool HitTest(Point point)
 		{
-			double dx = p2.X - p1.X, dy = p2.Y - p1.Y;
-			double length = dx * dx + dy * dy;
-			double t = length == 0 ? 0 : Math.Max(0, Math.Min(1, ((point.X - p1.X) * dx + (point.Y - p1.Y) * dy) / length));
-			double x = p1.X + t * dx - point.X, y = p1.Y + t * dy - point.Y;
-			return Math.Sqrt(x * x + y * y) <= PE.StrokeWidth / 2.0 + 2;
+			using (GraphicsPath path = new GraphicsPath())
+			using (Pen pen = new Pen(Color.Black, Math.Max(4, PE.StrokeWidth)))
+			{
+				path.AddLine(p1, p2);
+				return path.IsOutlineVisible(point, pen);
+			}
 		}
 
 		/// <summary>
-		/// Strokes the line.
+		/// Strokes the line, with an arrow head at an end whose cap style is ArrowAnchor.
 		/// </summary>
 		public override void Render(Graphics g)
 		{
@@ -75,6 +66,9 @@ namespace Infragistics.UltraChart.Core.Primitives
 			{
 				if (lineStyle != null)
 				{
+					DashStyle dash;
+					if (Enum.TryParse(lineStyle.DrawStyle.ToString(), out dash))
+						pen.DashStyle = dash;
 					if (lineStyle.StartStyle == LineCapStyle.ArrowAnchor)
 						pen.StartCap = LineCap.ArrowAnchor;
 					if (lineStyle.EndStyle == LineCapStyle.ArrowAnchor)
@@ -83,7 +77,5 @@ namespace Infragistics.UltraChart.Core.Primitives
 				g.DrawLine(pen, p1, p2);
 			}
 		}
-
-		#endregion Drawing
 	}
 }
