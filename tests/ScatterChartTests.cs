@@ -30,5 +30,23 @@ namespace Chart.Tests
 			chart.Core.CrossHairPoint = new Point(2, 80);
 			Assert.Empty(ColumnChartTests.Drawn<Line>(chart));
 		}
+
+		[Fact]
+		public void PolarCrossHairDrawsARadiusThroughThePointerAndACircleThroughIt()
+		{
+			ChartControl chart = ColumnChartTests.Chart(ChartType.PolarChart, new double[,] { { 1, 2 }, { 2, 3 } });
+			// the plot is 380 x 280 from (10, 10): centre (200, 150), radius 140
+			chart.Core.CrossHairPoint = new Point(200, 90);
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			Line radius = scene.OfType<Line>().Single();
+			Assert.Equal(new Point(200, 150), radius.p1);
+			Assert.Equal(new Point(200, 10), radius.p2);
+			Ellipse circle = scene.OfType<Ellipse>().Single();
+			Assert.Equal(new Rectangle(140, 90, 120, 120), circle.rect);
+			Assert.Equal(0, circle.PE.FillOpacity);
+
+			chart.Core.CrossHairPoint = new Point(60, 20);
+			Assert.Empty(ColumnChartTests.Drawn<Line>(chart));
+		}
 	}
 }
