@@ -36,6 +36,8 @@ namespace Infragistics.UltraChart.Core
 		private IChartData data;
 		private IColorModel colorModel = new SeriesColorModel(palette);
 		private SceneGraph scene = new SceneGraph();
+		private ChartLayer chartLayer;
+		private ScrollType scrollType = ScrollType.Column;
 
 		#endregion Fields
 
@@ -95,6 +97,31 @@ namespace Infragistics.UltraChart.Core
 		public SceneGraph Scene
 		{
 			get { return scene; }
+		}
+
+		/// <summary>
+		/// The scene of the scroll bar; the engine draws none, so it is null.
+		/// </summary>
+		public SceneGraph ScrollScene
+		{
+			get { return null; }
+		}
+
+		/// <summary>
+		/// What the scroll bar scrolls through.
+		/// </summary>
+		public ScrollType ScrollType
+		{
+			get { return scrollType; }
+			set { scrollType = value; }
+		}
+
+		/// <summary>
+		/// The layer that draws the chart's data.
+		/// </summary>
+		public ChartLayer GetChartLayer()
+		{
+			return chartLayer;
 		}
 
 		#endregion Properties

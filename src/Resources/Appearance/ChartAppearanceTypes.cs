@@ -117,7 +117,32 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// <summary>
 		/// The title below the chart.
 		/// </summary>
-		TitleBottom
+		TitleBottom,
+
+		/// <summary>
+		/// The primary X axis.
+		/// </summary>
+		AxisX,
+
+		/// <summary>
+		/// The primary Y axis.
+		/// </summary>
+		AxisY,
+
+		/// <summary>
+		/// The secondary X axis.
+		/// </summary>
+		AxisX2,
+
+		/// <summary>
+		/// The secondary Y axis.
+		/// </summary>
+		AxisY2,
+
+		/// <summary>
+		/// The Z axis.
+		/// </summary>
+		AxisZ
 	}
 
 	#endregion ChartAppearanceTypes
