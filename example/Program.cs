@@ -1,9 +1,11 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
+using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Example
@@ -26,7 +28,15 @@ namespace Example
 			}
 			ChartControl chart = new ChartControl();
 			chart.ChartType = (ChartType)Enum.Parse(typeof(ChartType), args[0]);
-			chart.Data.DataSource = LoadData(args[1]);
+			try
+			{
+				chart.Data.DataSource = chart.ChartType == ChartType.GanttChart ? LoadGantt(args[1]) : LoadData(args[1]);
+			}
+			catch (FormatException e)
+			{
+				Console.Error.WriteLine(e.Message);
+				return 1;
+			}
 			if (args.Length == 4)
 			{
 				chart.Size = ImageSize;
@@ -54,6 +64,52 @@ namespace Example
 			if (path.EndsWith(".xml"))
 				return path;
 			return new StreamReader(path);
+		}
+
+		/// <summary>
+		/// A Gantt source from a .csv with one time entry a line: series, item, start, end, and
+		/// optionally id, link-to id, percent complete and owner. A first line whose start is not
+		/// a date is taken for the column labels.
+		/// </summary>
+		public static GanttDataSource LoadGantt(string path)
+		{
+			GanttDataSource source = new GanttDataSource();
+			string[] lines = File.ReadAllLines(path);
+			for (int n = 0; n < lines.Length; n++)
+			{
+				string[] f = lines[n].Split(',');
+				for (int i = 0; i < f.Length; i++)
+					f[i] = f[i].Trim();
+				DateTime start;
+				if (lines[n].Trim().Length == 0 || (n == 0 && (f.Length < 3 || !DateTime.TryParse(f[2], CultureInfo.InvariantCulture, DateTimeStyles.None, out start))))
+					continue;
+				GanttTimeEntry entry;
+				try
+				{
+					if (f.Length < 4)
+						throw new FormatException("series, item, start and end are needed");
+					entry = new GanttTimeEntry(
+						DateTime.Parse(f[2], CultureInfo.InvariantCulture),
+						DateTime.Parse(f[3], CultureInfo.InvariantCulture),
+						Field(f, 4) == null ? -1 : int.Parse(f[4], CultureInfo.InvariantCulture),
+						Field(f, 5) == null ? -1 : int.Parse(f[5], CultureInfo.InvariantCulture),
+						Field(f, 7) == null ? "" : f[7],
+						Field(f, 6) == null ? -1 : double.Parse(f[6], CultureInfo.InvariantCulture));
+				}
+				catch (FormatException e)
+				{
+					throw new FormatException(path + ":" + (n + 1) + ": " + e.Message);
+				}
+				GanttSeries series = source.Series[f[0]] ?? source.Series.Add(f[0]);
+				GanttItem item = series.Items[f[1]] ?? series.Items.Add(f[1]);
+				item.Times.Add(entry);
+			}
+			return source;
+		}
+
+		private static string Field(string[] fields, int index)
+		{
+			return index < fields.Length && fields[index].Length > 0 ? fields[index] : null;
 		}
 	}
 }

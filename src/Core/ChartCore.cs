@@ -137,9 +137,13 @@ namespace Infragistics.UltraChart.Core
 			BuildGrid();
 			scene = new SceneGraph();
 			Rectangle plot = Rectangle.Inflate(bounds, -PlotMargin, -PlotMargin);
-			foreach (ChartLayer layer in CreateLayers())
-			{
+			ArrayList layers = CreateLayers();
+			foreach (ChartLayer layer in layers)
 				layer.SetupDataFilter();
+			// The chart layer, drawn last, is checked first, so its message is the one shown.
+			for (int i = layers.Count - 1; i >= 0; i--)
+			{
+				ChartLayer layer = (ChartLayer)layers[i];
 				if (!layer.ValidateData())
 				{
 					scene = new SceneGraph();
@@ -149,6 +153,16 @@ namespace Infragistics.UltraChart.Core
 					scene.Add(new Text(plot, layer.GetDataInvalidMessage(), style));
 					return scene;
 				}
+			}
+			SetupAxes();
+			foreach (ChartLayer layer in layers)
+			{
+				Axis axis = layer as Axis;
+				if (axis != null)
+					plot = axis.ReserveSpace(plot);
+			}
+			foreach (ChartLayer layer in layers)
+			{
 				layer.SetBounds(plot);
 				layer.FillSceneGraph(scene);
 			}
@@ -187,8 +201,22 @@ namespace Infragistics.UltraChart.Core
 		private void BuildGrid()
 		{
 			grid.Clear();
-			grid["X"] = new NumericRuler();
-			grid["Y"] = new NumericRuler();
+			switch (ChartType)
+			{
+				case ChartType.GanttChart:
+					grid["X"] = new TimeAxis(component, this, AxisNumber.X_Axis);
+					grid["Y"] = new GroupedLabelAxis(component, this, AxisNumber.Y_Axis);
+					break;
+				case ChartType.StepLineChart:
+				case ChartType.StepAreaChart:
+					grid["X"] = new TimeAxis(component, this, AxisNumber.X_Axis);
+					grid["Y"] = new NumericRuler();
+					break;
+				default:
+					grid["X"] = new NumericRuler();
+					grid["Y"] = new NumericRuler();
+					break;
+			}
 			grid["X2"] = new NumericRuler();
 			grid["Y2"] = new NumericRuler();
 		}
@@ -199,16 +227,66 @@ namespace Infragistics.UltraChart.Core
 		private ArrayList CreateLayers()
 		{
 			ArrayList layers = new ArrayList();
+			// The axes that draw come first, so the chart is drawn over their grid.
+			foreach (string name in new string[] { "Y", "X" })
+			{
+				if (grid[name] is Axis)
+					layers.Add(grid[name]);
+			}
+			chartLayer = null;
 			switch (ChartType)
 			{
 				case ChartType.ColumnChart:
 				case ChartType.StackColumnChart:
 					ColumnLayer column = new ColumnLayer(component, this);
 					column.Stacked = ChartType == ChartType.StackColumnChart;
-					layers.Add(column);
+					chartLayer = column;
+					break;
+				case ChartType.HeatMapChart:
+					chartLayer = new HeatMapLayer(component, this);
+					break;
+				case ChartType.GanttChart:
+					chartLayer = new GanttLayer(component, this);
+					break;
+				case ChartType.StepLineChart:
+				case ChartType.StepAreaChart:
+					chartLayer = new StepLineLayer(component, this, ChartType == ChartType.StepAreaChart);
 					break;
 			}
+			if (chartLayer != null)
+				layers.Add(chartLayer);
 			return layers;
+		}
+
+		/// <summary>
+		/// Gives the time axis the dates of the data and the grouped axis its labels, before any
+		/// axis draws.
+		/// </summary>
+		private void SetupAxes()
+		{
+			TimeAxis time = grid["X"] as TimeAxis;
+			if (time == null)
+				return;
+			GanttLayer gantt = chartLayer as GanttLayer;
+			if (gantt != null)
+			{
+				((GroupedLabelAxis)grid["Y"]).GroupedLabelProvider = gantt.GanttData.Series;
+				time.Minimum = gantt.GanttData.Series.MinDateTime;
+				time.Maximum = gantt.GanttData.Series.MaxDateTime;
+				return;
+			}
+			DateTime min = DateTime.MaxValue;
+			DateTime max = DateTime.MinValue;
+			for (int i = 0; i < data.GetRowCount(); i++)
+			{
+				DateTime date = (DateTime)data.GetObjectValue(i, time.DateColumn);
+				if (date < min)
+					min = date;
+				if (date > max)
+					max = date;
+			}
+			time.Minimum = min;
+			time.Maximum = max;
 		}
 
 		#endregion Scene

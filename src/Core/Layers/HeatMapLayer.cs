@@ -36,6 +36,77 @@ namespace Infragistics.UltraChart.Core.Layers {
 
 		internal enum TextPosition {TOP_LEFT=1, TOP_RIGHT=2, BOTTOM_LEFT=3, BOTTOM_RIGHT=4};
 
+		#region FillSceneGraph
+
+		/// <summary>
+		/// Largest side, in pixels, of the boxes a cell is split into.
+		/// </summary>
+		private const int LeafSize = 6;
+
+		/// <summary>
+		/// Rows run along X and columns up Y; the cell between rows i, i+1 and columns j-1, j is
+		/// painted from the colours of its four corner values, and every data point gets the
+		/// matching ChartText labels once, at the cell corner where it lies.
+		/// </summary>
+		public override void FillSceneGraph(SceneGraph scene) {
+			base.FillSceneGraph(scene);
+			HeatMapChartAppearance heatMapApp = (HeatMapChartAppearance)this.GetAppearance();
+			IAdvanceAxis X = (IAdvanceAxis)Grid["X"];
+			IAdvanceAxis Y = (IAdvanceAxis)Grid["Y"];
+			X.MapMinimum = outerBounds.Left;
+			X.MapMaximum = outerBounds.Right;
+			Y.MapMinimum = outerBounds.Bottom;
+			Y.MapMaximum = outerBounds.Top;
+			int rows = data.GetRowCount();
+			int columns = data.GetColumnCount();
+			X.Maximum = (double)(rows - 1);
+			X.Minimum = 0.0;
+			Y.Maximum = (double)(columns - 1);
+			Y.Minimum = 0.0;
+			Color start = heatMapApp.StartColor;
+			Color end = heatMapApp.EndColor;
+			for (int i = 0; i < rows - 1; i++) {
+				for (int j = 1; j < columns; j++) {
+					Rectangle cell = CellBounds(X, Y, i, j);
+					int subsets = 1;
+					for (int size = System.Math.Max(cell.Width, cell.Height); size > 2 * LeafSize; size /= 2) {
+						subsets++;
+					}
+					PaintCell(scene, cell,
+						GetAltitudeColor(start, end, data.GetValue(i, j)), GetAltitudeColor(start, end, data.GetValue(i+1, j)),
+						GetAltitudeColor(start, end, data.GetValue(i, j-1)), GetAltitudeColor(start, end, data.GetValue(i+1, j-1)),
+						subsets, i, j, X, Y);
+				}
+			}
+			for (int i = 0; i < rows - 1; i++) {
+				for (int j = 1; j < columns; j++) {
+					Rectangle cell = CellBounds(X, Y, i, j);
+					object[] vals = getAllFourPointValues(i, j);
+					DrawText(scene, cell, TextPosition.BOTTOM_LEFT, vals, i, j-1, heatMapApp);
+					if (i == rows - 2) {
+						DrawText(scene, cell, TextPosition.BOTTOM_RIGHT, vals, i+1, j-1, heatMapApp);
+					}
+					if (j == columns - 1) {
+						DrawText(scene, cell, TextPosition.TOP_LEFT, vals, i, j, heatMapApp);
+					}
+					if (i == rows - 2 && j == columns - 1) {
+						DrawText(scene, cell, TextPosition.TOP_RIGHT, vals, i+1, j, heatMapApp);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// The cell between rows i, i+1 and columns j-1, j.
+		/// </summary>
+		private static Rectangle CellBounds(IAdvanceAxis X, IAdvanceAxis Y, int i, int j) {
+			int left = (int)X.Map((double)i);
+			int top = (int)Y.Map((double)j);
+			return new Rectangle(left, top, (int)X.Map((double)(i+1)) - left, (int)Y.Map((double)(j-1)) - top);
+		}
+
+		#endregion FillSceneGraph
+
 		//returns the values at the four corners of the cell given row and col
 		private object[] getAllFourPointValues(int row, int col) {
 			object[] vals = new object[4];

@@ -38,7 +38,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public AxisAppearance(IChartComponent component, AxisNumber axisNumber) : base(component)
 		{
 			bool horizontal = axisNumber == AxisNumber.X_Axis || axisNumber == AxisNumber.X2_Axis;
-			extent = horizontal ? 30 : 120;
+			extent = horizontal ? 30 : 150;
 			labels = new AxisLabelAppearance(this, "Labels", axisNumber);
 			labels.SetComponent(component);
 			labels.SetNoUpdate(true);
