@@ -120,6 +120,16 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		TitleBottom,
 
 		/// <summary>
+		/// The annotations drawn over the chart.
+		/// </summary>
+		Annotations,
+
+		/// <summary>
+		/// The drill-down levels.
+		/// </summary>
+		DrillDown,
+
+		/// <summary>
 		/// The primary X axis.
 		/// </summary>
 		AxisX,
