@@ -5,6 +5,7 @@ using System.Linq;
 
 using Example;
 using Infragistics.UltraChart.Core;
+using Infragistics.UltraChart.Core.ColorModel.SymbolModel;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
@@ -15,6 +16,129 @@ namespace Chart.Tests
 {
 	public class ScatterChartTests
 	{
+		private static readonly double[,] table = { { 1, 10, 7 }, { 2, 20, 8 }, { 3, 30, 7 } };
+
+		[Fact]
+		public void ScatterChartPlotsEachRowAtItsXAndYColumnsAndNeedsTwoColumns()
+		{
+			ChartControl chart = ColumnChartTests.Chart(ChartType.ScatterChart, table);
+			chart.Legend.Visible = false;
+			PointSet set = ColumnChartTests.Drawn<PointSet>(chart).Single();
+			Assert.Equal(3, set.points.Length);
+			Assert.Equal(new object[] { 2.0, 20.0 }, (object[])set.points[1].Value);
+			Assert.True(set.points[0].point.X < set.points[1].point.X && set.points[1].point.X < set.points[2].point.X);
+			Assert.True(set.points[0].point.Y > set.points[1].point.Y && set.points[1].point.Y > set.points[2].point.Y);
+			Assert.Empty(ColumnChartTests.Drawn<Polyline>(chart));
+
+			chart.ScatterChart.ConnectWithLines = true;
+			chart.ScatterChart.LineAppearance.Thickness = 3;
+			Assert.Equal(3, ColumnChartTests.Drawn<Polyline>(chart).Single().PE.StrokeWidth);
+
+			Assert.Equal("SR_1017", InvalidMessage(ColumnChartTests.Chart(ChartType.ScatterChart, new double[,] { { 1 }, { 2 } })));
+		}
+
+		private static string InvalidMessage(ChartControl chart)
+		{
+			string message = null;
+			chart.Core.DataInvalid += (sender, e) => message = e.Text;
+			Assert.Empty(chart.Core.CreateSceneGraph(ColumnChartTests.Bounds).OfType<PointSet>());
+			return message;
+		}
+
+		[Fact]
+		public void ColumnsAreMappedThroughTheDataFilterAndAMissingOneIsInvalid()
+		{
+			ChartControl chart = ColumnChartTests.Chart(ChartType.ScatterChart, table);
+			chart.ScatterChart.ColumnX = 2;
+			chart.ScatterChart.ColumnY = 0;
+			PointSet set = ColumnChartTests.Drawn<PointSet>(chart).Single();
+			Assert.Equal(new object[] { 8.0, 2.0 }, (object[])set.points[1].Value);
+			Assert.Equal(2, set.Column);
+
+			chart.ScatterChart.ColumnX = 5;
+			Assert.Equal("SR_1017", InvalidMessage(chart));
+		}
+
+		[Fact]
+		public void GroupByColumnMakesASeriesPerValueEachWithALegendRow()
+		{
+			ChartControl chart = ColumnChartTests.Chart(ChartType.ScatterChart, table);
+			chart.ScatterChart.UseGroupByColumn = true;
+			chart.ScatterChart.GroupByColumn = 2;
+			chart.Legend.FormatString = "<ITEM_NUMBER>: <ITEM_LABEL>";
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			List<PointSet> sets = scene.OfType<PointSet>().ToList();
+			Assert.Equal(2, sets.Count);
+			Assert.Equal(new[] { 1, 2 }, sets.Select(p => p.points.Count(d => d != null)).OrderBy(n => n).ToArray());
+			Assert.NotEqual(sets[0].PE.Fill, sets[1].PE.Fill);
+
+			List<Symbol> symbols = scene.OfType<Symbol>().ToList();
+			Assert.Equal(2, symbols.Count);
+			Assert.True(symbols.All(s => s.point.X > 300), "the legend takes the right of the plot");
+			Assert.Equal(SymbolIconSize.Large, symbols[0].iconSize);
+			Assert.Equal(new[] { "0: ", "1: " }, scene.OfType<Text>().Select(t => Label(t).Substring(0, 3)).ToArray());
+		}
+
+		private static string Label(Text text)
+		{
+			return (string)typeof(Text).GetField("text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(text);
+		}
+
+		[Fact]
+		public void IconSizeFollowsTheRowCountAndACharacterReplacesTheIcon()
+		{
+			// Auto: under 25 rows large (12 px), under 100 medium (9 px), else small (6 px); the first
+			// point is the lowest, so nothing else lies to its left
+			Func<int, int, bool> hits = (rows, offset) =>
+			{
+				double[,] data = new double[rows, 2];
+				for (int i = 0; i < rows; i++)
+					data[i, 0] = data[i, 1] = i;
+				PointSet set = ColumnChartTests.Drawn<PointSet>(ColumnChartTests.Chart(ChartType.ScatterChart, data)).Single();
+				Point p = set.points[0].point;
+				return set.HitTest(new Point(p.X - offset, p.Y));
+			};
+			Assert.True(hits(24, 5));
+			Assert.False(hits(25, 5));
+			Assert.True(hits(99, 4));
+			Assert.False(hits(100, 4));
+			Assert.True(hits(100, 3));
+
+			ChartControl chart = ColumnChartTests.Chart(ChartType.ScatterChart, table);
+			chart.ScatterChart.Icon = ChartSymbols.Character;
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			Assert.Empty(scene.OfType<Symbol>());
+			Assert.Equal(new[] { "A", "Q1" }.Length, scene.OfType<Text>().Count());
+			Assert.Equal("A", Label(scene.OfType<Text>().First()));
+		}
+
+		[Fact]
+		public void LegendRowsThatDoNotFitEndInTheOverflowNote()
+		{
+			double[,] data = new double[40, 3];
+			for (int i = 0; i < 40; i++)
+				data[i, 0] = data[i, 1] = data[i, 2] = i;
+			ChartControl chart = ColumnChartTests.Chart(ChartType.ScatterChart, data);
+			chart.ScatterChart.UseGroupByColumn = true;
+			SceneGraph scene = chart.Core.CreateSceneGraph(new Rectangle(0, 0, 400, 120));
+			Assert.Equal(40, scene.OfType<PointSet>().Count());
+			List<Symbol> symbols = scene.OfType<Symbol>().ToList();
+			Assert.InRange(symbols.Count, 1, 39);
+			Assert.True(symbols.All(s => s.point.X < 390), "every column lies inside the legend");
+			Assert.Equal("SR_1027", Label(scene.OfType<Text>().Last()));
+		}
+
+		[Fact]
+		public void ScatterLineAppearanceChangesReachTheComponent()
+		{
+			ChartControl chart = new ChartControl();
+			ScatterLineAppearance appearance = new ScatterLineAppearance(chart);
+			appearance.Scatter = null;
+			Assert.NotNull(appearance.Scatter);
+			appearance.LineData = null;
+			Assert.NotNull(appearance.LineData);
+		}
+
 		[Fact]
 		public void CrossHairFollowsThePointerInsideThePlotOnly()
 		{
@@ -35,6 +159,7 @@ namespace Chart.Tests
 		public void PolarCrossHairDrawsARadiusThroughThePointerAndACircleThroughIt()
 		{
 			ChartControl chart = ColumnChartTests.Chart(ChartType.PolarChart, new double[,] { { 1, 2 }, { 2, 3 } });
+			chart.Legend.Visible = false;
 			// the plot is 380 x 280 from (10, 10): centre (200, 150), radius 140
 			chart.Core.CrossHairPoint = new Point(200, 90);
 			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);

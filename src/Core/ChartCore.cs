@@ -183,6 +183,9 @@ namespace Infragistics.UltraChart.Core
 					return scene;
 				}
 			}
+			LegendLayer legend = CreateLegend();
+			if (legend != null)
+				plot = legend.TakeBounds(plot);
 			SetupAxes();
 			foreach (ChartLayer layer in layers)
 			{
@@ -195,11 +198,27 @@ namespace Infragistics.UltraChart.Core
 				layer.SetBounds(plot);
 				layer.FillSceneGraph(scene);
 			}
+			if (legend != null)
+				legend.FillSceneGraph(scene);
 			AnnotationsAppearance annotations = component.GetChartAppearance(ChartAppearanceTypes.Annotations) as AnnotationsAppearance;
 			if (annotations != null)
 				annotations.RenderAnnotations(scene, bounds, grid);
 			AddCrossHair(plot);
 			return scene;
+		}
+
+		/// <summary>
+		/// The legend of a scatter or polar chart, when the legend appearance shows it.
+		/// </summary>
+		private LegendLayer CreateLegend()
+		{
+			if (ChartType != ChartType.ScatterChart && ChartType != ChartType.PolarChart)
+				return null;
+			if (!((LegendAppearance)component.GetChartAppearance(ChartAppearanceTypes.Legend)).Visible)
+				return null;
+			IconLegendLayer legend = new IconLegendLayer(component, this);
+			legend.chart = chartLayer;
+			return legend;
 		}
 
 		/// <summary>
@@ -304,6 +323,12 @@ namespace Infragistics.UltraChart.Core
 				case ChartType.StepLineChart:
 				case ChartType.StepAreaChart:
 					chartLayer = new StepLineLayer(component, this, ChartType == ChartType.StepAreaChart);
+					break;
+				case ChartType.ScatterChart:
+					chartLayer = new ScatterLayer(component, this);
+					break;
+				case ChartType.PolarChart:
+					chartLayer = new PolarLayer(component, this);
 					break;
 			}
 			if (chartLayer != null)

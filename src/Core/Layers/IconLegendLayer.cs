@@ -125,7 +125,7 @@ namespace Infragistics.UltraChart.Core.Layers {
 
 					// If the new column would not fit, a small remainder note goes in the
 					// bottom-right corner and the other series are left out.
-					if (curX + maxLabelWidth > fullDrawRect.Right) {
+					if (curX + maxLabelWidth > fullDrawRect.Width) {
 						Font f1 = new Font(FontFamily.GenericSansSerif, 7);
 						SizeF stringSz = Platform.GetStringSizePixels(remainderText, f1);
 						remainder = new C.Text(new Point(fullDrawRect.Right - (int)(stringSz.Width), fullDrawRect.Bottom - (int)stringSz.Height + 5), remainderText);

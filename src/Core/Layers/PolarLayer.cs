@@ -23,6 +23,10 @@ namespace Infragistics.UltraChart.Core.Layers
 		private Point _CenterResolved;
 		private int _RadiusResolved;
 
+		public PolarLayer(IChartComponent component, ChartCore core) : base(component, core)
+		{
+		}
+
 		public override ChartAppearance GetAppearance()
 		{
 			return (PolarChartAppearance)this.component.GetChartAppearance(ChartAppearanceTypes.Polar);
