@@ -29,7 +29,7 @@ namespace Chart.Tests
 
 		internal static List<T> Drawn<T>(ChartControl chart) where T : Primitive
 		{
-			return chart.Core.CreateSceneGraph(Bounds).OfType<T>().ToList();
+			return chart.Core.CreateSceneGraph(Bounds).OfType<T>().Where(p => p.Path != "Border").ToList();
 		}
 
 		[Fact]

@@ -36,6 +36,7 @@ namespace Infragistics.UltraChart.Core
 		private IChartData data;
 		private IColorModel colorModel = new SeriesColorModel(palette);
 		private SceneGraph scene = new SceneGraph();
+		private BorderLayer border;
 
 		#endregion Fields
 
@@ -90,6 +91,22 @@ namespace Infragistics.UltraChart.Core
 		}
 
 		/// <summary>
+		/// The chart's frame and background; the host gives it the background colour and image.
+		/// </summary>
+		public BorderLayer Border
+		{
+			get
+			{
+				if (border == null)
+				{
+					border = new BorderLayer(component, this);
+					border.Path = "Border";
+				}
+				return border;
+			}
+		}
+
+		/// <summary>
 		/// The scene drawn last.
 		/// </summary>
 		public SceneGraph Scene
@@ -109,7 +126,13 @@ namespace Infragistics.UltraChart.Core
 			LoadData();
 			BuildGrid();
 			scene = new SceneGraph();
-			Rectangle plot = Rectangle.Inflate(bounds, -PlotMargin, -PlotMargin);
+			Border.SetBounds(bounds);
+			Border.FillSceneGraph(scene);
+			TitleLayer titles = new TitleLayer(component, this);
+			titles.Path = "Title";
+			titles.SetBounds(bounds);
+			titles.FillSceneGraph(scene);
+			Rectangle plot = Rectangle.Inflate(titles.GetChartBounds(), -PlotMargin, -PlotMargin);
 			foreach (ChartLayer layer in CreateLayers())
 			{
 				layer.SetupDataFilter();
@@ -125,6 +148,7 @@ namespace Infragistics.UltraChart.Core
 				layer.SetBounds(plot);
 				layer.FillSceneGraph(scene);
 			}
+			new SkinLayer(component, this).FillSceneGraph(scene);
 			return scene;
 		}
 

@@ -20,5 +20,17 @@ namespace Infragistics.UltraChart.Core
 			double keep = 1.0 - Math.Max(0.0, Math.Min(1.0, fraction));
 			return Color.FromArgb(color.A, (int)(color.R * keep), (int)(color.G * keep), (int)(color.B * keep));
 		}
+
+		/// <summary>
+		/// The colour with the amount added to each channel (a negative amount darkens), kept
+		/// within 0..255; alpha stays.
+		/// </summary>
+		public static Color BrightenColor(Color color, int amount)
+		{
+			return Color.FromArgb(color.A,
+				Math.Max(0, Math.Min(255, color.R + amount)),
+				Math.Max(0, Math.Min(255, color.G + amount)),
+				Math.Max(0, Math.Min(255, color.B + amount)));
+		}
 	}
 }

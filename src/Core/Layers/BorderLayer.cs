@@ -4,7 +4,6 @@ using System.Resources;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
-using Infragistics.UltraChart.Shared.Serializations ;
 using Infragistics.UltraChart.Shared.Styles;
 
 

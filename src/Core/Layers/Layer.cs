@@ -101,6 +101,22 @@ namespace Infragistics.UltraChart.Core.Layers
 		}
 
 		/// <summary>
+		/// Gives the layer its bounds from their corner and size.
+		/// </summary>
+		public void SetBounds(int x, int y, int width, int height)
+		{
+			SetBounds(new Rectangle(x, y, width, height));
+		}
+
+		/// <summary>
+		/// Whether the layer draws anything.
+		/// </summary>
+		public virtual bool IsVisible()
+		{
+			return true;
+		}
+
+		/// <summary>
 		/// Adds what the layer draws to the scene.
 		/// </summary>
 		public virtual void FillSceneGraph(SceneGraph scene)

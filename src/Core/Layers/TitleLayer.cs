@@ -88,6 +88,20 @@ namespace Infragistics.UltraChart.Core.Layers
 			}
 		
 		}
+
+		/// <summary>
+		/// The bounds left to the chart between the four panels (a hidden one keeps borderSize),
+		/// as SetBounds lays them out.
+		/// </summary>
+		public Rectangle GetChartBounds()
+		{
+			int top = titlePanels[0].IsVisible() ? titlePanels[0].GetExtent() : borderSize;
+			int left = titlePanels[1].IsVisible() ? titlePanels[1].GetExtent() : borderSize;
+			int right = titlePanels[2].IsVisible() ? titlePanels[2].GetExtent() : borderSize;
+			int bottom = titlePanels[3].IsVisible() ? titlePanels[3].GetExtent() : borderSize;
+			return new Rectangle(outerBounds.X + left, outerBounds.Y + top,
+				outerBounds.Width - left - right, outerBounds.Height - top - bottom);
+		}
  
 		public override void FillSceneGraph(SceneGraph scene)
 		{

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing.Drawing2D;
 
 namespace Infragistics.UltraChart.Core.Primitives
 {
@@ -8,5 +9,13 @@ namespace Infragistics.UltraChart.Core.Primitives
 	/// </summary>
 	public abstract class PrimitiveShape : Primitive
 	{
+		/// <summary>
+		/// The shape's outline in pixels, which shadow and 3-D effects follow; null when the shape
+		/// gives none. The caller disposes it.
+		/// </summary>
+		public virtual GraphicsPath GetOutline()
+		{
+			return null;
+		}
 	}
 }

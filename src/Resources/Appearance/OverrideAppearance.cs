@@ -3,7 +3,6 @@
 using System;
 using System.Drawing.Design;
 using System.ComponentModel;
-using Infragistics.UltraChart.Shared.Serialization;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 using System.Web.UI;

@@ -12,7 +12,27 @@ namespace Infragistics.UltraChart.Shared.Styles
 		/// <summary>
 		/// A solid line.
 		/// </summary>
-		Solid
+		Solid,
+
+		/// <summary>
+		/// A line of dashes.
+		/// </summary>
+		Dash,
+
+		/// <summary>
+		/// A line of dots.
+		/// </summary>
+		Dot,
+
+		/// <summary>
+		/// Dashes and dots in turn.
+		/// </summary>
+		DashDot,
+
+		/// <summary>
+		/// A dash and two dots in turn.
+		/// </summary>
+		DashDotDot
 	}
 
 	#endregion LineDrawStyle
