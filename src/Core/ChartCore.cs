@@ -39,6 +39,7 @@ namespace Infragistics.UltraChart.Core
 		private SceneGraph scene = new SceneGraph();
 		private ChartLayer chartLayer;
 		private ScrollType scrollType = ScrollType.Column;
+		private BorderLayer border;
 
 		#endregion Fields
 
@@ -90,6 +91,22 @@ namespace Infragistics.UltraChart.Core
 		public IColorModel ColorModel
 		{
 			get { return colorModel; }
+		}
+
+		/// <summary>
+		/// The chart's frame and background; the host gives it the background colour and image.
+		/// </summary>
+		public BorderLayer Border
+		{
+			get
+			{
+				if (border == null)
+				{
+					border = new BorderLayer(component, this);
+					border.Path = "Border";
+				}
+				return border;
+			}
 		}
 
 		/// <summary>
@@ -152,7 +169,13 @@ namespace Infragistics.UltraChart.Core
 			LoadData();
 			BuildGrid();
 			scene = new SceneGraph();
-			Rectangle plot = Rectangle.Inflate(bounds, -PlotMargin, -PlotMargin);
+			Border.SetBounds(bounds);
+			Border.FillSceneGraph(scene);
+			TitleLayer titles = new TitleLayer(component, this);
+			titles.Path = "Title";
+			titles.SetBounds(bounds);
+			titles.FillSceneGraph(scene);
+			Rectangle plot = Rectangle.Inflate(titles.GetChartBounds(), -PlotMargin, -PlotMargin);
 			ArrayList layers = CreateLayers();
 			foreach (ChartLayer layer in layers)
 				layer.SetupDataFilter();
@@ -185,6 +208,7 @@ namespace Infragistics.UltraChart.Core
 				layer.SetBounds(plot);
 				layer.FillSceneGraph(scene);
 			}
+			new SkinLayer(component, this).FillSceneGraph(scene);
 			AnnotationsAppearance annotations = component.GetChartAppearance(ChartAppearanceTypes.Annotations) as AnnotationsAppearance;
 			if (annotations != null)
 				annotations.RenderAnnotations(scene, bounds, grid);
