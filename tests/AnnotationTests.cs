@@ -97,7 +97,7 @@ namespace Chart.Tests
 				chart.Annotations.Annotations.Add(a);
 
 			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
-			List<Box> boxes = scene.OfType<Box>().ToList();
+			List<Box> boxes = scene.OfType<Box>().Where(b => b.Path != "Border").ToList();
 			Box column = boxes[1];
 			// the four columns come first; the annotations follow over them
 			Assert.Equal(new[] { 0, 1 }, new[] { column.Row, column.Column });
@@ -156,7 +156,7 @@ namespace Chart.Tests
 			over.Location.Row = 1;
 			over.Location.Column = 0;
 			chart.Annotations.Annotations.Add(over);
-			List<Box> boxes = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds).OfType<Box>().ToList();
+			List<Box> boxes = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds).OfType<Box>().Where(b => b.Path != "Border").ToList();
 
 			chart.ClickAt(Centre(boxes[2]));
 			chart.ClickAt(new Point(1, 1));
@@ -212,7 +212,8 @@ namespace Chart.Tests
 			using (Bitmap bitmap = new Bitmap(400, 300))
 			using (Graphics g = Graphics.FromImage(bitmap))
 				chart.Core.Render(g, ColumnChartTests.Bounds);
-			Assert.Equal(new[] { true, true, false, false }, hasData);
+			// the frame, the two columns, the annotation's box and its text
+			Assert.Equal(new[] { false, true, true, false, false }, hasData);
 
 			ChartControl mixed = ColumnChartTests.Chart(ChartType.StackColumnChart, new double[,] { { 1, -2 } });
 			LabelStyle style = new LabelStyle();

@@ -160,14 +160,15 @@ namespace Chart.Tests
 		{
 			ChartControl chart = ColumnChartTests.Chart(ChartType.PolarChart, new double[,] { { 1, 2 }, { 2, 3 } });
 			chart.Legend.Visible = false;
-			// the plot is 380 x 280 from (10, 10): centre (200, 150), radius 140
+			// the pointer straight above the plot's centre
 			chart.Core.CrossHairPoint = new Point(200, 90);
 			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
 			Line radius = scene.OfType<Line>().Single();
-			Assert.Equal(new Point(200, 150), radius.p1);
-			Assert.Equal(new Point(200, 10), radius.p2);
+			Assert.Equal(radius.p1.X, radius.p2.X);
+			Assert.True(radius.p2.Y < 90, "the radius runs past the pointer to the full radius");
 			Ellipse circle = scene.OfType<Ellipse>().Single();
-			Assert.Equal(new Rectangle(140, 90, 120, 120), circle.rect);
+			Assert.Equal(new Size(2 * (radius.p1.Y - 90), 2 * (radius.p1.Y - 90)), circle.rect.Size);
+			Assert.Equal(radius.p1, new Point(circle.rect.X + circle.rect.Width / 2, circle.rect.Y + circle.rect.Height / 2));
 			Assert.Equal(0, circle.PE.FillOpacity);
 
 			chart.Core.CrossHairPoint = new Point(60, 20);

@@ -40,6 +40,7 @@ namespace Infragistics.UltraChart.Core
 		private Point crossHairPoint = new Point(-1, -1);
 		private ChartLayer chartLayer;
 		private ScrollType scrollType = ScrollType.Column;
+		private BorderLayer border;
 
 		#endregion Fields
 
@@ -91,6 +92,22 @@ namespace Infragistics.UltraChart.Core
 		public IColorModel ColorModel
 		{
 			get { return colorModel; }
+		}
+
+		/// <summary>
+		/// The chart's frame and background; the host gives it the background colour and image.
+		/// </summary>
+		public BorderLayer Border
+		{
+			get
+			{
+				if (border == null)
+				{
+					border = new BorderLayer(component, this);
+					border.Path = "Border";
+				}
+				return border;
+			}
 		}
 
 		/// <summary>
@@ -162,7 +179,13 @@ namespace Infragistics.UltraChart.Core
 			LoadData();
 			BuildGrid();
 			scene = new SceneGraph();
-			Rectangle plot = Rectangle.Inflate(bounds, -PlotMargin, -PlotMargin);
+			Border.SetBounds(bounds);
+			Border.FillSceneGraph(scene);
+			TitleLayer titles = new TitleLayer(component, this);
+			titles.Path = "Title";
+			titles.SetBounds(bounds);
+			titles.FillSceneGraph(scene);
+			Rectangle plot = Rectangle.Inflate(titles.GetChartBounds(), -PlotMargin, -PlotMargin);
 			ArrayList layers = CreateLayers();
 			foreach (ChartLayer layer in layers)
 				layer.SetupDataFilter();
@@ -200,6 +223,7 @@ namespace Infragistics.UltraChart.Core
 			}
 			if (legend != null)
 				legend.FillSceneGraph(scene);
+			new SkinLayer(component, this).FillSceneGraph(scene);
 			AnnotationsAppearance annotations = component.GetChartAppearance(ChartAppearanceTypes.Annotations) as AnnotationsAppearance;
 			if (annotations != null)
 				annotations.RenderAnnotations(scene, bounds, grid);

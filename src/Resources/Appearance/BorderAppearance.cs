@@ -1,38 +1,36 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
-
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Resources.Appearance
 {
 	/// <summary>
-	/// The frame around the chart or around an annotation's box: its thickness, colour, corner
-	/// radius, dash style and whether it looks raised.
+	/// The chart's frame: thickness, colour, dash pattern, corner radius and raised look.
 	/// </summary>
-	[Serializable]
 	public class BorderAppearance : ChartAppearance
 	{
 		#region Fields
 
 		private int thickness = 1;
 		private Color color = Color.Black;
-		private int cornerRadius = 0;
+		private int cornerRadius;
 		private LineDrawStyle drawStyle = LineDrawStyle.Solid;
-		private bool raised = false;
+		private bool raised;
 
 		#endregion Fields
 
 		#region Constructors
 
 		/// <summary>
-		/// A border with no component: a one-pixel black solid frame with square corners.
+		/// A thin black frame with square corners, of no component.
 		/// </summary>
 		public BorderAppearance()
 		{
 		}
 
 		/// <summary>
-		/// The border appearance of the component.
+		/// A thin black frame with square corners, of the component.
 		/// </summary>
 		public BorderAppearance(IChartComponent component) : base(component)
 		{
@@ -43,8 +41,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		#region Properties
 
 		/// <summary>
-		/// The width of the frame in pixels.
+		/// The width of the frame in pixels; 0 draws none.
 		/// </summary>
+		[DefaultValue(1)]
 		public int Thickness
 		{
 			get { return thickness; }
@@ -56,7 +55,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		}
 
 		/// <summary>
-		/// The colour of the frame; its alpha is the frame's opacity.
+		/// The colour of the frame.
 		/// </summary>
 		public Color Color
 		{
@@ -69,8 +68,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		}
 
 		/// <summary>
-		/// The radius of the rounded corners in pixels; 0 gives square corners.
+		/// The radius of the rounded corners in pixels.
 		/// </summary>
+		[DefaultValue(0)]
 		public int CornerRadius
 		{
 			get { return cornerRadius; }
@@ -82,8 +82,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		}
 
 		/// <summary>
-		/// The dash style of the frame.
+		/// The dash pattern of the frame.
 		/// </summary>
+		[DefaultValue(LineDrawStyle.Solid)]
 		public LineDrawStyle DrawStyle
 		{
 			get { return drawStyle; }
@@ -95,8 +96,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		}
 
 		/// <summary>
-		/// Whether the surface inside the frame is shaded to look raised.
+		/// Whether the framed surface looks raised.
 		/// </summary>
+		[DefaultValue(false)]
 		public bool Raised
 		{
 			get { return raised; }
@@ -112,11 +114,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		#region Methods
 
 		/// <summary>
-		/// A copy with the same values and no component.
+		/// A copy of the border, of the same component.
 		/// </summary>
 		public BorderAppearance Clone()
 		{
-			BorderAppearance clone = new BorderAppearance();
+			BorderAppearance clone = new BorderAppearance(component);
 			clone.thickness = thickness;
 			clone.color = color;
 			clone.cornerRadius = cornerRadius;

@@ -15,19 +15,24 @@ namespace Infragistics.UltraChart.Shared.Styles
 		Solid,
 
 		/// <summary>
-		/// A dashed line.
+		/// A line of dashes.
 		/// </summary>
 		Dash,
 
 		/// <summary>
-		/// A dotted line.
+		/// A line of dots.
 		/// </summary>
 		Dot,
 
 		/// <summary>
-		/// A line of dashes and dots.
+		/// Dashes and dots in turn.
 		/// </summary>
-		DashDot
+		DashDot,
+
+		/// <summary>
+		/// A dash and two dots in turn.
+		/// </summary>
+		DashDotDot
 	}
 
 	#endregion LineDrawStyle
