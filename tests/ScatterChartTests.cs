@@ -143,7 +143,9 @@ namespace Chart.Tests
 		public void CrossHairFollowsThePointerInsideThePlotOnly()
 		{
 			ChartControl chart = ColumnChartTests.Chart(ChartType.ColumnChart, new double[,] { { 1, 2 } });
-			chart.Core.CrossHairPoint = new Point(100, 80);
+			// the window feeds the pointer to the engine
+			typeof(ChartControl).GetMethod("OnMouseMove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(chart, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 100, 80, 0) });
 			List<Line> lines = ColumnChartTests.Drawn<Line>(chart);
 			Assert.Equal(2, lines.Count);
 			Assert.Equal(80, lines[0].p1.Y);
