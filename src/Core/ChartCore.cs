@@ -180,6 +180,19 @@ namespace Infragistics.UltraChart.Core
 					column.Stacked = ChartType == ChartType.StackColumnChart;
 					layers.Add(column);
 					break;
+				case ChartType.LineChart:
+					layers.Add(new LineLayer(component, this));
+					break;
+				case ChartType.SplineChart:
+					layers.Add(new SplineLayer(component, this));
+					break;
+				case ChartType.SplineAreaChart:
+					layers.Add(new SplineAreaLayer(component, this));
+					break;
+				case ChartType.ColumnLineChart:
+					layers.Add(new ColumnLayer(component, this));
+					layers.Add(new LineLayer(component, this));
+					break;
 			}
 			return layers;
 		}

@@ -6,8 +6,6 @@ using System.Resources;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
-using Infragistics.UltraChart.Core.Services;
-using Infragistics.UltraChart.Shared.Serializations ;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Core.Layers

@@ -10,6 +10,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	public class ColumnLineChartAppearance : ChartTypeAppearance
 	{
 		private ColumnChartAppearance column;
+		private LineChartAppearance line;
 
 		/// <summary>
 		/// The column-line appearance of the component.
@@ -17,6 +18,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public ColumnLineChartAppearance(IChartComponent component) : base(component)
 		{
 			column = new ColumnChartAppearance(component);
+			line = new LineChartAppearance(component);
 		}
 
 		/// <summary>
@@ -26,6 +28,15 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public ColumnChartAppearance Column
 		{
 			get { return column; }
+		}
+
+		/// <summary>
+		/// The look of the lines.
+		/// </summary>
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public LineChartAppearance Line
+		{
+			get { return line; }
 		}
 	}
 }

@@ -12,7 +12,22 @@ namespace Infragistics.UltraChart.Shared.Styles
 		/// <summary>
 		/// A solid line.
 		/// </summary>
-		Solid
+		Solid,
+
+		/// <summary>
+		/// A dashed line.
+		/// </summary>
+		Dash,
+
+		/// <summary>
+		/// A dotted line.
+		/// </summary>
+		Dot,
+
+		/// <summary>
+		/// A line of dashes and dots.
+		/// </summary>
+		DashDot
 	}
 
 	#endregion LineDrawStyle
