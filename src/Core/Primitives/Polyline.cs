@@ -159,7 +159,7 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// </summary>
 		internal static LineCap GetCap(LineCapStyle capStyle)
 		{
-			return capStyle == LineCapStyle.ArrowAnchor ? LineCap.ArrowAnchor : LineCap.Round;
+			return capStyle == LineCapStyle.ArrowAnchor ? LineCap.ArrowAnchor : LineCap.Flat;
 		}
 
 		#endregion Drawing

@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+
+using Example;
+using Infragistics.UltraChart.Core;
+using Infragistics.UltraChart.Core.Primitives;
+using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Styles;
+using Xunit;
+
+namespace Chart.Tests
+{
+	public class LineBarChartTests
+	{
+		static ChartControl Chart(ChartType type, object data) { return ColumnChartTests.Chart(type, data); }
+		static List<T> Drawn<T>(ChartControl chart) where T : Primitive { return ColumnChartTests.Drawn<T>(chart); }
+		static Point[] Points(Polyline line) { return line.points.Select(p => p.point).ToArray(); }
+
+		/// <summary>One row 1, 3, null, 4: a null in the third column.</summary>
+		static DataTable WithNull()
+		{
+			DataTable t = new DataTable();
+			foreach (string c in new[] { "A", "B", "C", "D" })
+				t.Columns.Add(c, typeof(double));
+			t.Rows.Add(1.0, 3.0, DBNull.Value, 4.0);
+			return t;
+		}
+
+		static Bitmap Render(Primitive p)
+		{
+			Bitmap image = new Bitmap(100, 100);
+			using (Graphics g = Graphics.FromImage(image))
+			{
+				g.Clear(Color.White);
+				p.Render(g);
+			}
+			return image;
+		}
+
+		#region Jobs
+
+		[Fact]
+		public void LineChartDrawsOnePolylinePerRowAcrossThePlotWithTheLineLook()
+		{
+			ChartControl chart = Chart(ChartType.LineChart, new double[,] { { 1, 3, 2 }, { 2, 1, 4 } });
+			chart.LineChart.Thickness = 4;
+			chart.LineChart.EndStyle = LineCapStyle.ArrowAnchor;
+			chart.LineChart.DrawStyle = LineDrawStyle.Dash;
+			chart.LineChart.MidPointAnchors = true;
+			chart.LineChart.HighLightLines = true;
+			ChartTextAppearance text = new ChartTextAppearance();
+			text.Row = 1;
+			chart.LineChart.ChartText.Add(text);
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			List<Polyline> lines = scene.OfType<Polyline>().ToList();
+
+			Assert.Equal(2, lines.Count);
+			Assert.Equal(new[] { 10, 200, 390 }, Points(lines[0]).Select(p => p.X).ToArray());
+			// the range is zero-aligned: 0 at the bottom of the plot, 4 at its top
+			Assert.Equal(new[] { 150, 220, 10 }, Points(lines[1]).Select(p => p.Y).ToArray());
+			Assert.Equal(new object[] { 2.0, 1.0, 4.0 }, lines[1].points.Select(p => p.Value).ToArray());
+			Assert.NotEqual(lines[0].PE.Stroke, lines[1].PE.Stroke);
+			Assert.Equal(4, lines[0].PE.StrokeWidth);
+			Assert.Equal(LineCapStyle.ArrowAnchor, lines[0].lineStyle.EndStyle);
+			Assert.Equal(LineDrawStyle.Dash, lines[0].lineStyle.DrawStyle);
+			Assert.True(lines[0].lineStyle.MidPointAnchors && lines[0].HighLightLine);
+			Assert.Equal(0f, lines[0].splineTension);
+			Assert.Equal(3, scene.OfType<Text>().Count());
+		}
+
+		[Fact]
+		public void SplineChartGivesItsLinesTheSplineTension()
+		{
+			ChartControl chart = Chart(ChartType.SplineChart, new double[,] { { 1, 3, 2 } });
+			Assert.Equal(0.5f, Drawn<Polyline>(chart).Single().splineTension);
+			chart.SplineChart.SplineTension = 0.25f;
+			Assert.Equal(0.25f, Drawn<Polyline>(chart).Single().splineTension);
+			Assert.Throws<ArgumentOutOfRangeException>(() => chart.SplineChart.SplineTension = 0.6f);
+		}
+
+		[Fact]
+		public void SplineAreaChartFillsUnderEachSplineDownToAFlatBottomAndDrawsTheLinesOnTop()
+		{
+			ChartControl chart = Chart(ChartType.SplineAreaChart, new double[,] { { 1, 3, 2 }, { 2, 1, 4 } });
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			List<Primitive> drawn = scene.Cast<Primitive>().ToList();
+			List<Polygon> areas = drawn.OfType<Polygon>().ToList();
+			Assert.Equal(2, areas.Count);
+			// every area before every line
+			Assert.True(drawn.IndexOf(areas[1]) < drawn.IndexOf(drawn.OfType<Polyline>().First()));
+			Polyline top = drawn.OfType<Polyline>().First();
+			Assert.Equal(0.5f, top.splineTension);
+
+			Point[] corners = areas[0].points.Select(p => p.point).ToArray();
+			// the flattened curve has more corners than the 3 points, and closes along the bottom (value 0)
+			Assert.True(corners.Length > 5);
+			Assert.Equal(new Point(390, 290), corners[corners.Length - 2]);
+			Assert.Equal(new Point(10, 290), corners[corners.Length - 1]);
+			// the curve overshoots above the highest point (value 3, y = 80)
+			Assert.True(corners.Min(p => p.Y) < 80);
+			Assert.Equal(areas[0].PE.Fill, top.PE.Fill);
+
+			chart.SplineAreaChart.SplineTension = 0;
+			Polygon straight = Drawn<Polygon>(chart)[0];
+			Assert.Equal(5, straight.points.Length);
+		}
+
+		[Fact]
+		public void ColumnLineChartDrawsColumnsAndALineOnItsOwnAxesFromItsParts()
+		{
+			ChartControl chart = Chart(ChartType.ColumnLineChart, new double[,] { { 1, 3 }, { 2, 4 } });
+			chart.ColumnLineChart.Line.Thickness = 5;
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			Assert.Equal(4, scene.OfType<Box>().Count());
+			List<Polyline> lines = scene.OfType<Polyline>().ToList();
+			Assert.Equal(2, lines.Count);
+			Assert.Equal(5, lines[0].PE.StrokeWidth);
+			// the line spans the plot on X2, whatever the column slots are on X
+			Assert.Equal(new[] { 10, 390 }, Points(lines[0]).Select(p => p.X).ToArray());
+			Assert.Equal("03", ((Infragistics.UltraChart.Core.Layers.LineLayer)lines[0].Layer).LayerID);
+		}
+
+		[Fact]
+		public void ExampleDrawsALineChartFromACsvFileToAPng()
+		{
+			string csv = Path.GetTempFileName() + ".csv", png = Path.GetTempFileName() + ".png";
+			File.WriteAllText(csv, "Q1,Q2,Q3\n0,4,8\n");
+			Assert.Equal(0, Program.Main(new[] { "LineChart", csv, "--png", png }));
+			using (Bitmap image = new Bitmap(png))
+			{
+				Color stroke = Chart(ChartType.LineChart, new double[,] { { 1 } }).Core.ColorModel.getOutlineColor(0, 0, 0);
+				// a straight line from the plot's bottom left (10, 590) to its top right (790, 10)
+				Assert.Contains(stroke.ToArgb(), Enumerable.Range(440, 11).Select(y => image.GetPixel(205, y).ToArgb()));
+				Assert.Equal(Color.White.ToArgb(), image.GetPixel(205, 300).ToArgb());
+			}
+		}
+
+		#endregion Jobs
+
+		#region Rules
+
+		[Fact]
+		public void NullsPlotAtZeroOrBreakTheLineAndTheAreaWhereAPieceLeftAloneGetsATwin()
+		{
+			ChartControl chart = Chart(ChartType.LineChart, WithNull());
+			Polyline whole = Drawn<Polyline>(chart).Single();
+			Assert.Equal(4, whole.points.Length);
+			Assert.Equal(290, whole.points[2].point.Y);
+
+			chart.LineChart.NullHandling = NullHandling.DontPlot;
+			List<Polyline> pieces = Drawn<Polyline>(chart);
+			Assert.Equal(2, pieces.Count);
+			Assert.Equal(new[] { 0, 1 }, pieces[0].points.Select(p => p.Column).ToArray());
+			// the lone last point is paired with a point 2 pixels to its right
+			Assert.Equal(new[] { new Point(390, 10), new Point(392, 10) }, Points(pieces[1]));
+
+			ChartControl area = Chart(ChartType.SplineAreaChart, WithNull());
+			area.SplineAreaChart.NullHandling = NullHandling.DontPlot;
+			Assert.Equal(2, Drawn<Polygon>(area).Count);
+		}
+
+		[Fact]
+		public void PolylineDrawsItsStyleAndIsHitNearItsCourse()
+		{
+			DataPoint[] points = { new DataPoint(10, 50), null, new DataPoint(50, 50), new DataPoint(90, 50) };
+			Polyline line = new Polyline(points);
+			line.PE.Stroke = Color.Blue;
+			line.PE.StrokeWidth = 6;
+			using (Bitmap plain = Render(line))
+			{
+				Assert.Equal(Color.Blue.ToArgb(), plain.GetPixel(30, 50).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), plain.GetPixel(30, 40).ToArgb());
+			}
+			Assert.True(line.HitTest(new Point(30, 53)));
+			Assert.False(line.HitTest(new Point(30, 60)));
+
+			line.HighLightLine = true;
+			line.lineStyle.MidPointAnchors = true;
+			line.PE.Fill = Color.Red;
+			using (Bitmap styled = Render(line))
+			{
+				// a light streak down the middle, and an anchor on the inner point only
+				Assert.NotEqual(Color.Blue.ToArgb(), styled.GetPixel(30, 50).ToArgb());
+				Assert.Equal(Color.Red.ToArgb(), styled.GetPixel(49, 49).ToArgb());
+				Assert.NotEqual(Color.Red.ToArgb(), styled.GetPixel(89, 49).ToArgb());
+			}
+
+			line.HighLightLine = false;
+			line.lineStyle.MidPointAnchors = false;
+			line.lineStyle.DrawStyle = LineDrawStyle.Dash;
+			using (Bitmap dashed = Render(line))
+			{
+				int blue = Enumerable.Range(10, 80).Count(x => dashed.GetPixel(x, 50).ToArgb() == Color.Blue.ToArgb());
+				Assert.InRange(blue, 20, 70);
+			}
+		}
+
+		[Fact]
+		public void PolygonFillsAndIsHitInsideOnly()
+		{
+			Polygon shape = new Polygon(new[] { new DataPoint(10, 10), new DataPoint(90, 10), new DataPoint(50, 90) });
+			shape.PE.Fill = Color.Green;
+			shape.PE.StrokeWidth = 0;
+			using (Bitmap image = Render(shape))
+			{
+				Assert.Equal(Color.Green.ToArgb(), image.GetPixel(50, 40).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), image.GetPixel(15, 80).ToArgb());
+			}
+			Assert.True(shape.HitTest(new Point(50, 40)));
+			Assert.False(shape.HitTest(new Point(15, 80)));
+			Assert.False(new Polygon(new[] { new DataPoint(1, 1), new DataPoint(5, 5) }).HitTest(new Point(3, 3)));
+		}
+
+		#endregion Rules
+	}
+}
