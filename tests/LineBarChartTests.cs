@@ -73,6 +73,49 @@ namespace Chart.Tests
 		}
 
 		[Fact]
+		public void BarChartDrawsOneBarPerCellFromZeroClusteredByRowWithSpacingAndLabels()
+		{
+			ChartControl chart = Chart(ChartType.BarChart, new double[,] { { 1, 4 }, { 2, -3 } });
+			chart.BarChart.BarSpacing = 1;
+			chart.BarChart.SeriesSpacing = 2;
+			ChartTextAppearance text = new ChartTextAppearance();
+			text.Column = 1;
+			chart.BarChart.ChartText.Add(text);
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			List<Box> bars = scene.OfType<Box>().ToList();
+
+			Assert.Equal(4, bars.Count);
+			// 4 bars + 1 bar gap per row + 2 series gaps = 8 slots of equal height, from the bottom up
+			int slot = bars[0].rect.Height;
+			Assert.Equal(new[] { 0, 2, 5, 7 }, bars.Select(b => (int)Math.Round((bars[0].rect.Bottom - b.rect.Bottom) / (double)slot)).ToArray());
+			Assert.True(bars[1].rect.Width > bars[0].rect.Width);
+			// the negative value reaches left of the zero line where the others start on it
+			Assert.Equal(bars[0].rect.Left, bars[3].rect.Right);
+			Assert.Equal(bars[0].PE.Fill, bars[1].PE.Fill);
+			Assert.NotEqual(bars[0].PE.Fill, bars[2].PE.Fill);
+			Assert.Equal(2, scene.OfType<Text>().Count());
+		}
+
+		[Fact]
+		public void StackBarChartStacksEachRowAndRejectsMixedSigns()
+		{
+			List<Box> bars = Drawn<Box>(Chart(ChartType.StackBarChart, new double[,] { { 1, 2 }, { 3, 1 } }));
+			Assert.Equal(4, bars.Count);
+			Assert.Equal(bars[0].rect.Y, bars[1].rect.Y);
+			Assert.Equal(bars[0].rect.Right, bars[1].rect.Left);
+			Assert.Equal(10, bars[2].rect.Left);
+			// row 0 on top; the longest row (4) spans the plot
+			Assert.True(bars[0].rect.Y < bars[2].rect.Y);
+			Assert.Equal(390, bars[3].rect.Right);
+			Assert.Equal(new object[] { 1f, 3f, 3f, 4f }, bars.Select(b => b.Value).ToArray());
+			Assert.Equal(4.0, bars[3].AccumulatedElementsValue);
+
+			SceneGraph mixed = Chart(ChartType.StackBarChart, new double[,] { { 1, -2 }, { 3, 1 } }).Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			Assert.Single(mixed.OfType<Text>());
+			Assert.Empty(mixed.OfType<Box>());
+		}
+
+		[Fact]
 		public void SplineChartGivesItsLinesTheSplineTension()
 		{
 			ChartControl chart = Chart(ChartType.SplineChart, new double[,] { { 1, 3, 2 } });
@@ -144,7 +187,7 @@ namespace Chart.Tests
 		#region Rules
 
 		[Fact]
-		public void NullsPlotAtZeroOrBreakTheLineAndTheAreaWhereAPieceLeftAloneGetsATwin()
+		public void NullsPlotAtZeroOrBreakTheLineAndTheAreaOrLeaveOutTheBar()
 		{
 			ChartControl chart = Chart(ChartType.LineChart, WithNull());
 			Polyline whole = Drawn<Polyline>(chart).Single();
@@ -157,6 +200,11 @@ namespace Chart.Tests
 			Assert.Equal(new[] { 0, 1 }, pieces[0].points.Select(p => p.Column).ToArray());
 			// the lone last point is paired with a point 2 pixels to its right
 			Assert.Equal(new[] { new Point(390, 10), new Point(392, 10) }, Points(pieces[1]));
+
+			ChartControl bar = Chart(ChartType.BarChart, WithNull());
+			Assert.Equal(new object[] { 1.0, 3.0, 0.0, 4.0 }, Drawn<Box>(bar).Select(b => b.Value).ToArray());
+			bar.BarChart.NullHandling = NullHandling.DontPlot;
+			Assert.Equal(new[] { 0, 1, 3 }, Drawn<Box>(bar).Select(b => b.Column).ToArray());
 
 			ChartControl area = Chart(ChartType.SplineAreaChart, WithNull());
 			area.SplineAreaChart.NullHandling = NullHandling.DontPlot;

@@ -276,6 +276,12 @@ namespace Infragistics.UltraChart.Core
 				case ChartType.StepAreaChart:
 					chartLayer = new StepLineLayer(component, this, ChartType == ChartType.StepAreaChart);
 					break;
+				case ChartType.BarChart:
+				case ChartType.StackBarChart:
+					BarLayer bar = new BarLayer(component, this);
+					bar.Stacked = ChartType == ChartType.StackBarChart;
+					chartLayer = bar;
+					break;
 				case ChartType.LineChart:
 					chartLayer = new LineLayer(component, this);
 					break;
