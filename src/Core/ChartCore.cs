@@ -300,6 +300,25 @@ namespace Infragistics.UltraChart.Core
 				case ChartType.StepAreaChart:
 					chartLayer = new StepLineLayer(component, this, ChartType == ChartType.StepAreaChart);
 					break;
+				case ChartType.BarChart:
+				case ChartType.StackBarChart:
+					BarLayer bar = new BarLayer(component, this);
+					bar.Stacked = ChartType == ChartType.StackBarChart;
+					chartLayer = bar;
+					break;
+				case ChartType.LineChart:
+					chartLayer = new LineLayer(component, this);
+					break;
+				case ChartType.SplineChart:
+					chartLayer = new SplineLayer(component, this);
+					break;
+				case ChartType.SplineAreaChart:
+					chartLayer = new SplineAreaLayer(component, this);
+					break;
+				case ChartType.ColumnLineChart:
+					layers.Add(new ColumnLayer(component, this));
+					chartLayer = new LineLayer(component, this);
+					break;
 			}
 			if (chartLayer != null)
 				layers.Add(chartLayer);
