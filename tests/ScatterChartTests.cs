@@ -129,14 +129,22 @@ namespace Chart.Tests
 		}
 
 		[Fact]
-		public void ScatterLineAppearanceChangesReachTheComponent()
+		public void ScatterLineChartDrawsTheScatterOverTheLinesFromItsTwoParts()
 		{
-			ChartControl chart = new ChartControl();
-			ScatterLineAppearance appearance = new ScatterLineAppearance(chart);
-			appearance.Scatter = null;
-			Assert.NotNull(appearance.Scatter);
-			appearance.LineData = null;
-			Assert.NotNull(appearance.LineData);
+			ChartControl chart = ColumnChartTests.Chart(ChartType.ScatterLineChart, table);
+			chart.ScatterLineChart.Line.Thickness = 4;
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			Assert.Equal(3, scene.OfType<Polyline>().Count());
+			Assert.True(scene.OfType<Polyline>().All(p => p.PE.StrokeWidth == 4));
+			Assert.Equal(3, scene.OfType<PointSet>().Single().points.Length);
+			Assert.True(scene.IndexOf(scene.OfType<PointSet>().Single()) > scene.IndexOf(scene.OfType<Polyline>().Last()));
+			Assert.Empty(scene.OfType<Symbol>());
+
+			// the parts' setters redraw through the component rather than casting the appearance to it
+			chart.ScatterLineChart.Scatter = null;
+			Assert.NotNull(chart.ScatterLineChart.Scatter);
+			chart.ScatterLineChart.LineData = null;
+			Assert.NotNull(chart.ScatterLineChart.LineData);
 		}
 
 		[Fact]

@@ -354,6 +354,29 @@ namespace Infragistics.UltraChart.Core
 				case ChartType.PolarChart:
 					chartLayer = new PolarLayer(component, this);
 					break;
+				case ChartType.ScatterLineChart:
+					layers.Add(new LineLayer(component, this));
+					chartLayer = new ScatterLayer(component, this);
+					break;
+				case ChartType.BarChart:
+				case ChartType.StackBarChart:
+					BarLayer bar = new BarLayer(component, this);
+					bar.Stacked = ChartType == ChartType.StackBarChart;
+					chartLayer = bar;
+					break;
+				case ChartType.LineChart:
+					chartLayer = new LineLayer(component, this);
+					break;
+				case ChartType.SplineChart:
+					chartLayer = new SplineLayer(component, this);
+					break;
+				case ChartType.SplineAreaChart:
+					chartLayer = new SplineAreaLayer(component, this);
+					break;
+				case ChartType.ColumnLineChart:
+					layers.Add(new ColumnLayer(component, this));
+					chartLayer = new LineLayer(component, this);
+					break;
 			}
 			if (chartLayer != null)
 				layers.Add(chartLayer);

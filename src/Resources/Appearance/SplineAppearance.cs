@@ -1,42 +1,41 @@
 using System;
-using System.ComponentModel;
 
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Resources.Appearance
 {
 	/// <summary>
-	/// How the lines that join a scatter chart's points are drawn: their tension, dash style and
-	/// thickness.
+	/// The look of a line held by another appearance, such as the lines that join scatter
+	/// points: its tension, dash pattern and thickness.
 	/// </summary>
 	[Serializable]
 	public class SplineAppearance : AppearanceHelper
 	{
 		#region Fields
 
+		/// <summary>
+		/// The default thickness, in pixels.
+		/// </summary>
+		private const int DefaultThickness = 1;
+
 		private float splineTension = DefaultConstants.D_SplineChartSplineTension;
 		private LineDrawStyle drawStyle = DefaultConstants.D_LineDrawStyle;
 		private int thickness = DefaultThickness;
-
-		/// <summary>
-		/// The thickness of a new line, in pixels.
-		/// </summary>
-		private const int DefaultThickness = 1;
 
 		#endregion Fields
 
 		#region Constructors
 
 		/// <summary>
-		/// A spline appearance with no parent.
+		/// A line look with no parent.
 		/// </summary>
 		public SplineAppearance()
 		{
 		}
 
 		/// <summary>
-		/// The spline appearance held by the parent's property; the margins are those its
-		/// owner passes and take no part in drawing the lines.
+		/// The line look held by the parent's property; a line has no margins, so the margins
+		/// are not kept.
 		/// </summary>
 		public SplineAppearance(ChartAppearance parent, string propertyName, Margins margins) : base(parent, propertyName)
 		{
@@ -47,23 +46,22 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		#region Properties
 
 		/// <summary>
-		/// How far the line bends between the points: 0 draws straight segments.
+		/// How far the line bends through its points: 0 draws straight segments, 0.5 at most.
 		/// </summary>
-		[NotifyParentProperty(true)]
 		public float SplineTension
 		{
 			get { return splineTension; }
 			set
 			{
+				ValidatePropertyDouble("SplineTension", value, 0.0, 0.5);
 				splineTension = value;
 				UpdateParentProperty();
 			}
 		}
 
 		/// <summary>
-		/// The dash style of the line.
+		/// The dash pattern of the line.
 		/// </summary>
-		[NotifyParentProperty(true)]
 		public LineDrawStyle DrawStyle
 		{
 			get { return drawStyle; }
@@ -77,12 +75,12 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// <summary>
 		/// The thickness of the line, in pixels.
 		/// </summary>
-		[NotifyParentProperty(true)]
 		public int Thickness
 		{
 			get { return thickness; }
 			set
 			{
+				ValidatePropertyInt("Thickness", value, 0, int.MaxValue);
 				thickness = value;
 				UpdateParentProperty();
 			}
@@ -90,17 +88,13 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 		#endregion Properties
 
-		#region Methods
-
 		/// <summary>
 		/// Whether any property differs from its default.
 		/// </summary>
-		[EditorBrowsable(EditorBrowsableState.Never)]
 		public bool ShouldSerialize()
 		{
-			return splineTension != DefaultConstants.D_SplineChartSplineTension || drawStyle != DefaultConstants.D_LineDrawStyle || thickness != DefaultThickness;
+			return splineTension != DefaultConstants.D_SplineChartSplineTension
+				|| drawStyle != DefaultConstants.D_LineDrawStyle || thickness != DefaultThickness;
 		}
-
-		#endregion Methods
 	}
 }
