@@ -71,11 +71,11 @@ namespace Infragistics.UltraChart.Core.Layers
 		}
 
 		/// <summary>
-		/// The layer's ID, reported with chart events.
+		/// The layer's ID, reported with chart events; the layer's class name until one is set.
 		/// </summary>
 		public virtual string LayerID
 		{
-			get { return layerID; }
+			get { return layerID != null ? layerID : GetType().Name; }
 			set { layerID = value; }
 		}
 
@@ -98,6 +98,22 @@ namespace Infragistics.UltraChart.Core.Layers
 		{
 			outerBounds = bounds;
 			innerBounds = bounds;
+		}
+
+		/// <summary>
+		/// Gives the layer its bounds from their corner and size.
+		/// </summary>
+		public void SetBounds(int x, int y, int width, int height)
+		{
+			SetBounds(new Rectangle(x, y, width, height));
+		}
+
+		/// <summary>
+		/// Whether the layer draws anything.
+		/// </summary>
+		public virtual bool IsVisible()
+		{
+			return true;
 		}
 
 		/// <summary>

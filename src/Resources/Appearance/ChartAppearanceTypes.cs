@@ -65,6 +65,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		Polar,
 
 		/// <summary>
+		/// The legend appearance.
+		/// </summary>
+		Legend,
+
+		/// <summary>
 		/// The heat map chart appearance.
 		/// </summary>
 		HeatMap,
@@ -117,7 +122,42 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// <summary>
 		/// The title below the chart.
 		/// </summary>
-		TitleBottom
+		TitleBottom,
+
+		/// <summary>
+		/// The annotations drawn over the chart.
+		/// </summary>
+		Annotations,
+
+		/// <summary>
+		/// The drill-down levels.
+		/// </summary>
+		DrillDown,
+
+		/// <summary>
+		/// The primary X axis.
+		/// </summary>
+		AxisX,
+
+		/// <summary>
+		/// The primary Y axis.
+		/// </summary>
+		AxisY,
+
+		/// <summary>
+		/// The secondary X axis.
+		/// </summary>
+		AxisX2,
+
+		/// <summary>
+		/// The secondary Y axis.
+		/// </summary>
+		AxisY2,
+
+		/// <summary>
+		/// The Z axis.
+		/// </summary>
+		AxisZ
 	}
 
 	#endregion ChartAppearanceTypes
