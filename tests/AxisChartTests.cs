@@ -61,6 +61,7 @@ namespace Chart.Tests
 			chart.HeatMapChart.StartColor = Color.Black;
 			chart.HeatMapChart.EndColor = Color.Red;
 			chart.HeatMapChart.ChartText.Add(new ChartTextAppearance());
+			chart.Legend.Visible = false;
 			List<Box> boxes = Drawn<Box>(chart);
 			Assert.True(boxes.Count >= 16);
 			// rows run along X and columns up Y: value 0 sits bottom left, 20 top right
@@ -75,7 +76,15 @@ namespace Chart.Tests
 			Assert.InRange((int)topLeft.PE.Fill.R, 100, 160);
 			Assert.Equal(new[] { 0.0, 10, 10, 20 }, Drawn<Text>(chart).Select(t => double.Parse(TextOf(t))).OrderBy(v => v).ToArray());
 
-			Assert.Single(Drawn<Text>(ColumnChartTests.Chart(ChartType.HeatMapChart, new double[,] { { 1, 2, 3 } })));
+			ChartControl single = ColumnChartTests.Chart(ChartType.HeatMapChart, new double[,] { { 1, 2, 3 } });
+			single.Legend.Visible = false;
+			Assert.Single(Drawn<Text>(single));
+
+			// the legend is a gradient bar from the end colour at the top to the start colour
+			chart.Legend.Visible = true;
+			List<Box> bands = Drawn<Box>(chart).Where(b => b.Row < 0).OrderBy(b => b.rect.Y).ToList();
+			Assert.True(bands.Count > 2);
+			Assert.True(Distance(bands.First().PE.Fill, Color.Red) < 20 && Distance(bands.Last().PE.Fill, Color.Black) < 20);
 		}
 
 		[Fact]

@@ -35,7 +35,8 @@ namespace Infragistics.UltraChart.Core
 		private Hashtable grid = new Hashtable();
 		private object dataSource;
 		private IChartData data;
-		private IColorModel colorModel = new SeriesColorModel(palette);
+		private static readonly IColorModel seriesColorModel = new SeriesColorModel(palette);
+		private IColorModel colorModel = seriesColorModel;
 		private SceneGraph scene = new SceneGraph();
 		private Point crossHairPoint = new Point(-1, -1);
 		private ChartLayer chartLayer;
@@ -177,6 +178,7 @@ namespace Infragistics.UltraChart.Core
 		public SceneGraph CreateSceneGraph(Rectangle bounds)
 		{
 			LoadData();
+			PickColorModel();
 			BuildGrid();
 			scene = new SceneGraph();
 			Border.SetBounds(bounds);
@@ -232,11 +234,24 @@ namespace Infragistics.UltraChart.Core
 		}
 
 		/// <summary>
-		/// The legend of a scatter or polar chart, when the legend appearance shows it.
+		/// The colour model: the heat map's colours spread over the data's range for a heat map,
+		/// one colour a series otherwise.
+		/// </summary>
+		private void PickColorModel()
+		{
+			colorModel = seriesColorModel;
+			if (ChartType != ChartType.HeatMapChart || data == null)
+				return;
+			HeatMapChartAppearance heatMap = (HeatMapChartAppearance)component.GetChartAppearance(ChartAppearanceTypes.HeatMap);
+			colorModel = new DataValueLinearColorModel(heatMap.StartColor, heatMap.EndColor, data.GetDataMin(), data.GetDataMax());
+		}
+
+		/// <summary>
+		/// The legend of a scatter, polar or heat-map chart, when the legend appearance shows it.
 		/// </summary>
 		private LegendLayer CreateLegend()
 		{
-			if (ChartType != ChartType.ScatterChart && ChartType != ChartType.PolarChart)
+			if (ChartType != ChartType.ScatterChart && ChartType != ChartType.PolarChart && ChartType != ChartType.HeatMapChart)
 				return null;
 			if (!((LegendAppearance)component.GetChartAppearance(ChartAppearanceTypes.Legend)).Visible)
 				return null;
