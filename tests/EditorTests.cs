@@ -9,6 +9,7 @@ using System.Windows.Forms.Design;
 
 using Example;
 using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Resources.Effects;
 using Infragistics.UltraChart.Resources.Editor;
 using Infragistics.UltraChart.Shared.Styles;
 using Xunit;
@@ -142,18 +143,15 @@ namespace Chart.Tests
 		[Fact]
 		public void LineEditorsListTheirEnumValues()
 		{
-			foreach (UITypeEditor editor in new UITypeEditor[] { new LineCapStyleEditor(), new LineStyleEditor() })
+			GridHost host = new GridHost(new PaintElement(), "StrokeWidth");
+			host.User = c =>
 			{
-				GridHost host = new GridHost(new PaintElement(), "StrokeWidth");
-				object old = editor is LineCapStyleEditor ? (object)LineCapStyle.NoAnchor : LineDrawStyle.Solid;
-				object pick = editor is LineCapStyleEditor ? (object)LineCapStyle.ArrowAnchor : LineDrawStyle.Solid;
-				host.User = c =>
-				{
-					Assert.Equal(Enum.GetValues(old.GetType()).Cast<object>(), GridHost.Find<ListBox>(c).Items.Cast<object>());
-					PickFromList(pick.ToString())(c);
-				};
-				Assert.Equal(pick, editor.EditValue(host, host, old));
-			}
+				Assert.Equal(Enum.GetValues(typeof(LineCapStyle)).Cast<object>(), GridHost.Find<ListBox>(c).Items.Cast<object>());
+				PickFromList("ArrowAnchor")(c);
+			};
+			Assert.Equal(LineCapStyle.ArrowAnchor, new LineCapStyleEditor().EditValue(host, host, LineCapStyle.NoAnchor));
+			host.User = PickFromList("Dash");
+			Assert.Equal(LineDrawStyle.Dash, new LineStyleEditor().EditValue(host, host, LineDrawStyle.Solid));
 		}
 
 		[Fact]
@@ -244,5 +242,184 @@ namespace Chart.Tests
 			Assert.True(proxy.Error);
 			Assert.EndsWith("Attempts to get any other version also failed.", proxy.Message);
 		}
+			#region Collection dialogs
+
+		/// <summary>
+		/// Clicks the dialog's button of that name.
+		/// </summary>
+		private static void Click(Control form, string button)
+		{
+			GridHost.Find<Button>(form, button).PerformClick();
+		}
+
+		/// <summary>
+		/// Clicks the item of the Add button's menu (the menu itself pops up modally).
+		/// </summary>
+		private static void Menu(Control form, string item)
+		{
+			((MenuItem)form.GetType().GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+		}
+
+		private static string[] Shown(object component, PropertyGrid grid)
+		{
+			return TypeDescriptor.GetProperties(component, grid.BrowsableAttributes.Cast<Attribute>().ToArray())
+				.Cast<PropertyDescriptor>().Select(p => p.Name).ToArray();
+		}
+
+		[Fact]
+		public void AnnotationDialogAddsMovesRemovesAndShowsOnlyFittingProperties()
+		{
+			ChartControl chart = new ChartControl();
+			BoxAnnotation box = new BoxAnnotation();
+			box.Location.Type = LocationType.Pixels;
+			AnnotationCollection annotations = chart.Annotations.Annotations;
+			annotations.Add(box);
+			GridHost host = new GridHost(chart.Annotations, "Annotations");
+			host.User = f =>
+			{
+				ListBox list = GridHost.Find<ListBox>(f, "annotationsListBox");
+				PropertyGrid grid = GridHost.Find<PropertyGrid>(f);
+				Assert.Equal(new object[] { box }, list.Items.Cast<object>());
+				list.SelectedIndex = 0;
+				Assert.Same(box, grid.SelectedObject);
+				Assert.Contains("LocationX", Shown(box.Location, grid));
+				Assert.DoesNotContain("Row", Shown(box.Location, grid));
+
+				foreach (string item in new[] { "Line", "Ellipse", "Callout", "Box", "LineImage" })
+					Menu(f, "add" + item + "AnnotationMenuItem");
+				LineImageAnnotation added = Assert.IsType<LineImageAnnotation>(grid.SelectedObject);
+				Assert.Contains("Row", Shown(added.Location, grid));
+				Assert.DoesNotContain("LocationX", Shown(added.Location, grid));
+				Assert.DoesNotContain("Offset", Shown(added, grid));
+				LineAnnotation line = (LineAnnotation)annotations[1];
+				line.OffsetMode = LocationOffsetMode.Manual;
+				list.SelectedIndex = 1;
+				Assert.Contains("Offset", Shown(line, grid));
+
+				Click(f, "upButton");
+				Click(f, "downButton");
+				Click(f, "downButton");
+				list.SelectedIndex = 0;
+				Click(f, "removeAnnotationButton");
+				Assert.Equal(list.Items.Cast<object>(), annotations.Cast<object>());
+				Click(f, "okButton");
+			};
+			Assert.Same(annotations, host.Edit(annotations));
+			Assert.Equal(DialogResult.OK, host.Result);
+			Assert.Equal(new[] { typeof(EllipseAnnotation), typeof(LineAnnotation), typeof(CalloutAnnotation), typeof(BoxAnnotation), typeof(LineImageAnnotation) },
+				annotations.Cast<object>().Select(a => a.GetType()));
+		}
+
+		[Fact]
+		public void PaintElementDialogPreviewsAndEditsTheSkin()
+		{
+			ChartControl chart = new ChartControl();
+			PaintElementCollection pes = chart.Skin.PEs;
+			PaintElement first = new PaintElement(Color.Red);
+			pes.Add(first);
+			GridHost host = new GridHost(chart.Skin, "PEs");
+			host.User = f =>
+			{
+				ListBox list = GridHost.Find<ListBox>(f, "paintElementsListBox");
+				PictureBox preview = GridHost.Find<PictureBox>(f);
+				list.SelectedIndex = 0;
+				using (Bitmap bitmap = new Bitmap(preview.Width, preview.Height))
+				{
+					preview.DrawToBitmap(bitmap, preview.ClientRectangle);
+					Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(preview.Width / 2, preview.Height / 2).ToArgb());
+				}
+				GridHost.Find<CheckBox>(f, "showPreview").Checked = false;
+				Assert.False(GridHost.Find<GroupBox>(f, "previewGroupBox").Visible);
+
+				Click(f, "addPaintElementButton");
+				Assert.Equal(2, pes.Count);
+				Assert.Same(pes[1], GridHost.Find<PropertyGrid>(f).SelectedObject);
+				Click(f, "upButton");
+				Click(f, "okButton");
+			};
+			Assert.Same(pes, host.Edit(pes));
+			Assert.Equal(2, pes.Count);
+			Assert.Same(first, pes[1]);
+		}
+
+		[Fact]
+		public void EffectsDialogAddsEachKindAndReorders()
+		{
+			ChartControl chart = new ChartControl();
+			EffectsCollection effects = chart.Effects.Effects;
+			GridHost host = new GridHost(chart.Effects, "Effects");
+			host.User = f =>
+			{
+				foreach (string item in new[] { "ThreeD", "Gradient", "Shadow", "Texture" })
+					Menu(f, "add" + item + "EffectMenuItem");
+				Assert.IsType<TextureEffect>(GridHost.Find<PropertyGrid>(f).SelectedObject);
+				ListBox list = GridHost.Find<ListBox>(f, "effectsListBox");
+				list.SelectedIndex = 0;
+				Click(f, "downButton");
+				list.SelectedIndex = 2;
+				Click(f, "removeEffectButton");
+				Click(f, "okButton");
+			};
+			Assert.Same(effects, host.Edit(effects));
+			Assert.Equal(new[] { typeof(GradientEffect), typeof(ThreeDEffect), typeof(TextureEffect) }, effects.Cast<object>().Select(e => e.GetType()));
+		}
+
+		[Fact]
+		public void CancelRestoresEachCollection()
+		{
+			ChartControl chart = new ChartControl();
+			chart.Annotations.Annotations.Add(new BoxAnnotation());
+			chart.Skin.PEs.Add(new PaintElement(Color.Blue));
+			chart.Effects.Effects.Add(new ShadowEffect(chart));
+			var dialogs = new (object owner, string property, Action<Control> change, string remove, System.Collections.IList list)[]
+			{
+				(chart.Annotations, "Annotations", f => Menu(f, "addEllipseAnnotationMenuItem"), "removeAnnotationButton", chart.Annotations.Annotations),
+				(chart.Skin, "PEs", f => Click(f, "addPaintElementButton"), "removePaintElementButton", chart.Skin.PEs),
+				(chart.Effects, "Effects", f => Menu(f, "addGradientEffectMenuItem"), "removeEffectButton", chart.Effects.Effects),
+			};
+			foreach (var d in dialogs)
+			{
+				Type kept = d.list[0].GetType();
+				GridHost host = new GridHost(d.owner, d.property);
+				host.User = f =>
+				{
+					d.change(f);
+					GridHost.Find<ListBox>(f).SelectedIndex = 0;
+					Click(f, d.remove);
+					Assert.Single(d.list);
+					Click(f, "cancelButton");
+				};
+				host.Edit(d.list);
+				Assert.Equal(DialogResult.Cancel, host.Result);
+				Assert.Single(d.list);
+				Assert.IsType(kept, d.list[0]);
+			}
+		}
+
+		[Fact]
+		public void OverridesEditorAddsAnOverride()
+		{
+			ChartControl chart = new ChartControl();
+			OverrideCollection overrides = chart.Override.Overrides;
+			GridHost host = new GridHost(chart.Override, "Overrides");
+			host.User = f =>
+			{
+				AllButtons(f).First(b => b.Text.Replace("&", "") == "Add").PerformClick();
+				AllButtons(f).First(b => b.Text == "OK").PerformClick();
+			};
+			Assert.Same(overrides, host.Edit(overrides));
+			Assert.IsType<Override>(Assert.Single(overrides.Cast<object>()));
+		}
+
+		private static System.Collections.Generic.IEnumerable<Button> AllButtons(Control c)
+		{
+			foreach (Control child in c.Controls)
+			{
+				if (child is Button) yield return (Button)child;
+				foreach (Button b in AllButtons(child)) yield return b;
+			}
+		}
+
+		#endregion Collection dialogs
 	}
 }

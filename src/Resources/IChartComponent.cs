@@ -9,7 +9,7 @@ namespace Infragistics.UltraChart.Resources
 	/// The chart control that hosts the library: the engine and the appearances read and change
 	/// the chart through it.
 	/// </summary>
-	public interface IChartComponent
+	public interface IChartComponent : System.ComponentModel.IComponent
 	{
 		/// <summary>
 		/// The chart type drawn.

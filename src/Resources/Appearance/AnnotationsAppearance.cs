@@ -38,6 +38,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// The annotations, drawn in list order.
 		/// </summary>
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[Editor(typeof(Infragistics.UltraChart.Core.Annotations.AnnotationCollectionEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		public AnnotationCollection Annotations
 		{
 			get { return annotations; }

@@ -81,6 +81,14 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			return shapes;
 		}
 
+		/// <summary>
+		/// The effect's kind, as the collection dialog lists it.
+		/// </summary>
+		public override string ToString()
+		{
+			return GetType().Name;
+		}
+
 		#endregion Methods
 	}
 }

@@ -33,6 +33,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// The paint elements given in turn to the chart's elements.
 		/// </summary>
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[Editor(typeof(Infragistics.UltraChart.Resources.Editor.PaintElementCollectionEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		public PaintElementCollection PEs
 		{
 			get { return paintElements; }
