@@ -170,7 +170,9 @@ namespace Chart.Tests
 		[Fact]
 		public void DrillDownSwitchesDataAndChartTypeAndDrillPrevGoesBack()
 		{
-			double[,] top = { { 1, 4 } }, detail = { { 1, 1 }, { 1, 1 }, { 2, 2 } };
+			// the top level is a CSV reader, as the example hands in: going back reads it again
+			StreamReader top = new StreamReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes("Q1,Q2\n1,4\n")));
+			double[,] detail = { { 1, 1 }, { 1, 1 }, { 2, 2 } };
 			ClickableChart chart = Clickable(top);
 			Recorder recorder = new Recorder();
 			chart.DrillDown.DrillElements = new[] { new DrillElement(new DrillDownID(0, 1), ChartType.StackColumnChart, detail, recorder) };

@@ -23,10 +23,16 @@ namespace Infragistics.UltraChart.Data
 		}
 
 		/// <summary>
-		/// Splits the text into labels and parsed cells.
+		/// Splits the text into labels and parsed cells; a seekable stream is read from its start,
+		/// so a reader handed in again (as drill-down does going back a level) gives the same table.
 		/// </summary>
 		private static System.Data.DataTable Read(StreamReader reader)
 		{
+			if (reader.BaseStream.CanSeek)
+			{
+				reader.BaseStream.Seek(0, SeekOrigin.Begin);
+				reader.DiscardBufferedData();
+			}
 			IList labels = null;
 			ArrayList rows = new ArrayList();
 			string line;
