@@ -1069,15 +1069,15 @@ namespace Infragistics.UltraChart.Core
 			}
 			if ( input is long )
 			{
-				retVal = (long)input;
+				retVal = (long)d_i;
 			}
 			if ( input is int )
 			{
-				retVal = (int)input;
+				retVal = (int)d_i;
 			}
 			if ( input is double )
 			{
-				retVal = (long)((double)input);
+				retVal = (long)((double)d_i);
 			}
 
 			return retVal;
