@@ -63,7 +63,7 @@ namespace Chart.Tests
 			ChartControl mixed = Chart(ChartType.StackColumnChart, new double[,] { { 1, -2 }, { 3, 1 } });
 			SceneGraph scene = mixed.Core.CreateSceneGraph(Bounds);
 			Assert.Single(scene.OfType<Text>());
-			Assert.Empty(scene.OfType<Box>());
+			Assert.Empty(scene.OfType<Box>().Where(b => b.Path != "Border"));
 		}
 
 		[Fact]

@@ -112,7 +112,7 @@ namespace Chart.Tests
 
 			SceneGraph mixed = Chart(ChartType.StackBarChart, new double[,] { { 1, -2 }, { 3, 1 } }).Core.CreateSceneGraph(ColumnChartTests.Bounds);
 			Assert.Single(mixed.OfType<Text>());
-			Assert.Empty(mixed.OfType<Box>());
+			Assert.Empty(mixed.OfType<Box>().Where(b => b.Path != "Border"));
 		}
 
 		[Fact]

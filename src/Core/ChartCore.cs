@@ -197,7 +197,6 @@ namespace Infragistics.UltraChart.Core
 				ChartLayer layer = (ChartLayer)layers[i];
 				if (!layer.ValidateData())
 				{
-					scene = new SceneGraph();
 					LabelStyle style = new LabelStyle();
 					style.HorizontalAlign = StringAlignment.Center;
 					style.VerticalAlign = StringAlignment.Center;
