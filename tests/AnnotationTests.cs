@@ -115,6 +115,20 @@ namespace Chart.Tests
 		}
 
 		[Fact]
+		public void AnAnnotationOnALineChartElementSitsOnItsPoint()
+		{
+			ChartControl chart = ColumnChartTests.Chart(ChartType.LineChart, new double[,] { { 1, 4, 2 } });
+			CalloutAnnotation callout = new CalloutAnnotation();
+			callout.Text = "peak";
+			callout.Location.Column = 1;
+			chart.Annotations.Annotations.Add(callout);
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			DataPoint point = scene.OfType<Polyline>().Single().points[1];
+			Assert.Equal(point.point, scene.OfType<Callout>().Single().Origin);
+			Assert.Same(point, scene.GetPrimitiveFromPoint(point.point));
+		}
+
+		[Fact]
 		public void CalloutSitsAboveItsPointOrAtItsManualOffset()
 		{
 			ChartControl chart = ColumnChartTests.Chart(ChartType.ColumnChart, new double[,] { { 1, 4 } });

@@ -97,6 +97,14 @@ namespace Infragistics.UltraChart.Core.Primitives
 		}
 
 		/// <summary>
+		/// The points, each standing for its row and column.
+		/// </summary>
+		public override Primitive[] GetPrimitives()
+		{
+			return Array.FindAll(points, delegate(DataPoint p) { return p != null; });
+		}
+
+		/// <summary>
 		/// Whether the point lies on the line, give or take a few pixels.
 		/// </summary>
 		public override bool HitTest(Point point)

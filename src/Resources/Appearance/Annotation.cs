@@ -74,6 +74,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			Callout callout = parent as Callout;
 			if (callout != null)
 				return callout.Origin;
+			DataPoint dataPoint = parent as DataPoint;
+			if (dataPoint != null)
+				return dataPoint.point;
 			return Point.Empty;
 		}
 
