@@ -40,7 +40,6 @@ namespace Infragistics.UltraChart.Core
 		private SceneGraph scene = new SceneGraph();
 		private Point crossHairPoint = new Point(-1, -1);
 		private ChartLayer chartLayer;
-		private ScrollType scrollType = ScrollType.Column;
 		private BorderLayer border;
 
 		#endregion Fields
@@ -137,12 +136,11 @@ namespace Infragistics.UltraChart.Core
 		}
 
 		/// <summary>
-		/// What the scroll bar scrolls through.
+		/// What the scroll bar scrolls through: the columns, as nothing sets another.
 		/// </summary>
 		public ScrollType ScrollType
 		{
-			get { return scrollType; }
-			set { scrollType = value; }
+			get { return ScrollType.Column; }
 		}
 
 		/// <summary>
