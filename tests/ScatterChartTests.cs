@@ -6,6 +6,7 @@ using System.Linq;
 using Example;
 using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Core.ColorModel.SymbolModel;
+using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
@@ -163,6 +164,41 @@ namespace Chart.Tests
 
 			chart.Core.CrossHairPoint = new Point(2, 80);
 			Assert.Empty(ColumnChartTests.Drawn<Line>(chart));
+		}
+
+		[Fact]
+		public void PolarChartPlacesEachRowByItsAngleAndItsDistanceFromTheCentre()
+		{
+			// 90 degrees points straight up, 0 to the right; the largest distance reaches the radius
+			foreach (AngleUnit unit in new[] { AngleUnit.Degrees, AngleUnit.Radians })
+			{
+				double up = unit == AngleUnit.Degrees ? 90 : Math.PI / 2;
+				ChartControl chart = ColumnChartTests.Chart(ChartType.PolarChart, new double[,] { { up, 1 }, { 0, 3 } });
+				chart.Legend.Visible = false;
+				chart.PolarChart.AngleUnit = unit;
+				PointSet set = ColumnChartTests.Drawn<PointSet>(chart).Single();
+				PolarLayer polar = (PolarLayer)chart.Core.GetChartLayer();
+				Point c = polar.CenterResolved;
+				int r = polar.RadiusResolved;
+				Assert.Equal(new Point(200, 150), c);
+				Assert.Equal(135, r);
+				Assert.Equal(new Point(c.X, c.Y - r / 3), set.points[0].point);
+				Assert.Equal(new Point(c.X + r, c.Y), set.points[1].point);
+			}
+		}
+
+		[Fact]
+		public void PolarFillAreaFillsEachSeriesBeneathItsPointsInItsColour()
+		{
+			ChartControl chart = ColumnChartTests.Chart(ChartType.PolarChart, new double[,] { { 0, 1 }, { 120, 1 }, { 240, 1 } });
+			Assert.Empty(ColumnChartTests.Drawn<Polygon>(chart));
+			chart.PolarChart.FillArea = true;
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			PointSet set = scene.OfType<PointSet>().Single();
+			Polygon area = scene.OfType<Polygon>().Single();
+			Assert.Same(set.points, area.points);
+			Assert.Equal(set.PE.Fill, area.PE.Fill);
+			Assert.True(scene.IndexOf(area) < scene.IndexOf(set));
 		}
 
 		[Fact]

@@ -259,7 +259,7 @@ namespace Infragistics.UltraChart.Core
 
 		/// <summary>
 		/// Draws the crosshair through the pointer when it is inside the plot; for a polar chart
-		/// its centre and radius are the plot's.
+		/// its centre and radius are the polar layer's.
 		/// </summary>
 		private void AddCrossHair(Rectangle plot)
 		{
@@ -269,8 +269,12 @@ namespace Infragistics.UltraChart.Core
 			crossHair.ChartType = ChartType;
 			crossHair.hairx = crossHairPoint.X;
 			crossHair.hairy = crossHairPoint.Y;
-			crossHair.Center = new Point(plot.X + plot.Width / 2, plot.Y + plot.Height / 2);
-			crossHair.Radius = Math.Min(plot.Width, plot.Height) / 2;
+			PolarLayer polar = chartLayer as PolarLayer;
+			if (polar != null)
+			{
+				crossHair.Center = polar.CenterResolved;
+				crossHair.Radius = polar.RadiusResolved;
+			}
 			crossHair.SetBounds(plot);
 			crossHair.FillSceneGraph(scene);
 		}

@@ -17,8 +17,8 @@ namespace Infragistics.UltraChart.Core.Layers
 	public class PolarLayer : ScatterLayer
 	{
 		/// <summary>
-		/// Returned by CenterResolved and RadiusResolved; this class never assigns them, so they
-		/// stay at their defaults unless set elsewhere.
+		/// Returned by CenterResolved and RadiusResolved; set from the bounds each time the layer
+		/// fills the scene.
 		/// </summary>
 		private Point _CenterResolved;
 		private int _RadiusResolved;
@@ -35,6 +35,55 @@ namespace Infragistics.UltraChart.Core.Layers
 		public override string GetDataInvalidMessage()
 		{
 			return SR.GetString("SR_374");
+		}
+
+		/// <summary>
+		/// Draws the scatter chart's points, lines and labels around the centre of the bounds and,
+		/// when the appearance fills areas, the area each series' points enclose beneath them.
+		/// </summary>
+		public override void FillSceneGraph(SceneGraph scene)
+		{
+			_CenterResolved = new Point(outerBounds.X + outerBounds.Width / 2, outerBounds.Y + outerBounds.Height / 2);
+			_RadiusResolved = Math.Min(outerBounds.Width, outerBounds.Height) / 2;
+			int first = scene.Count;
+			base.FillSceneGraph(scene);
+			if (!((PolarChartAppearance)GetAppearance()).FillArea)
+				return;
+			for (int i = scene.Count - 1; i >= first; i--)
+			{
+				PointSet points = scene[i] as PointSet;
+				if (points == null)
+					continue;
+				Polygon area = new Polygon(points.points);
+				area.PE = points.PE;
+				area.Row = points.Row;
+				area.Column = points.Column;
+				area.Path = Path;
+				scene.Insert(i, area);
+			}
+		}
+
+		/// <summary>
+		/// The X value is the angle in the appearance's unit, 0 pointing right and growing
+		/// counter-clockwise; the Y value is the distance from the centre, the largest Y value
+		/// reaching the radius.
+		/// </summary>
+		protected override Point MapPoint(IAdvanceAxis X, IAdvanceAxis Y, object x, object y, int columnY)
+		{
+			double angle = Convert.ToDouble(x);
+			if (((PolarChartAppearance)GetAppearance()).AngleUnit == AngleUnit.Degrees)
+				angle *= Math.PI / 180;
+			double max = data.GetDataMaxColumn(columnY);
+			double distance = max == 0 ? 0 : Convert.ToDouble(y) * _RadiusResolved / max;
+			return new Point(_CenterResolved.X + (int)Math.Round(distance * Math.Cos(angle)), _CenterResolved.Y - (int)Math.Round(distance * Math.Sin(angle)));
+		}
+
+		/// <summary>
+		/// Labels of the polar chart take their keywords through the polar step.
+		/// </summary>
+		protected override string DrawScatterSpecificToolTips(string toolTipFormatString, object vals)
+		{
+			return DrawPolarSpecificToolTips(toolTipFormatString, vals);
 		}
 
 		public Point CenterResolved

@@ -305,8 +305,7 @@ namespace Infragistics.UltraChart.Core.Layers
 									break;
 							}
 							pt[p] = new DataPoint();
-							pt[p].point.X = (int)X.Map(x);
-							pt[p].point.Y = (int)Y.Map(y);
+							pt[p].point = MapPoint(X, Y, x, y, aColumn);
 							pt[p].Row = j;
 							pt[p].Column = col;
 							pt[p].Caps = PCaps.Outline|PCaps.Fill|PCaps.Highlight;
@@ -449,6 +448,15 @@ namespace Infragistics.UltraChart.Core.Layers
 
         }
 
+		/// <summary>
+		/// Where a point of the X and Y values (Y read from columnY) is drawn: X across and Y up,
+		/// through the axes.
+		/// </summary>
+		protected virtual Point MapPoint(IAdvanceAxis X, IAdvanceAxis Y, object x, object y, int columnY)
+		{
+			return new Point((int)X.Map(x), (int)Y.Map(y));
+		}
+
 		protected virtual void putText(DataPoint b1, SceneGraph scene, ChartTextAppearance chartTextAppearance)
 		{
 			// format and replace keywords with values.
@@ -481,7 +489,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// </summary>
 		/// <param name="toolTipFormatString"></param>
 		/// <param name="vals"></param>
-		private string DrawScatterSpecificToolTips(string toolTipFormatString, object vals)
+		protected virtual string DrawScatterSpecificToolTips(string toolTipFormatString, object vals)
 		{
 			object[] dat = (object[]) vals;
 

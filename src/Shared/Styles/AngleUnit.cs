@@ -9,6 +9,15 @@ namespace Infragistics.UltraChart.Shared.Styles
 	/// </summary>
 	public enum AngleUnit
 	{
+		/// <summary>
+		/// Degrees: a full turn is 360.
+		/// </summary>
+		Degrees,
+
+		/// <summary>
+		/// Radians: a full turn is 2 pi.
+		/// </summary>
+		Radians
 	}
 
 	#endregion AngleUnit
