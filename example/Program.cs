@@ -30,7 +30,7 @@ namespace Example
 			chart.ChartType = (ChartType)Enum.Parse(typeof(ChartType), args[0]);
 			try
 			{
-				chart.Data.DataSource = chart.ChartType == ChartType.GanttChart ? LoadGantt(args[1]) : LoadData(args[1]);
+				chart.ChartData.DataSource = chart.ChartType == ChartType.GanttChart ? LoadGantt(args[1]) : LoadData(args[1]);
 			}
 			catch (FormatException e)
 			{

@@ -54,7 +54,7 @@ namespace Chart.Tests
 		private static ClickableChart Clickable(object data)
 		{
 			ClickableChart chart = new ClickableChart();
-			chart.Data.DataSource = data;
+			chart.ChartData.DataSource = data;
 			chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
 			return chart;
 		}
@@ -182,6 +182,19 @@ namespace Chart.Tests
 		}
 
 		[Fact]
+		public void AClickOnTheEdgeOfAScatterSymbolReportsItsPoint()
+		{
+			ClickableChart chart = Clickable(new double[,] { { 1, 10 }, { 2, 20 }, { 3, 30 } });
+			chart.ChartType = ChartType.ScatterChart;
+			Point p = ColumnChartTests.Drawn<PointSet>(chart).Single().points[2].point;
+			chart.ClickAt(new Point(p.X - 5, p.Y + 5));
+			chart.ClickAt(new Point(p.X - 20, p.Y));
+
+			ChartDataEventArgs e = chart.Clicks.Single();
+			Assert.Equal(new object[] { 2, 0, 3.0 }, new object[] { e.DataRow, e.DataColumn, e.DataValue });
+		}
+
+		[Fact]
 		public void DrillDownSwitchesDataAndChartTypeAndDrillPrevGoesBack()
 		{
 			// the top level is a CSV reader, as the example hands in: going back reads it again
@@ -197,14 +210,14 @@ namespace Chart.Tests
 			Assert.Equal(ChartType.ColumnChart, chart.ChartType);
 			chart.ClickAt(Centre(boxes[1]));
 			Assert.Equal(ChartType.StackColumnChart, chart.ChartType);
-			Assert.Same(detail, chart.Data.DataSource);
+			Assert.Same(detail, chart.ChartData.DataSource);
 			Assert.Equal(6, ColumnChartTests.Drawn<Box>(chart).Count);
 			Assert.Equal(new[] { "Drill 0,1 StackColumnChart", "PostDrill 0,1" }, recorder.Calls);
 			Assert.Equal(1, chart.DrillDown.Depth);
 
 			chart.DrillDown.DrillDownHandler("Drill.Prev", null);
 			Assert.Equal(ChartType.ColumnChart, chart.ChartType);
-			Assert.Same(top, chart.Data.DataSource);
+			Assert.Same(top, chart.ChartData.DataSource);
 			Assert.Equal(2, ColumnChartTests.Drawn<Box>(chart).Count);
 			Assert.False(chart.DrillDown.DrillBack());
 

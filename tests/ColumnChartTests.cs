@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 
 using Example;
 using Infragistics.UltraChart.Core;
@@ -23,7 +24,7 @@ namespace Chart.Tests
 		{
 			ChartControl chart = new ChartControl();
 			chart.ChartType = type;
-			chart.Data.DataSource = data;
+			chart.ChartData.DataSource = data;
 			return chart;
 		}
 
@@ -70,10 +71,36 @@ namespace Chart.Tests
 		public void UseMinMaxDrawsOnlyValuesInRange()
 		{
 			ChartControl chart = Chart(ChartType.ColumnChart, new double[,] { { 1, 5, 9 } });
-			chart.Data.MinValue = 2;
-			chart.Data.MaxValue = 8;
-			chart.Data.UseMinMax = true;
+			chart.ChartData.MinValue = 2;
+			chart.ChartData.MaxValue = 8;
+			chart.ChartData.UseMinMax = true;
 			Assert.Equal(new object[] { 5.0 }, Drawn<Box>(chart).Select(b => b.Value).ToArray());
+		}
+
+		[Fact]
+		public void TheWindowsChartDataRowExpandsAndItsEditsReachTheChart()
+		{
+			ChartControl chart = Chart(ChartType.ColumnChart, new double[,] { { 1, 5, 9 } });
+			using (MainForm form = new MainForm(chart))
+			{
+				form.Show();
+				PropertyGrid grid = form.Controls.OfType<PropertyGrid>().Single();
+				GridItem root = grid.SelectedGridItem;
+				while (root.Parent != null)
+					root = root.Parent;
+				GridItem data = Items(root).Single(i => i.Label == "ChartData");
+				data.Expanded = true;
+				grid.Refresh();
+				Assert.Equal(new[] { "MaxValue", "MinValue", "SwapRowsAndColumns", "UseMinMax" }, data.GridItems.Cast<GridItem>().Select(i => i.Label).OrderBy(l => l).ToArray());
+				data.GridItems["MaxValue"].PropertyDescriptor.SetValue(data.Value, 8.0);
+				data.GridItems["UseMinMax"].PropertyDescriptor.SetValue(data.Value, true);
+				Assert.Equal(new object[] { 1.0, 5.0 }, Drawn<Box>(chart).Select(b => b.Value).ToArray());
+			}
+		}
+
+		private static IEnumerable<GridItem> Items(GridItem item)
+		{
+			return new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(Items));
 		}
 
 		[Fact]

@@ -23,6 +23,11 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// </summary>
 		internal const int AnchorRadius = 3;
 
+		/// <summary>
+		/// The point set whose mark it is drawn as, or null.
+		/// </summary>
+		internal PointSet set;
+
 		#endregion Fields
 
 		#region Constructors
@@ -55,10 +60,12 @@ namespace Infragistics.UltraChart.Core.Primitives
 		#region Drawing
 
 		/// <summary>
-		/// Whether the point lies on its anchor square.
+		/// Whether the point lies on its mark in a point set, else on its anchor square.
 		/// </summary>
 		public override bool HitTest(Point p)
 		{
+			if (set != null)
+				return set.HitTest(this, p);
 			return Math.Abs(p.X - point.X) <= AnchorRadius && Math.Abs(p.Y - point.Y) <= AnchorRadius;
 		}
 

@@ -31,9 +31,8 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// <summary>
 		/// The points drawn as the icon of the size.
 		/// </summary>
-		public PointSet(DataPoint[] points, SymbolIcon icon, SymbolIconSize iconSize)
+		public PointSet(DataPoint[] points, SymbolIcon icon, SymbolIconSize iconSize) : this(points)
 		{
-			this.points = points;
 			this.icon = icon;
 			this.iconSize = iconSize;
 		}
@@ -41,11 +40,23 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// <summary>
 		/// The points drawn as the character in the font.
 		/// </summary>
-		public PointSet(DataPoint[] points, Font font, char character)
+		public PointSet(DataPoint[] points, Font font, char character) : this(points)
 		{
-			this.points = points;
 			this.font = font;
 			this.character = character;
+		}
+
+		/// <summary>
+		/// The points, each hit-tested as its mark in the set.
+		/// </summary>
+		private PointSet(DataPoint[] points)
+		{
+			this.points = points;
+			foreach (DataPoint p in points)
+			{
+				if (p != null)
+					p.set = this;
+			}
 		}
 
 		#endregion Constructors
@@ -65,15 +76,22 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// </summary>
 		public override bool HitTest(Point point)
 		{
-			Size size = font == null ? new Size((int)iconSize, (int)iconSize) : Size.Ceiling(Util.Platform.GetStringSizePixels(character.ToString(), font));
 			foreach (DataPoint p in points)
 			{
-				if (p == null)
-					continue;
-				if (font == null ? Math.Abs(point.X - p.point.X) <= size.Width / 2 && Math.Abs(point.Y - p.point.Y) <= size.Height / 2 : new Rectangle(p.point, size).Contains(point))
+				if (p != null && HitTest(p, point))
 					return true;
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// Whether the point lies on the mark of the data point: the icon centred on it, or the
+		/// character whose top-left corner is at it.
+		/// </summary>
+		internal bool HitTest(DataPoint p, Point point)
+		{
+			Size size = font == null ? new Size((int)iconSize, (int)iconSize) : Size.Ceiling(Util.Platform.GetStringSizePixels(character.ToString(), font));
+			return font == null ? Math.Abs(point.X - p.point.X) <= size.Width / 2 && Math.Abs(point.Y - p.point.Y) <= size.Height / 2 : new Rectangle(p.point, size).Contains(point);
 		}
 
 		/// <summary>
