@@ -260,6 +260,31 @@ namespace Chart.Tests
 		}
 
 		[Fact]
+		public void ShadowAndThreeDFollowTheAreasOfAnAreaChartAndNotItsLines()
+		{
+			ChartControl chart = ColumnChartTests.Chart(ChartType.SplineAreaChart, Values);
+			chart.Effects.Add(new ShadowEffect(chart));
+			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			List<Polygon> areas = scene.OfType<Polygon>().ToList();
+			List<PathShape> shadows = scene.OfType<PathShape>().ToList();
+			Assert.Equal(2, areas.Count);
+			Assert.Equal(2, shadows.Count);
+			for (int n = 0; n < areas.Count; n++)
+				using (GraphicsPath area = areas[n].GetOutline(), shadow = shadows[n].GetOutline())
+				{
+					RectangleF bounds = area.GetBounds();
+					bounds.Offset(4, 4);
+					Assert.Equal(bounds, shadow.GetBounds());
+				}
+			chart.Effects.RemoveAt(0);
+
+			chart.Effects.Add(new ThreeDEffect(chart));
+			scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			Assert.Equal(2, scene.OfType<PathShape>().Count());
+			Assert.True(scene.OfType<Polygon>().All(p => scene[scene.IndexOf(p) - 1] is PathShape));
+		}
+
+		[Fact]
 		public void EnabledOverridePaintsTheShapesItMatches()
 		{
 			ChartControl chart = Chart();

@@ -29,7 +29,7 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// <summary>
 		/// The outline as a closed path, or null with fewer than 3 corners.
 		/// </summary>
-		private GraphicsPath GetPath()
+		public override GraphicsPath GetOutline()
 		{
 			Point[] pts = Polyline.GetPoints(points);
 			if (pts.Length < 3)
@@ -44,7 +44,7 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// </summary>
 		public override bool HitTest(Point point)
 		{
-			using (GraphicsPath path = GetPath())
+			using (GraphicsPath path = GetOutline())
 				return path != null && path.IsVisible(point);
 		}
 
@@ -53,7 +53,7 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// </summary>
 		public override void Render(Graphics g)
 		{
-			using (GraphicsPath path = GetPath())
+			using (GraphicsPath path = GetOutline())
 			{
 				if (path == null)
 					return;
