@@ -79,6 +79,7 @@ namespace Chart.Tests
 			yield return new object[] { view, null, null, null, "'y,3,~;'x,1.5,2" };
 			yield return new object[] { new BindingList<Point2> { new Point2 { X = 1, Name = "a" }, new Point2 { X = 2 } }, null, null, null, "1,'a;2,~" };
 			yield return new object[] { new ArrayList { 1, 2.5, "s" }, null, null, null, "1,2.5,'s" };
+			yield return new object[] { new ArrayList { "label", 3, 4.5 }, null, null, null, "'label,3,4.5" };
 			yield return new object[] { new List<double[]> { new double[] { 1, 2 }, new double[] { 3 } }, null, null, null, "1,2;3,~" };
 			yield return new object[] { new Bag(4, 5), null, null, null, "4,5" };
 			yield return new object[] { new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes("D,V,N\n2020-01-02,1.5e1,a\n\n2020-01-03,-2,\n"))), null, null, null, "2020-01-02,15,'a;2020-01-03,-2,~" };

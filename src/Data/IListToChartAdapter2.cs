@@ -22,7 +22,8 @@ namespace Infragistics.UltraChart.Data
 		}
 
 		/// <summary>
-		/// Reads the properties the list names (ITypedList) or those of its first item.
+		/// Reads the properties the list names (ITypedList) or those of its first item; an item
+		/// that is not of a property's component type gives an empty cell.
 		/// </summary>
 		private static System.Data.DataTable Read(IList list)
 		{
@@ -39,7 +40,7 @@ namespace Infragistics.UltraChart.Data
 				object[] cells = new object[properties.Count];
 				for (int i = 0; i < cells.Length; i++)
 				{
-					cells[i] = properties[i].GetValue(item);
+					cells[i] = properties[i].ComponentType.IsInstanceOfType(item) ? properties[i].GetValue(item) : null;
 				}
 				rows.Add(cells);
 			}
