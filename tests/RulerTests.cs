@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Shared.Styles;
 using Xunit;
@@ -34,12 +35,12 @@ namespace Chart.Tests
 			NumericRuler r = new NumericRuler { Minimum = 1.0, Maximum = 1000.0, MapMinimum = 0, MapMaximum = 300, RulerType = NumericAxisType.Logarithmic };
 			Assert.Equal(200, r.Map(100.0), 9);
 			Assert.Equal(100, r.Map(0.0), 9);
-			// The inverse maps forward again instead of raising the exponent back to a value.
-			Assert.Equal(r.Map(200.0), (double)r.MapInverse(200), 9);
+			Assert.Equal(new[] { 1, 10, 100, 1000.0 }, new[] { 0, 100, 200, 300.0 }.Select(m => Math.Round((double)r.MapInverse(m), 9)));
 			r.Scale = 0.5;
 			r.Scroll = 1;
 			Assert.Equal(1.5, r.ExponentWindowMin, 9);
 			Assert.Equal(100, r.Map(100.0), 9);
+			Assert.Equal(100, (double)r.MapInverse(100), 9);
 		}
 
 		[Fact]

@@ -127,29 +127,17 @@ namespace Infragistics.UltraChart.Core
         }
 
         /// <summary>
-        /// A zero coordinate is treated as exponent 1 rather than taking Log(0), which would be
-        /// negative infinity. Negative coordinates use their absolute value.
+        /// Undoes logmap: the coordinate's fraction of MapRange gives the exponent within the
+        /// exponent window, and LogBase raised to that exponent gives the data value.
         /// </summary>
         private object logmapInverse( double d_i )
         {
             object retVal = null;
             double mapVal;
 
-            if ( d_i == 0 )
-            {
-                mapVal = 1;
-            }
-            else
-            {
-                mapVal = Math.Log(Math.Abs( d_i ), LogBase); 
-            }
+            mapVal = ExponentWindowMin + ExponentWindowRange * (( d_i - MapMinimum ) / MapRange );
 
-
-            // The result is MapMinimum plus a fraction of MapRange, passed through
-            // InverseNumericOf, so the returned value is in screen units, not a data value raised
-            // back from an exponent.
-            retVal = InverseNumericOf(MapMinimum + MapRange *
-                (( mapVal - ExponentWindowMin ) / ExponentWindowRange ));
+            retVal = InverseNumericOf(Math.Pow( LogBase, mapVal ));
 
             return retVal;
         }
