@@ -364,25 +364,115 @@ namespace Chart.Tests
 			Assert.Equal(new[] { typeof(GradientEffect), typeof(ThreeDEffect), typeof(TextureEffect) }, effects.Cast<object>().Select(e => e.GetType()));
 		}
 
+		/// <summary>
+		/// The grid's row at the path of labels, its rows unfolded on the way; null when missing.
+		/// </summary>
+		private static GridItem Row(PropertyGrid grid, params string[] path)
+		{
+			GridItem row = grid.SelectedGridItem;
+			while (row.Parent != null)
+				row = row.Parent;
+			foreach (string label in path)
+			{
+				row.Expanded = true;
+				row = row.GridItems[label];
+			}
+			return row;
+		}
+
+		/// <summary>
+		/// Selects the grid's row at the path, types the text into it and presses Enter, which the
+		/// dialog's message loop offers as a dialog key before it hands it to the text box.
+		/// </summary>
+		private static void Type(PropertyGrid grid, string text, params string[] path)
+		{
+			Row(grid, path).Select();
+			TextBox box = GridHost.Find<TextBox>(grid);
+			box.Text = text;
+			Message enter = Message.Create(box.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+			if (!box.PreProcessMessage(ref enter))
+				box.WindowTarget.OnMessage(ref enter);
+		}
+
 		[Fact]
-		public void CancelRestoresEachCollection()
+		public void EachDialogsGridKeepsItsRowsAndValueButtonsInside()
 		{
 			ChartControl chart = new ChartControl();
 			chart.Annotations.Annotations.Add(new BoxAnnotation());
 			chart.Skin.PEs.Add(new PaintElement(Color.Blue));
 			chart.Effects.Effects.Add(new ShadowEffect(chart));
-			var dialogs = new (object owner, string property, Action<Control> change, string remove, System.Collections.IList list)[]
+			foreach (var (owner, property) in new (object, string)[] { (chart.Annotations, "Annotations"), (chart.Skin, "PEs"), (chart.Effects, "Effects") })
 			{
-				(chart.Annotations, "Annotations", f => Menu(f, "addEllipseAnnotationMenuItem"), "removeAnnotationButton", chart.Annotations.Annotations),
-				(chart.Skin, "PEs", f => Click(f, "addPaintElementButton"), "removePaintElementButton", chart.Skin.PEs),
-				(chart.Effects, "Effects", f => Menu(f, "addGradientEffectMenuItem"), "removeEffectButton", chart.Effects.Effects),
+				GridHost host = new GridHost(owner, property);
+				host.User = f =>
+				{
+					GridHost.Find<ListBox>(f).SelectedIndex = 0;
+					PropertyGrid grid = GridHost.Find<PropertyGrid>(f);
+					Rectangle inside = grid.RectangleToScreen(grid.ClientRectangle);
+					void Within(Control parent)
+					{
+						foreach (Control c in parent.Controls)
+						{
+							Assert.False(c.Visible && !inside.Contains(c.RectangleToScreen(c.ClientRectangle)), c + " " + c.Bounds);
+							Within(c);
+						}
+					}
+					Within(grid);
+				};
+				host.Edit(null);
+			}
+		}
+
+		[Fact]
+		public void ATypeChangedInTheDialogsGridChangesItsRowsAtOnce()
+		{
+			ChartControl chart = new ChartControl();
+			chart.Annotations.Annotations.Add(new BoxAnnotation());
+			chart.Skin.PEs.Add(new PaintElement(Color.Blue));
+			var dialogs = new (object owner, string property, string[] type, string typed, string[] shown)[]
+			{
+				(chart.Annotations, "Annotations", new[] { "Misc", "Location", "Type" }, "Pixels", new[] { "Misc", "Location", "LocationX" }),
+				(chart.Skin, "PEs", new[] { "Misc", "ElementType" }, "Hatch", new[] { "Misc", "Hatch" }),
+			};
+			foreach (var d in dialogs)
+			{
+				GridHost host = new GridHost(d.owner, d.property);
+				host.User = f =>
+				{
+					GridHost.Find<ListBox>(f).SelectedIndex = 0;
+					PropertyGrid grid = GridHost.Find<PropertyGrid>(f);
+					Assert.Null(Row(grid, d.shown));
+					Type(grid, d.typed, d.type);
+					Assert.NotNull(Row(grid, d.shown));
+				};
+				host.Edit(null);
+			}
+		}
+
+		[Fact]
+		public void CancelRestoresEachCollection()
+		{
+			ChartControl chart = new ChartControl();
+			chart.Annotations.Annotations.Add(new BoxAnnotation());
+			chart.Skin.PEs.Add(new PaintElement(Color.Blue) { Texture = TexturePresets.CustomImage });
+			chart.Effects.Effects.Add(new ShadowEffect(chart));
+			var dialogs = new (object owner, string property, Action<Control> change, string remove, System.Collections.IList list, string edited, string typed)[]
+			{
+				(chart.Annotations, "Annotations", f => Menu(f, "addEllipseAnnotationMenuItem"), "removeAnnotationButton", chart.Annotations.Annotations, "Width", "50"),
+				(chart.Skin, "PEs", f => Click(f, "addPaintElementButton"), "removePaintElementButton", chart.Skin.PEs, "Fill", "Orange"),
+				(chart.Effects, "Effects", f => Menu(f, "addGradientEffectMenuItem"), "removeEffectButton", chart.Effects.Effects, "Offset", "20"),
 			};
 			foreach (var d in dialogs)
 			{
 				Type kept = d.list[0].GetType();
+				PropertyDescriptor edited = TypeDescriptor.GetProperties(d.list[0])[d.edited];
+				object old = edited.GetValue(d.list[0]);
 				GridHost host = new GridHost(d.owner, d.property);
 				host.User = f =>
 				{
+					GridHost.Find<ListBox>(f).SelectedIndex = 0;
+					Type(GridHost.Find<PropertyGrid>(f), d.typed, "Misc", d.edited);
+					Assert.NotEqual(old, edited.GetValue(d.list[0]));
 					d.change(f);
 					GridHost.Find<ListBox>(f).SelectedIndex = 0;
 					Click(f, d.remove);
@@ -393,7 +483,9 @@ namespace Chart.Tests
 				Assert.Equal(DialogResult.Cancel, host.Result);
 				Assert.Single(d.list);
 				Assert.IsType(kept, d.list[0]);
+				Assert.Equal(old, edited.GetValue(d.list[0]));
 			}
+			Assert.Equal(TexturePresets.CustomImage, chart.Skin.PEs[0].Texture);
 		}
 
 		[Fact]

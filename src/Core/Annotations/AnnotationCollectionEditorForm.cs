@@ -486,6 +486,12 @@ namespace Infragistics.UltraChart.Core.Annotations
             // Setup the Annotation Collection List
             this.annotationsListBox.SelectionMode = SelectionMode.One;
 
+            // The form has scaled to its font by now. Mono's grid fits its inner view to itself before
+            // scaling it with the rest, which leaves the view wider than the grid and its value buttons
+            // out of sight; a resize fits the view again.
+            this.currentAnnotationPropertyGrid.Width++;
+            this.currentAnnotationPropertyGrid.Width--;
+
             // Only do this if we're in design mode
             if (this.Annotations.Component.Site != null && this.Annotations.Component.Site.DesignMode)
             {
@@ -756,20 +762,24 @@ namespace Infragistics.UltraChart.Core.Annotations
 		private void currentAnnotationPropertyGrid_PropertyValueChanged(object s, System.Windows.Forms.PropertyValueChangedEventArgs e)
 		{
 			// When the user picks a new value of one of these enum types, the matching filter is
-			// narrowed, so properties that only apply to other modes are hidden straight away.
+			// narrowed and the rows are built again, so properties that only apply to other modes
+			// are hidden straight away.
 			if (e.ChangedItem.Value is LocationType)
 			{
 				UpdatePropertyGridBrowsableAttributes( (LocationType)e.ChangedItem.Value );
+				RebuildRows( e.ChangedItem );
 			}
 
 			if ( e.ChangedItem.Value is PaintElementType )
 			{
 				UpdatePropertyGridBrowsableAttributes( (PaintElementType) e.ChangedItem.Value );
+				RebuildRows( e.ChangedItem );
 			}
 
 			if ( e.ChangedItem.Value is LocationOffsetMode )
 			{
 				UpdatePropertyGridBrowsableAttributes( (LocationOffsetMode) e.ChangedItem.Value );
+				RebuildRows( e.ChangedItem );
 			}
 
 			this.RefreshChart();
@@ -778,6 +788,28 @@ namespace Infragistics.UltraChart.Core.Annotations
 		private void okButton_Click(object sender, System.EventArgs e)
 		{
 			this.RefreshChart();
+		}
+
+		/// <summary>
+		/// Mono's grid keeps its rows when BrowsableAttributes changes, so they are built again.
+		/// That folds every row, so the rows down to the changed item are unfolded again and it
+		/// is selected.
+		/// </summary>
+		private void RebuildRows( GridItem changed )
+		{
+			System.Collections.ArrayList path = new System.Collections.ArrayList();
+			for ( GridItem item = changed; item.Parent != null; item = item.Parent )
+				path.Insert( 0, item.Label );
+			this.currentAnnotationPropertyGrid.Refresh();
+			GridItem row = this.currentAnnotationPropertyGrid.SelectedGridItem;
+			while ( row.Parent != null )
+				row = row.Parent;
+			foreach ( string label in path )
+			{
+				row.Expanded = true;
+				row = row.GridItems[label];
+			}
+			row.Select();
 		}
 
 		private void currentAnnotationPropertyGrid_SelectedObjectsChanged(object sender, System.EventArgs e)

@@ -82,6 +82,14 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		}
 
 		/// <summary>
+		/// A copy of the effect, with settings of its own, for the same component.
+		/// </summary>
+		public Effect Clone()
+		{
+			return (Effect)MemberwiseClone();
+		}
+
+		/// <summary>
 		/// The effect's kind, as the collection dialog lists it.
 		/// </summary>
 		public override string ToString()

@@ -1499,8 +1499,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				// source's brush or image does not affect the clone.
 				clone.CustomBrush = this.CustomBrush.Clone() as Brush;
 			}
-			// Texture and TextureApplication are not copied, so the clone keeps LightGrain and
-			// Normal.
+			clone.Texture = this.Texture;
+			clone.TextureApplication = this.TextureApplication;
 			clone.ElementType = this.ElementType;
 			clone.Fill = this.Fill;
 			clone.FillGradientStyle = this.FillGradientStyle;

@@ -70,13 +70,13 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		}
 
 		/// <summary>
-		/// A new list of the same component holding the same paint elements.
+		/// A new list of the same component holding copies of the paint elements.
 		/// </summary>
 		public PaintElementCollection Clone()
 		{
 			PaintElementCollection clone = new PaintElementCollection(component);
 			foreach (PaintElement pe in List)
-				clone.Add(pe);
+				clone.Add(pe.Clone());
 			return clone;
 		}
 

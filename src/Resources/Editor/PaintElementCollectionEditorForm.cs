@@ -488,6 +488,12 @@ namespace Infragistics.UltraChart.Resources.Editor
 		{
 			this.paintElementsListBox.SelectionMode = SelectionMode.One;
 
+			// The form has scaled to its font by now. Mono's grid fits its inner view to itself before
+			// scaling it with the rest, which leaves the view wider than the grid and its value buttons
+			// out of sight; a resize fits the view again.
+			this.currentPaintElementPropertyGrid.Width++;
+			this.currentPaintElementPropertyGrid.Width--;
+
 			if ( PaintElements.Component.Site != null &&
 				PaintElements.Component.Site.DesignMode )
 			{
@@ -677,6 +683,8 @@ namespace Infragistics.UltraChart.Resources.Editor
 			else if ( e.ChangedItem.Value is PaintElementType )
 			{
 				UpdatePropertyGridBrowsableAttributes( (PaintElementType)e.ChangedItem.Value );
+				// Mono's grid keeps its rows when BrowsableAttributes changes; they are built again.
+				this.currentPaintElementPropertyGrid.Refresh();
 				// A change of element type can change the text the list box shows for the item, so
 				// the items are re-added to redraw it.
 				RefreshListBox();

@@ -72,13 +72,17 @@ namespace Infragistics.UltraChart.Resources.Effects
 		}
 
 		/// <summary>
-		/// A new list of the same component holding the same effects.
+		/// A new list of the same component holding copies of the effects (an effect that is not
+		/// an Effect is shared).
 		/// </summary>
 		public EffectsCollection Clone()
 		{
 			EffectsCollection clone = new EffectsCollection(component);
 			foreach (IEffect effect in List)
-				clone.Add(effect);
+			{
+				Effect e = effect as Effect;
+				clone.Add(e != null ? e.Clone() : effect);
+			}
 			return clone;
 		}
 

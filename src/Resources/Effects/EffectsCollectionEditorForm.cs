@@ -457,6 +457,12 @@ namespace Infragistics.UltraChart.Resources.Effects
 		{
 			this.effectsListBox.SelectionMode = SelectionMode.One; 
 
+			// The form has scaled to its font by now. Mono's grid fits its inner view to itself before
+			// scaling it with the rest, which leaves the view wider than the grid and its value buttons
+			// out of sight; a resize fits the view again.
+			this.currentEffectPropertyGrid.Width++;
+			this.currentEffectPropertyGrid.Width--;
+
 			// This dereferences Effects before the null check further down, so the form assumes
 			// the constructor found an EffectsAppearance and Effects is set.
 			if ( this.Effects.Component.Site != null && this.Effects.Component.Site.DesignMode )
@@ -596,8 +602,8 @@ namespace Infragistics.UltraChart.Resources.Effects
 		private void cmdCancel_Click( object sender, System.EventArgs e )
 		{
 			// Cancel rebuilds the live collection in place from the snapshot, so the component
-			// keeps the same collection object, now holding the original effects in their original
-			// order.
+			// keeps the same collection object, now holding copies of the original effects, as they
+			// were, in their original order.
 			this.Effects.Clear();
 			foreach ( IEffect effect in this.OldEffects )
 				this.Effects.Add( effect );
