@@ -55,11 +55,15 @@ namespace Chart.Tests
 		}
 
 		/// <summary>
-		/// Presses a key in the control the way the message loop hands a dialog key to it.
+		/// Presses a key in the control's focused part the way Mono's drop-down hands it over: the
+		/// key-down message goes straight to that part's window, never through ProcessDialogKey.
 		/// </summary>
 		public static void Key(Control control, Keys key)
 		{
-			typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { key });
+			while (control is ContainerControl && control.Controls.Count > 0)
+				control = ((ContainerControl)control).ActiveControl ?? control.Controls[0];
+			Message down = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+			control.WindowTarget.OnMessage(ref down);
 		}
 
 		public static T Find<T>(Control parent, string name = null) where T : Control
@@ -178,6 +182,8 @@ namespace Chart.Tests
 			GridHost host = new GridHost(new PaintElement(), "StrokeWidth");
 			host.User = c => GridHost.Find<Button>(c, "BottomRight").PerformClick();
 			Assert.Equal(ContentAlignment.BottomRight, new Infragistics.UltraChart.Resources.Editor.ContentAlignmentEditor().EditValue(host, host, ContentAlignment.TopLeft));
+			host.User = c => { ((ContainerControl)c).ActiveControl = GridHost.Find<Button>(c, "MiddleCenter"); GridHost.Key(c, Keys.Enter); };
+			Assert.Equal(ContentAlignment.MiddleCenter, new Infragistics.UltraChart.Resources.Editor.ContentAlignmentEditor().EditValue(host, host, ContentAlignment.TopLeft));
 			host.User = c => GridHost.Key(c, Keys.Escape);
 			Assert.Equal(ContentAlignment.TopLeft, new Infragistics.UltraChart.Resources.Editor.ContentAlignmentEditor().EditValue(host, host, ContentAlignment.TopLeft));
 
@@ -189,7 +195,7 @@ namespace Chart.Tests
 				Assert.True(list.GetItemChecked(list.Items.IndexOf("MajorTickVisible")));
 				list.SetItemChecked(list.Items.IndexOf("MajorTickVisible"), false);
 				list.SetItemChecked(list.Items.IndexOf("AxisLineVisible"), true);
-				GridHost.Find<Button>(c, "okButton").PerformClick();
+				GridHost.Key(c, Keys.Enter);
 			};
 			Assert.Equal(AxisStyle.MathStyleLog | AxisStyle.AxisLineVisible, new AxesVisiblityEditor().EditValue(host, host, old));
 

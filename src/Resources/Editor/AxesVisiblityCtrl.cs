@@ -10,8 +10,8 @@ namespace Infragistics.UltraChart.Resources.Editor
 {
 	/// <summary>
 	/// A check list of the parts of an axis that can be shown (the AxisStyle flags named
-	/// ...Visible) over an int of AxisStyle flags. OK keeps the checked parts and the value's
-	/// other flags; Escape keeps the old value.
+	/// ...Visible) over an int of AxisStyle flags. OK, or Enter, keeps the checked parts and the
+	/// value's other flags; Escape keeps the old value.
 	/// </summary>
 	[ToolboxItem(false)]
 	public class AxesVisiblityCtrl : ChartEditorControlBase
@@ -83,10 +83,15 @@ namespace Infragistics.UltraChart.Resources.Editor
 		}
 
 		/// <summary>
-		/// Escape closes without a change.
+		/// Enter keeps the checked parts, Escape closes without a change.
 		/// </summary>
 		protected override bool ProcessDialogKey(Keys keyData)
 		{
+			if (keyData == Keys.Enter)
+			{
+				okButton_Click(this, EventArgs.Empty);
+				return true;
+			}
 			if (keyData == Keys.Escape)
 			{
 				Cancel();

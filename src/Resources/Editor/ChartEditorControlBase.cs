@@ -121,6 +121,24 @@ namespace Infragistics.UltraChart.Resources.Editor
 
 		#endregion //IUpdateComponent
 
+		#region Keys
+
+		private const int WM_KEYDOWN = 0x100;
+
+		/// <summary>
+		/// Mono's drop-down hands each key straight to the focused child and never calls
+		/// ProcessDialogKey, so Enter and Escape pressed in a child are passed to it here.
+		/// </summary>
+		protected override bool ProcessKeyPreview(ref Message m)
+		{
+			Keys key = (Keys)m.WParam.ToInt32() | ModifierKeys;
+			if (m.Msg == WM_KEYDOWN && (key == Keys.Enter || key == Keys.Escape) && ProcessDialogKey(key))
+				return true;
+			return base.ProcessKeyPreview(ref m);
+		}
+
+		#endregion Keys
+
 		public ChartUIEditorBase Editor
 		{
 			set

@@ -7,7 +7,7 @@ namespace Infragistics.UltraChart.Resources.Editor
 {
 	/// <summary>
 	/// Nine buttons in a square, one for each content alignment, the current one highlighted. A
-	/// click picks its alignment; Escape keeps the old value.
+	/// click, or Enter, picks the alignment of the button; Escape keeps the old value.
 	/// </summary>
 	[ToolboxItem(false)]
 	public class ContentAlignmentCtrl : ChartEditorControlBase
@@ -70,10 +70,15 @@ namespace Infragistics.UltraChart.Resources.Editor
 		}
 
 		/// <summary>
-		/// Escape closes without a change.
+		/// Enter picks the focused button's alignment, Escape closes without a change.
 		/// </summary>
 		protected override bool ProcessDialogKey(Keys keyData)
 		{
+			if (keyData == Keys.Enter && ActiveControl != null)
+			{
+				button_Click(ActiveControl, EventArgs.Empty);
+				return true;
+			}
 			if (keyData == Keys.Escape)
 			{
 				Cancel();

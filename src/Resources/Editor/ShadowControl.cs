@@ -93,6 +93,16 @@ namespace Infragistics.UltraChart.Resources.Editor
 		}
 
 		/// <summary>
+		/// Mono's drop-down hands the keys pressed in the dial straight to it and never calls
+		/// ProcessDialogKey, so they are passed to it here.
+		/// </summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			e.Handled = e.Handled || ProcessDialogKey(e.KeyData);
+		}
+
+		/// <summary>
 		/// Left and Right turn the dial by a step, Enter picks, Escape closes.
 		/// </summary>
 		protected override bool ProcessDialogKey(Keys keyData)
