@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
+using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -141,6 +142,40 @@ namespace Chart.Tests
 				Assert.Equal(t.picked, host.Edit(t.old));
 				host.User = PickFromList(null);
 				Assert.Equal(t.old, host.Edit(t.old));
+			}
+		}
+
+		/// <summary>
+		/// The pixels of a 16 x 16 square filled with the brush.
+		/// </summary>
+		private static int[] Pixels(Brush brush)
+		{
+			using (Bitmap bitmap = new Bitmap(16, 16))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+					g.FillRectangle(brush, 0, 0, 16, 16);
+				return Enumerable.Range(0, 256).Select(i => bitmap.GetPixel(i % 16, i / 16).ToArgb()).ToArray();
+			}
+		}
+
+		[Fact]
+		public void AHatchPaintElementDrawsThePatternPickedInTheHatchDropDown()
+		{
+			PaintElement pe = new PaintElement(Color.Black, Color.White);
+			pe.ElementType = PaintElementType.Hatch;
+			GridHost host = new GridHost(pe, "Hatch");
+			object[] items = null;
+			host.User = c => { items = GridHost.Find<ListBox>(c).Items.Cast<object>().ToArray(); PickFromList(null)(c); };
+			host.Edit(pe.Hatch);
+			Assert.Equal(Enum.GetValues(typeof(HatchStyle)).Cast<int>().Distinct().Count() + 1, items.Length);
+			foreach (object item in items.Skip(1))
+			{
+				HatchStyle style = (HatchStyle)Enum.Parse(typeof(HatchStyle), item.ToString());
+				Assert.Equal((int)style + 2, (int)item);
+				host.User = PickFromList(item.ToString());
+				pe.Hatch = (FillHatchStyle)host.Edit(pe.Hatch);
+				using (Brush expected = new HatchBrush(style, pe.Fill, pe.FillStopColor))
+					Assert.Equal(Pixels(expected), Pixels(PaintElement.GetBrush(pe, new Rectangle(0, 0, 16, 16))));
 			}
 		}
 
