@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
+using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -55,11 +56,15 @@ namespace Chart.Tests
 		}
 
 		/// <summary>
-		/// Presses a key in the control the way the message loop hands a dialog key to it.
+		/// Presses a key in the control's focused part the way Mono's drop-down hands it over: the
+		/// key-down message goes straight to that part's window, never through ProcessDialogKey.
 		/// </summary>
 		public static void Key(Control control, Keys key)
 		{
-			typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { key });
+			while (control is ContainerControl && control.Controls.Count > 0)
+				control = ((ContainerControl)control).ActiveControl ?? control.Controls[0];
+			Message down = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+			control.WindowTarget.OnMessage(ref down);
 		}
 
 		public static T Find<T>(Control parent, string name = null) where T : Control
@@ -140,6 +145,40 @@ namespace Chart.Tests
 			}
 		}
 
+		/// <summary>
+		/// The pixels of a 16 x 16 square filled with the brush.
+		/// </summary>
+		private static int[] Pixels(Brush brush)
+		{
+			using (Bitmap bitmap = new Bitmap(16, 16))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+					g.FillRectangle(brush, 0, 0, 16, 16);
+				return Enumerable.Range(0, 256).Select(i => bitmap.GetPixel(i % 16, i / 16).ToArgb()).ToArray();
+			}
+		}
+
+		[Fact]
+		public void AHatchPaintElementDrawsThePatternPickedInTheHatchDropDown()
+		{
+			PaintElement pe = new PaintElement(Color.Black, Color.White);
+			pe.ElementType = PaintElementType.Hatch;
+			GridHost host = new GridHost(pe, "Hatch");
+			object[] items = null;
+			host.User = c => { items = GridHost.Find<ListBox>(c).Items.Cast<object>().ToArray(); PickFromList(null)(c); };
+			host.Edit(pe.Hatch);
+			Assert.Equal(Enum.GetValues(typeof(HatchStyle)).Cast<int>().Distinct().Count() + 1, items.Length);
+			foreach (object item in items.Skip(1))
+			{
+				HatchStyle style = (HatchStyle)Enum.Parse(typeof(HatchStyle), item.ToString());
+				Assert.Equal((int)style + 2, (int)item);
+				host.User = PickFromList(item.ToString());
+				pe.Hatch = (FillHatchStyle)host.Edit(pe.Hatch);
+				using (Brush expected = new HatchBrush(style, pe.Fill, pe.FillStopColor))
+					Assert.Equal(Pixels(expected), Pixels(PaintElement.GetBrush(pe, new Rectangle(0, 0, 16, 16))));
+			}
+		}
+
 		[Fact]
 		public void LineEditorsListTheirEnumValues()
 		{
@@ -178,6 +217,8 @@ namespace Chart.Tests
 			GridHost host = new GridHost(new PaintElement(), "StrokeWidth");
 			host.User = c => GridHost.Find<Button>(c, "BottomRight").PerformClick();
 			Assert.Equal(ContentAlignment.BottomRight, new Infragistics.UltraChart.Resources.Editor.ContentAlignmentEditor().EditValue(host, host, ContentAlignment.TopLeft));
+			host.User = c => { ((ContainerControl)c).ActiveControl = GridHost.Find<Button>(c, "MiddleCenter"); GridHost.Key(c, Keys.Enter); };
+			Assert.Equal(ContentAlignment.MiddleCenter, new Infragistics.UltraChart.Resources.Editor.ContentAlignmentEditor().EditValue(host, host, ContentAlignment.TopLeft));
 			host.User = c => GridHost.Key(c, Keys.Escape);
 			Assert.Equal(ContentAlignment.TopLeft, new Infragistics.UltraChart.Resources.Editor.ContentAlignmentEditor().EditValue(host, host, ContentAlignment.TopLeft));
 
@@ -189,7 +230,7 @@ namespace Chart.Tests
 				Assert.True(list.GetItemChecked(list.Items.IndexOf("MajorTickVisible")));
 				list.SetItemChecked(list.Items.IndexOf("MajorTickVisible"), false);
 				list.SetItemChecked(list.Items.IndexOf("AxisLineVisible"), true);
-				GridHost.Find<Button>(c, "okButton").PerformClick();
+				GridHost.Key(c, Keys.Enter);
 			};
 			Assert.Equal(AxisStyle.MathStyleLog | AxisStyle.AxisLineVisible, new AxesVisiblityEditor().EditValue(host, host, old));
 
@@ -364,25 +405,115 @@ namespace Chart.Tests
 			Assert.Equal(new[] { typeof(GradientEffect), typeof(ThreeDEffect), typeof(TextureEffect) }, effects.Cast<object>().Select(e => e.GetType()));
 		}
 
+		/// <summary>
+		/// The grid's row at the path of labels, its rows unfolded on the way; null when missing.
+		/// </summary>
+		private static GridItem Row(PropertyGrid grid, params string[] path)
+		{
+			GridItem row = grid.SelectedGridItem;
+			while (row.Parent != null)
+				row = row.Parent;
+			foreach (string label in path)
+			{
+				row.Expanded = true;
+				row = row.GridItems[label];
+			}
+			return row;
+		}
+
+		/// <summary>
+		/// Selects the grid's row at the path, types the text into it and presses Enter, which the
+		/// dialog's message loop offers as a dialog key before it hands it to the text box.
+		/// </summary>
+		private static void Type(PropertyGrid grid, string text, params string[] path)
+		{
+			Row(grid, path).Select();
+			TextBox box = GridHost.Find<TextBox>(grid);
+			box.Text = text;
+			Message enter = Message.Create(box.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+			if (!box.PreProcessMessage(ref enter))
+				box.WindowTarget.OnMessage(ref enter);
+		}
+
 		[Fact]
-		public void CancelRestoresEachCollection()
+		public void EachDialogsGridKeepsItsRowsAndValueButtonsInside()
 		{
 			ChartControl chart = new ChartControl();
 			chart.Annotations.Annotations.Add(new BoxAnnotation());
 			chart.Skin.PEs.Add(new PaintElement(Color.Blue));
 			chart.Effects.Effects.Add(new ShadowEffect(chart));
-			var dialogs = new (object owner, string property, Action<Control> change, string remove, System.Collections.IList list)[]
+			foreach (var (owner, property) in new (object, string)[] { (chart.Annotations, "Annotations"), (chart.Skin, "PEs"), (chart.Effects, "Effects") })
 			{
-				(chart.Annotations, "Annotations", f => Menu(f, "addEllipseAnnotationMenuItem"), "removeAnnotationButton", chart.Annotations.Annotations),
-				(chart.Skin, "PEs", f => Click(f, "addPaintElementButton"), "removePaintElementButton", chart.Skin.PEs),
-				(chart.Effects, "Effects", f => Menu(f, "addGradientEffectMenuItem"), "removeEffectButton", chart.Effects.Effects),
+				GridHost host = new GridHost(owner, property);
+				host.User = f =>
+				{
+					GridHost.Find<ListBox>(f).SelectedIndex = 0;
+					PropertyGrid grid = GridHost.Find<PropertyGrid>(f);
+					Rectangle inside = grid.RectangleToScreen(grid.ClientRectangle);
+					void Within(Control parent)
+					{
+						foreach (Control c in parent.Controls)
+						{
+							Assert.False(c.Visible && !inside.Contains(c.RectangleToScreen(c.ClientRectangle)), c + " " + c.Bounds);
+							Within(c);
+						}
+					}
+					Within(grid);
+				};
+				host.Edit(null);
+			}
+		}
+
+		[Fact]
+		public void ATypeChangedInTheDialogsGridChangesItsRowsAtOnce()
+		{
+			ChartControl chart = new ChartControl();
+			chart.Annotations.Annotations.Add(new BoxAnnotation());
+			chart.Skin.PEs.Add(new PaintElement(Color.Blue));
+			var dialogs = new (object owner, string property, string[] type, string typed, string[] shown)[]
+			{
+				(chart.Annotations, "Annotations", new[] { "Misc", "Location", "Type" }, "Pixels", new[] { "Misc", "Location", "LocationX" }),
+				(chart.Skin, "PEs", new[] { "Misc", "ElementType" }, "Hatch", new[] { "Misc", "Hatch" }),
+			};
+			foreach (var d in dialogs)
+			{
+				GridHost host = new GridHost(d.owner, d.property);
+				host.User = f =>
+				{
+					GridHost.Find<ListBox>(f).SelectedIndex = 0;
+					PropertyGrid grid = GridHost.Find<PropertyGrid>(f);
+					Assert.Null(Row(grid, d.shown));
+					Type(grid, d.typed, d.type);
+					Assert.NotNull(Row(grid, d.shown));
+				};
+				host.Edit(null);
+			}
+		}
+
+		[Fact]
+		public void CancelRestoresEachCollection()
+		{
+			ChartControl chart = new ChartControl();
+			chart.Annotations.Annotations.Add(new BoxAnnotation());
+			chart.Skin.PEs.Add(new PaintElement(Color.Blue) { Texture = TexturePresets.CustomImage });
+			chart.Effects.Effects.Add(new ShadowEffect(chart));
+			var dialogs = new (object owner, string property, Action<Control> change, string remove, System.Collections.IList list, string edited, string typed)[]
+			{
+				(chart.Annotations, "Annotations", f => Menu(f, "addEllipseAnnotationMenuItem"), "removeAnnotationButton", chart.Annotations.Annotations, "Width", "50"),
+				(chart.Skin, "PEs", f => Click(f, "addPaintElementButton"), "removePaintElementButton", chart.Skin.PEs, "Fill", "Orange"),
+				(chart.Effects, "Effects", f => Menu(f, "addGradientEffectMenuItem"), "removeEffectButton", chart.Effects.Effects, "Offset", "20"),
 			};
 			foreach (var d in dialogs)
 			{
 				Type kept = d.list[0].GetType();
+				PropertyDescriptor edited = TypeDescriptor.GetProperties(d.list[0])[d.edited];
+				object old = edited.GetValue(d.list[0]);
 				GridHost host = new GridHost(d.owner, d.property);
 				host.User = f =>
 				{
+					GridHost.Find<ListBox>(f).SelectedIndex = 0;
+					Type(GridHost.Find<PropertyGrid>(f), d.typed, "Misc", d.edited);
+					Assert.NotEqual(old, edited.GetValue(d.list[0]));
 					d.change(f);
 					GridHost.Find<ListBox>(f).SelectedIndex = 0;
 					Click(f, d.remove);
@@ -393,7 +524,9 @@ namespace Chart.Tests
 				Assert.Equal(DialogResult.Cancel, host.Result);
 				Assert.Single(d.list);
 				Assert.IsType(kept, d.list[0]);
+				Assert.Equal(old, edited.GetValue(d.list[0]));
 			}
+			Assert.Equal(TexturePresets.CustomImage, chart.Skin.PEs[0].Texture);
 		}
 
 		[Fact]
