@@ -115,7 +115,17 @@ namespace Chart.Tests
 
 			Box complete = boxes.Where(b => b.PE == chart.GanttChart.CompletePercentagesPE).OrderBy(b => b.rect.Width).Last();
 			Assert.InRange(complete.rect.Width, bars[0].rect.Width / 2 - 1, bars[0].rect.Width / 2);
-			Assert.Single(Drawn<Polyline>(chart));
+			// the link is drawn in its colour and width along its elbow
+			chart.GanttChart.LinkLineColor = Color.Red;
+			chart.GanttChart.LinkLineWidth = 3;
+			Polyline link = Assert.Single(Drawn<Polyline>(chart));
+			using (Bitmap image = new Bitmap(ColumnChartTests.Bounds.Width, ColumnChartTests.Bounds.Height))
+			{
+				using (Graphics g = Graphics.FromImage(image))
+					link.Render(g);
+				Point elbow = new Point(link.points[1].point.X + 1, (link.points[1].point.Y + link.points[2].point.Y) / 2);
+				Assert.Equal(Color.Red.ToArgb(), image.GetPixel(elbow.X, elbow.Y).ToArgb());
+			}
 			List<string> texts = Drawn<Text>(chart).Select(TextOf).ToList();
 			Assert.Contains("Ann", texts);
 			Assert.Contains("Design", texts);

@@ -179,7 +179,7 @@ namespace Infragistics.UltraChart.Core.Layers
 							DataPoint dp4 = new DataPoint(p);
 							DataPoint[] dps = new DataPoint[] { dp1, dp2, dp3, dp4 };
 							Polyline po = new Polyline(dps,ca.LinkLineStyle);
-							po.PE.Fill = ca.LinkLineColor;
+							po.PE.Stroke = ca.LinkLineColor;
 							po.PE.StrokeWidth = ca.LinkLineWidth;
 							scene.Add(po);
 						}
