@@ -31,6 +31,12 @@ namespace Example
 			try
 			{
 				chart.ChartData.DataSource = chart.ChartType == ChartType.GanttChart ? LoadGantt(args[1]) : LoadData(args[1]);
+				if (chart.ChartType == ChartType.ScatterLineChart)
+				{
+					// The scatter-line chart draws each of its parts from the part's own data.
+					chart.ScatterLineChart.ScatterData.DataSource = LoadData(args[1]);
+					chart.ScatterLineChart.LineData.DataSource = LoadData(args[1]);
+				}
 			}
 			catch (FormatException e)
 			{

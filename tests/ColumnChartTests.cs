@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 
 using Example;
@@ -50,6 +51,20 @@ namespace Chart.Tests
 			Assert.Equal(boxes[0].rect.Bottom, boxes[3].rect.Top);
 			Assert.Equal(boxes[0].PE.Fill, boxes[1].PE.Fill);
 			Assert.NotEqual(boxes[0].PE.Fill, boxes[2].PE.Fill);
+		}
+
+		[Fact]
+		public void SwappedDataDrawsEachRealColumnAsARow()
+		{
+			ChartControl chart = Chart(ChartType.ColumnChart, new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes("Apples,Pears,Plums\n4,10,6\n8,2,12\n"))));
+			Func<string> cells = () => string.Join(";", Drawn<Box>(chart).Select(b => b.Row + "," + b.Column + "=" + b.Value));
+			string unswapped = cells();
+			chart.ChartData.SwapRowsAndColumns = true;
+			Assert.Equal("0,0=4;0,1=8;1,0=10;1,1=2;2,0=6;2,1=12", cells());
+			Assert.Equal(new object[] { "Apples", "Pears", "Plums" }, new[] { chart.Core.Data.GetRowLabel(0), chart.Core.Data.GetRowLabel(1), chart.Core.Data.GetRowLabel(2) });
+			chart.ChartData.SwapRowsAndColumns = false;
+			Assert.Equal(unswapped, cells());
+			Assert.Equal(6, unswapped.Split(';').Length);
 		}
 
 		[Fact]

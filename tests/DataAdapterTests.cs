@@ -162,5 +162,17 @@ namespace Chart.Tests
 			f.IncludeColumn(1, true);
 			Assert.Equal(60, f.GetDataMax());
 		}
+
+		[Fact]
+		public void SwappedFilterTurnsTheIncludedColumnsIntoRows()
+		{
+			ChartDataFilter f = new ChartDataFilter(ChartDataAdapter.CreateAdapter(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes("A,B,C\n1,x,2\n3,4,-4\n"))), null, null, null), true);
+			f.IncludeColumn(0, false);
+			Assert.Equal("'x,4;2,-4", Dump(f));
+			Assert.Equal(new object[] { "B", "C" }, new[] { f.GetRowLabel(0), f.GetRowLabel(1) });
+			Assert.Equal(new[] { false, true, false }, new[] { f.IsColumnNumeric(0), f.IsColumnNumeric(1), f.IsColumnNumeric(2) });
+			Assert.Equal(new double[] { -4, 4, 4, -4 }, new[] { f.GetDataMin(), f.GetDataMax(), f.GetDataMaxRow(0), f.GetDataMinColumn(1) });
+			Assert.True(f.GetSwapRowsAndColumns());
+		}
 	}
 }

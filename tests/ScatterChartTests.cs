@@ -132,14 +132,22 @@ namespace Chart.Tests
 		[Fact]
 		public void ScatterLineChartDrawsTheScatterOverTheLinesFromItsTwoParts()
 		{
-			ChartControl chart = ColumnChartTests.Chart(ChartType.ScatterLineChart, table);
+			ChartControl chart = ColumnChartTests.Chart(ChartType.ScatterLineChart, new double[,] { { 9, 9 } });
 			chart.ScatterLineChart.Line.Thickness = 4;
+			chart.ScatterLineChart.ScatterData.DataSource = table;
+			chart.ScatterLineChart.LineData.DataSource = new double[,] { { 5, 6, 7, 8 }, { 1, 2, 3, 4 } };
 			SceneGraph scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
-			Assert.Equal(3, scene.OfType<Polyline>().Count());
-			Assert.True(scene.OfType<Polyline>().All(p => p.PE.StrokeWidth == 4));
-			Assert.Equal(3, scene.OfType<PointSet>().Single().points.Length);
+			// the line draws the line part's two rows of four, the scatter the scatter part's rows
+			Assert.Equal(2, scene.OfType<Polyline>().Count());
+			Assert.True(scene.OfType<Polyline>().All(p => p.PE.StrokeWidth == 4 && p.points.Length == 4));
+			Assert.Equal(8.0, scene.OfType<Polyline>().First().points[3].Value);
+			Assert.Equal(new object[] { 3.0, 30.0 }, (object[])scene.OfType<PointSet>().Single().points[2].Value);
 			Assert.True(scene.IndexOf(scene.OfType<PointSet>().Single()) > scene.IndexOf(scene.OfType<Polyline>().Last()));
 			Assert.Empty(scene.OfType<Symbol>());
+			chart.ScatterLineChart.LineData.DataSource = new double[,] { { 1, 2, 3 } };
+			Assert.Single(ColumnChartTests.Drawn<Polyline>(chart));
+			// a part without a source of its own has nothing to draw
+			Assert.Equal("SR_1017", InvalidMessage(ColumnChartTests.Chart(ChartType.ScatterLineChart, table)));
 
 			// the parts' setters redraw through the component rather than casting the appearance to it
 			chart.ScatterLineChart.Scatter = null;

@@ -33,7 +33,7 @@ namespace Infragistics.UltraChart.Core
 		private IChartComponent component;
 		private Hashtable environment = new Hashtable();
 		private Hashtable grid = new Hashtable();
-		private object dataSource;
+		private Hashtable loadedData = new Hashtable();
 		private IChartData data;
 		private static readonly IColorModel seriesColorModel = new SeriesColorModel(palette);
 		private IColorModel colorModel = seriesColorModel;
@@ -175,7 +175,7 @@ namespace Infragistics.UltraChart.Core
 		/// </summary>
 		public SceneGraph CreateSceneGraph(Rectangle bounds)
 		{
-			LoadData();
+			data = LoadData((DataAppearance)component.GetChartAppearance(ChartAppearanceTypes.Data));
 			PickColorModel();
 			BuildGrid();
 			scene = new SceneGraph();
@@ -294,17 +294,19 @@ namespace Infragistics.UltraChart.Core
 		}
 
 		/// <summary>
-		/// Reads the data again when the data source changed.
+		/// The filtered data of a data appearance, read again when its source or its settings
+		/// changed.
 		/// </summary>
-		private void LoadData()
+		private IChartData LoadData(DataAppearance dataAppearance)
 		{
-			DataAppearance dataAppearance = (DataAppearance)component.GetChartAppearance(ChartAppearanceTypes.Data);
-			if (!dataAppearance.IsDirty && dataAppearance.DataSource == dataSource)
-				return;
-			dataSource = dataAppearance.DataSource;
-			IChartData adapter = dataSource == null ? null : ChartDataAdapter.CreateAdapter(dataSource, null, null, null);
-			data = adapter == null ? null : new ChartDataFilter(adapter);
-			dataAppearance.SetDirty(false);
+			if (dataAppearance.IsDirty || !loadedData.Contains(dataAppearance))
+			{
+				object dataSource = dataAppearance.DataSource;
+				IChartData adapter = dataSource == null ? null : ChartDataAdapter.CreateAdapter(dataSource, null, null, null);
+				loadedData[dataAppearance] = adapter == null ? null : new ChartDataFilter(adapter, dataAppearance.SwapRowsAndColumns);
+				dataAppearance.SetDirty(false);
+			}
+			return (IChartData)loadedData[dataAppearance];
 		}
 
 		/// <summary>
@@ -371,8 +373,13 @@ namespace Infragistics.UltraChart.Core
 					chartLayer = new PolarLayer(component, this);
 					break;
 				case ChartType.ScatterLineChart:
-					layers.Add(new LineLayer(component, this));
+					// The line and the scatter each draw the data of their own part.
+					ScatterLineAppearance scatterLine = (ScatterLineAppearance)component.GetChartAppearance(ChartAppearanceTypes.ScatterLine);
+					LineLayer line = new LineLayer(component, this);
+					line.ChartData = LoadData(scatterLine.LineData);
+					layers.Add(line);
 					chartLayer = new ScatterLayer(component, this);
+					chartLayer.ChartData = LoadData(scatterLine.ScatterData);
 					break;
 				case ChartType.BarChart:
 				case ChartType.StackBarChart:

@@ -1,5 +1,6 @@
 #region Using directives
 
+using System;
 using System.Collections;
 
 #endregion
@@ -11,7 +12,8 @@ namespace Infragistics.UltraChart.Data
 	/// <summary>
 	/// A view of chart data without the columns left out through IncludeColumn; every column is
 	/// in the view until then. Column indices of the view count only the columns in it, and the
-	/// ranges are computed over those columns.
+	/// ranges are computed over those columns. Swapped, the view is turned over: its rows are the
+	/// real columns in it and its columns the real rows.
 	/// </summary>
 	public class ChartDataFilter : ChartDataAdapter, IChartDataFilter
 	{
@@ -22,12 +24,22 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		private ArrayList excluded = new ArrayList();
 
+		private bool swapRowsAndColumns;
+
 		/// <summary>
 		/// Views the given data with all of its columns.
 		/// </summary>
-		public ChartDataFilter(IChartData data)
+		public ChartDataFilter(IChartData data) : this(data, false)
+		{
+		}
+
+		/// <summary>
+		/// Views the given data with all of its columns, turned over when rows and columns swap.
+		/// </summary>
+		public ChartDataFilter(IChartData data, bool swapRowsAndColumns)
 		{
 			rawData = data;
+			this.swapRowsAndColumns = swapRowsAndColumns;
 		}
 
 		#region IChartDataFilter
@@ -53,11 +65,11 @@ namespace Infragistics.UltraChart.Data
 		}
 
 		/// <summary>
-		/// False: the view's rows are the real rows.
+		/// True if the view's rows are the real columns and its columns the real rows.
 		/// </summary>
 		public bool GetSwapRowsAndColumns()
 		{
-			return false;
+			return swapRowsAndColumns;
 		}
 
 		/// <summary>
@@ -121,13 +133,21 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public override int GetRowCount()
 		{
-			return rawData.GetRowCount();
+			return swapRowsAndColumns ? GetIncludedColumnCount() : rawData.GetRowCount();
 		}
 
 		/// <summary>
 		/// Number of columns in the view.
 		/// </summary>
 		public override int GetColumnCount()
+		{
+			return swapRowsAndColumns ? rawData.GetRowCount() : GetIncludedColumnCount();
+		}
+
+		/// <summary>
+		/// Number of real columns in the view.
+		/// </summary>
+		private int GetIncludedColumnCount()
 		{
 			int count = 0;
 			for (int i = 0; i < rawData.GetColumnCount(); i++)
@@ -145,6 +165,8 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public override double GetValue(int row, int column)
 		{
+			if (swapRowsAndColumns)
+				return rawData.GetValue(column, GetRealColumnNumber(row));
 			return rawData.GetValue(row, GetRealColumnNumber(column));
 		}
 
@@ -153,6 +175,8 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public override object GetObjectValue(int row, int column)
 		{
+			if (swapRowsAndColumns)
+				return rawData.GetObjectValue(column, GetRealColumnNumber(row));
 			return rawData.GetObjectValue(row, GetRealColumnNumber(column));
 		}
 
@@ -161,6 +185,8 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public override string GetStringValue(int row, int column)
 		{
+			if (swapRowsAndColumns)
+				return rawData.GetStringValue(column, GetRealColumnNumber(row));
 			return rawData.GetStringValue(row, GetRealColumnNumber(column));
 		}
 
@@ -169,7 +195,7 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public override object GetRowLabel(int row)
 		{
-			return rawData.GetRowLabel(row);
+			return swapRowsAndColumns ? rawData.GetColumnLabel(GetRealColumnNumber(row)) : rawData.GetRowLabel(row);
 		}
 
 		/// <summary>
@@ -177,7 +203,7 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public override object GetColumnLabel(int column)
 		{
-			return rawData.GetColumnLabel(GetRealColumnNumber(column));
+			return swapRowsAndColumns ? rawData.GetRowLabel(column) : rawData.GetColumnLabel(GetRealColumnNumber(column));
 		}
 
 		/// <summary>
@@ -185,6 +211,8 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public override bool IsColumnNumeric(int column)
 		{
+			if (swapRowsAndColumns)
+				return IsEachCell(column, row => IsColumnNumeric(row, column));
 			return rawData.IsColumnNumeric(GetRealColumnNumber(column));
 		}
 
@@ -193,6 +221,8 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public override bool IsColumnNumeric(int row, int column)
 		{
+			if (swapRowsAndColumns)
+				return rawData.IsColumnNumeric(column, GetRealColumnNumber(row));
 			return rawData.IsColumnNumeric(row, GetRealColumnNumber(column));
 		}
 
@@ -201,6 +231,8 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public override bool IsColumnDateTime(int column)
 		{
+			if (swapRowsAndColumns)
+				return IsEachCell(column, row => GetObjectValue(row, column) is DateTime);
 			return rawData.IsColumnDateTime(GetRealColumnNumber(column));
 		}
 
@@ -209,7 +241,28 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public override bool IsColumnString(int column)
 		{
+			if (swapRowsAndColumns)
+				return IsEachCell(column, row => GetObjectValue(row, column) is string);
 			return rawData.IsColumnString(GetRealColumnNumber(column));
+		}
+
+		/// <summary>
+		/// True if the column of the swapped view exists and the test holds for each of its rows.
+		/// </summary>
+		private bool IsEachCell(int column, Predicate<int> test)
+		{
+			if (column < 0 || column >= GetColumnCount())
+			{
+				return false;
+			}
+			for (int row = 0; row < GetRowCount(); row++)
+			{
+				if (!test(row))
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 
 		#endregion

@@ -53,6 +53,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		public IChartData ChartData
 		{
 			get { return data; }
+			internal set { data = value; }
 		}
 
 		/// <summary>
@@ -104,7 +105,10 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// </summary>
 		internal bool ValidateData()
 		{
-			ValidateDataForChart();
+			// With no data, as for a scatter-line part without a source, there is nothing to check.
+			dataIsValid = false;
+			if (data != null)
+				ValidateDataForChart();
 			return dataIsValid;
 		}
 
