@@ -97,7 +97,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// </summary>
 		protected virtual void ValidateDataForChart()
 		{
-			dataIsValid = data != null && data.GetRowCount() > 0 && data.GetColumnCount() > 0;
+			dataIsValid = data.GetRowCount() > 0 && data.GetColumnCount() > 0;
 		}
 
 		/// <summary>
