@@ -41,6 +41,31 @@ namespace Chart.Tests
 			Assert.Equal(1.5, r.ExponentWindowMin, 9);
 			Assert.Equal(100, r.Map(100.0), 9);
 			Assert.Equal(100, (double)r.MapInverse(100), 9);
+			// a window over the whole range leaves no room to scroll; a specific range gives the exponents
+			r.WindowMinimum = 1.0;
+			r.WindowMaximum = 1000.0;
+			Assert.Equal(200, r.Map(100.0), 9);
+			r.RangeMin = 10.0;
+			r.RangeMax = 100.0;
+			r.RangeType = AxisRangeType.Custom;
+			Assert.Equal(new[] { 0, 300.0 }, new[] { Math.Round(r.Map(10.0), 9), Math.Round(r.Map(100.0), 9) });
+		}
+
+		class Ticks : NumericRuler
+		{
+			public int Count;
+			public override void AtMajor(object val, double mappedValue) { if (++Count > 100) throw new InvalidOperationException("endless ticks"); }
+			public override void AtMinor(object val, double mappedValue) { }
+		}
+
+		[Fact]
+		public void PercentageTicksStepThroughTheRange()
+		{
+			Ticks r = new Ticks { Minimum = 0.0, Maximum = 100.0, TickStyle = AxisTickStyle.Percentage, TickPercentage = 25 };
+			r.GenerateTicks();
+			Assert.Equal(5, r.Count);
+			r.TickPercentage = 0;
+			Assert.Equal("Very small tick interval", Assert.Throws<Exception>(() => r.GenerateTicks()).Message);
 		}
 
 		[Fact]
@@ -68,13 +93,13 @@ namespace Chart.Tests
 			Assert.Equal(new PointF(25, 45), m.DataToPointPlaneF(0, 10, 0, 10, new Point(0, 0), new Point(100, 50), 2.5, 1));
 			Assert.Equal(100, m.DataToDouble(0, 10, 300, 100, -5));
 			Assert.Equal(new[] { new Point(20, 10), new Point(10, 20) }, new[] { m.angularToCartesian(new Point(10, 10), 10, 0), m.angularToCartesianReverse(new Point(10, 10), 10, 0) });
-			Assert.Equal(1, m.DataToAngle(0, 10, 1, 3, 5));
+			Assert.Equal(2, m.DataToAngle(2, 12, 1, 3, 7));
 			Assert.Equal(20, m.SetDataItemWidth(7, 3, 2, 1, 260));
 			Assert.Equal(new[] { 160, 180 }, new[] { m.SetDataSet(7, 3, 2, 1, 260, 4), m.SetDataItem(7, 3, 2, 1, 260, 4) });
 			Assert.Equal(50, m.DateDataDate(d, d.AddDays(10), 100, d.AddDays(5)), 3);
 			Assert.Equal(0, m.DateDataDate(d, d, 100, d));
 			Color start = Color.FromArgb(128, 0, 0, 0), end = Color.FromArgb(255, 255, 0, 0);
-			Assert.Equal(new[] { Color.FromArgb(128, 127, 0, 0), Color.FromArgb(128, 255, 0, 0) }, new[] { m.Data2Color(start, end, 10, 0, 5), m.Data2Color(start, end, 10, 0, 20) });
+			Assert.Equal(new[] { Color.FromArgb(128, 127, 0, 0), Color.FromArgb(128, 255, 0, 0), start }, new[] { m.Data2Color(start, end, 10, 0, 5), m.Data2Color(start, end, 10, 0, 20), m.Data2Color(start, Color.Black, 10, 0, 5) });
 		}
 	}
 }

@@ -111,9 +111,8 @@ namespace Infragistics.UltraChart.Core
 
 		public double DataToAngle(double DataMin, double DataMax, double thetaMin, double thetaMax, double d_i)
 		{
-			// Only the data value is scaled; thetaMin and DataMin are not added or subtracted.
 			// Example: data range 0..10, angles 0..2π and value 5 give π.
-			return (thetaMax - thetaMin) * d_i / (DataMax - DataMin);
+			return thetaMin + (thetaMax - thetaMin) * (d_i - DataMin) / (DataMax - DataMin);
 		}
 
 		public int SetDataItem(int itemCount, int inSetCount, int interSeriesSpacing, int interBarSpacing, int totalWidth, int item_i)
@@ -213,12 +212,15 @@ namespace Infragistics.UltraChart.Core
 				return startColor;
 			}
 			// c is the RGB distance between the two colours, and the ratio is stepped in whole
-			// units of it. If the colours differ only in alpha, c is 0 and the divisions below
-			// throw DivideByZeroException.
+			// units of it. If the colours differ only in alpha, c is 0 and startColor is returned.
 			int c = (int)Math.Floor(
 				Math.Sqrt( ( ( endColor.R - startColor.R )  * ( endColor.R - startColor.R ) ) +
 				( ( endColor.G - startColor.G )  * ( endColor.G - startColor.G ) ) +
 				( ( endColor.B - startColor.B )  * ( endColor.B - startColor.B ) ) ) );
+			if ( c == 0 )
+			{
+				return startColor;
+			}
 			double r = (val - DataMin)/(DataMax-DataMin);
 			int d = (int)(c*r);
 			int R = startColor.R + d*(endColor.R-startColor.R)/c;
@@ -348,7 +350,7 @@ namespace Infragistics.UltraChart.Core
 
 		public double DataToAngle(double DataMin, double DataMax, double thetaMin, double thetaMax, double d_i)
 		{
-			return (thetaMax - thetaMin) * d_i / (DataMax - DataMin);
+			return thetaMin + (thetaMax - thetaMin) * (d_i - DataMin) / (DataMax - DataMin);
 		}
 
 		public int SetDataItem(int itemCount, int inSetCount, int interSeriesSpacing, int interBarSpacing, int totalWidth, int item_i)
@@ -440,6 +442,10 @@ namespace Infragistics.UltraChart.Core
 				Math.Sqrt( ( ( endColor.R - startColor.R )  * ( endColor.R - startColor.R ) ) +
 				( ( endColor.G - startColor.G )  * ( endColor.G - startColor.G ) ) +
 				( ( endColor.B - startColor.B )  * ( endColor.B - startColor.B ) ) ) );
+			if ( c == 0 )
+			{
+				return startColor;
+			}
 			double r = (val - DataMin)/(DataMax-DataMin);
 			int d = (int)(c*r);
 			int R = startColor.R + d*(endColor.R-startColor.R)/c;

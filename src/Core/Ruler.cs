@@ -202,9 +202,9 @@ namespace Infragistics.UltraChart.Core
             m_Scale = NumericOf(WindowRange) / NumericOf(InternalRange);
 
             // Scroll is where the window sits within the free space, from 0 at the start to 1 at
-            // the end. Continuing the example, 20 / (100 * 0.5) = 0.4. When Scale is 1 the divisor
-            // is zero and Scroll becomes NaN or infinity.
-            m_Scroll = (NumericOf(m_WindowMinimum) - NumericOf(InternalMin)) /( 
+            // the end. Continuing the example, 20 / (100 * 0.5) = 0.4. When Scale is 1 there is no
+            // free space, and Scroll is 0.
+            m_Scroll = ( m_Scale == 1 ) ? 0 : (NumericOf(m_WindowMinimum) - NumericOf(InternalMin)) /( 
                         NumericOf(InternalRange) * (1 - m_Scale));
         }
 
@@ -289,8 +289,9 @@ namespace Infragistics.UltraChart.Core
 			set
 			{
 				mRangeType = value; 
-				// Changing the range type changes which bounds are in effect, so the window is
-				// rebuilt from the current Scroll and Scale.
+				// Changing the range type changes which bounds are in effect, so the log exponents
+				// are recomputed and the window is rebuilt from the current Scroll and Scale.
+				CorrectLogRanges();
 				CorrectWindowMinMax();
 			}
 		}
@@ -843,7 +844,7 @@ namespace Infragistics.UltraChart.Core
 					{
 						case AxisTickStyle.DataInterval:
                             // An interval of zero or less would make the tick loop below never
-                            // advance, so it is rejected. The Percentage branch has no such guard.
+                            // advance, so it is rejected, here and in the Percentage branch.
                             if ( NumericOf( _TickInterval) < double.Epsilon)
                             {
                                 throw ( new Exception("Very small tick interval"));
@@ -853,6 +854,10 @@ namespace Infragistics.UltraChart.Core
 							break;
 						case AxisTickStyle.Percentage:
                             dummy = NumericOf( TotalRange ) * _TickPercentage / 100.0;
+                            if ( dummy < double.Epsilon)
+                            {
+                                throw ( new Exception("Very small tick interval"));
+                            }
 							interval = InverseNumericOf(dummy);
 							hinterval = InverseNumericOf(dummy / 2.0);
 							break;
