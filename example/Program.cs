@@ -67,7 +67,7 @@ namespace Example
 		/// </summary>
 		public static object LoadData(string path)
 		{
-			if (path.EndsWith(".xml"))
+			if (path.EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
 				return path;
 			return new StreamReader(path);
 		}

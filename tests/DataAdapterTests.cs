@@ -64,6 +64,7 @@ namespace Chart.Tests
 			master.Columns.Add("Id", typeof(int));
 			master.Rows.Add(1);
 			master.Rows.Add(2);
+			master.Rows.Add(3);
 			DataTable detail = md.Tables.Add("d");
 			detail.Columns.Add("MId", typeof(int));
 			detail.Columns.Add("V", typeof(double));
@@ -74,11 +75,16 @@ namespace Chart.Tests
 			CurrencyManager cm = (CurrencyManager)new BindingContext()[md, "m"];
 			cm.Position = 1;
 			yield return new object[] { md, "m", cm, "rel", "2,20;2,21" };
+			CurrencyManager childless = (CurrencyManager)new BindingContext()[md, "m"];
+			childless.Position = 2;
+			yield return new object[] { md, "m", childless, "rel", "" };
 
 			DataView view = new DataView(Table("v"), "A > 1", "A DESC", DataViewRowState.CurrentRows);
 			yield return new object[] { view, null, null, null, "'y,3,~;'x,1.5,2" };
 			yield return new object[] { new BindingList<Point2> { new Point2 { X = 1, Name = "a" }, new Point2 { X = 2 } }, null, null, null, "1,'a;2,~" };
+			yield return new object[] { new List<Point2> { new Point2 { X = 1, Name = "a" }, new Point2 { X = 2 } }, null, null, null, "1,'a;2,~" };
 			yield return new object[] { new ArrayList { 1, 2.5, "s" }, null, null, null, "1,2.5,'s" };
+			yield return new object[] { new ArrayList { null, 2.5 }, null, null, null, "~,2.5" };
 			yield return new object[] { new ArrayList { "label", 3, 4.5 }, null, null, null, "'label,3,4.5" };
 			yield return new object[] { new List<double[]> { new double[] { 1, 2 }, new double[] { 3 } }, null, null, null, "1,2;3,~" };
 			yield return new object[] { new Bag(4, 5), null, null, null, "4,5" };
@@ -94,7 +100,9 @@ namespace Chart.Tests
 			yield return new object[] { new long[,] { { 7, 8 } }, null, null, null, "7,8" };
 			GanttDataSource gantt = new GanttDataSource();
 			gantt.Series.Add("s").Items.Add("i").Times.Add(new DateTime(2020, 1, 1), new DateTime(2020, 1, 2));
-			yield return new object[] { gantt, null, null, null, "'" + typeof(GanttItem).FullName };
+			gantt.Series.Add("t").Items.Add("j");
+			string item = "'" + typeof(GanttItem).FullName;
+			yield return new object[] { gantt, null, null, null, item + ",~;~," + item };
 		}
 
 		[Theory]

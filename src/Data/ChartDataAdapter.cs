@@ -42,7 +42,7 @@ namespace Infragistics.UltraChart.Data
 		public static IChartData CreateAdapter(object data, string dataMember, CurrencyManager cm, string relationName)
         {
             // Stays null when an array has an unsupported element type or a string does not end in
-            // ".xml", so callers must handle a null result.
+            // ".xml" (in any case), so callers must handle a null result.
             IChartData adapter = null;
 
 			if (data is GanttDataSource)
@@ -51,11 +51,9 @@ namespace Infragistics.UltraChart.Data
             }
             else if (data is string)
             {
-                // The .xml test is case sensitive, so a name ending in ".XML" yields a null
-                // adapter.
                 if (data != null && data is string)
                 {
-                    if (((string)data).EndsWith(".xml"))
+                    if (((string)data).EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
                     {
                         DataSet dataS = new DataSet();
                         XmlReaderSettings settings = new XmlReaderSettings();
@@ -96,9 +94,9 @@ namespace Infragistics.UltraChart.Data
                     // the child table instead.
                     IEnumerator dataX = ((DataSet)data).Tables[dataMember].Columns.GetEnumerator();
                     dataX.Reset();
-                    // Throws when the current master row has no child rows, since childRows is
-                    // empty.
-                    DataTable tableX = childRows[0].Table;
+                    // The columns come from the relation's child table, so a master row with no
+                    // child rows gives an empty table.
+                    DataTable tableX = masterRow.Table.ChildRelations[relationName].ChildTable;
                     foreach (DataColumn c in tableX.Columns)
                     {
                         DataColumn c2 = new DataColumn();
@@ -235,14 +233,16 @@ namespace Infragistics.UltraChart.Data
                 else if (data is IList)
                 {
                     IList list = (IList)data;
-                    // Lists of reference types would build IListToChartAdapter2, but that value is
-                    // always overwritten by the next line, so IListToChartAdapter is always what
-                    // is returned.
-                    if (list.Count > 0 && !list[0].GetType().IsValueType)
+                    // Lists of objects are charted by their properties; lists of values, of text
+                    // and of lists or arrays by IListToChartAdapter.
+                    if (list.Count > 0 && list[0] != null && !list[0].GetType().IsValueType && !(list[0] is string) && !(list[0] is IList))
                     {
                         adapter = new IListToChartAdapter2((IList)data);
                     }
-                    adapter = new IListToChartAdapter((IList)data);
+                    else
+                    {
+                        adapter = new IListToChartAdapter((IList)data);
+                    }
                 }
                 else
                 {
@@ -732,8 +732,7 @@ namespace Infragistics.UltraChart.Data
 
 		public override int GetColumnCount()
 		{
-			// Total items over all series; GetValue indexes items within one row, so column
-			// indices past that row's item count fail there.
+			// Total items over all series; a row has items only in the columns of its own series.
 			return GanttData.Series.ItemCountTotal;
 		}
 
@@ -750,6 +749,15 @@ namespace Infragistics.UltraChart.Data
 		
 		public override object GetObjectValue( int rowIndex, int columnIndex )
 		{
+			// The columns of earlier series come first; a column outside this row's series is empty.
+			for ( int i = 0; i < rowIndex; i++ )
+			{
+				columnIndex -= GanttData.Series[i].Items.Count;
+			}
+			if ( columnIndex < 0 || columnIndex >= GanttData.Series[rowIndex].Items.Count )
+			{
+				return null;
+			}
 			return GanttData.Series[rowIndex].Items[columnIndex];
 		}
 
@@ -766,7 +774,12 @@ namespace Infragistics.UltraChart.Data
 		public override double GetValue( int rowIndex, int columnIndex )
 		{
 			double total = 0;
-			foreach ( GanttTimeEntry time in GanttData.Series[rowIndex].Items[columnIndex].Times )
+			GanttItem item = GetObjectValue( rowIndex, columnIndex ) as GanttItem;
+			if ( item == null )
+			{
+				return total;
+			}
+			foreach ( GanttTimeEntry time in item.Times )
 			{
 				// The value is the summed duration in ticks; an entry whose End precedes Start
 				// subtracts from the total.
