@@ -35,13 +35,13 @@ namespace Infragistics.UltraChart.Shared.Styles
 		}
 		
 		/// <summary>
-		/// The wrap argument is not stored, so wrapText keeps its DefaultConstants value after this
-		/// constructor. rotationAngle, flip, dx and dy also keep their defaults.
+		/// rotationAngle, flip, dx and dy keep their defaults after this constructor.
 		/// </summary>
 		public LabelStyle(Font font, Color color, bool wrap, bool clip, bool bestFit, StringAlignment h, StringAlignment v, TextOrientation orient)
 		{
 			fontStyle = font;
 			fontColor = color;
+			wrapText = wrap;
 			clipText = clip;
 			fontSizeBestFit = bestFit;
 			horizontalAlign = h;
