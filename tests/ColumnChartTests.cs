@@ -76,6 +76,19 @@ namespace Chart.Tests
 			Assert.Equal(boxes[0].rect.Top, boxes[1].rect.Bottom);
 			Assert.NotEqual(boxes[0].rect.X, boxes[2].rect.X);
 
+			// negative stacks hang from zero at the top, the most negative row total (-4) spans the plot
+			List<Box> negative = Drawn<Box>(Chart(ChartType.StackColumnChart, new double[,] { { -1, -2 }, { -3, -1 } }));
+			Assert.Equal(new[] { 15, 15 }, new[] { negative[0].rect.Top, negative[2].rect.Top });
+			Assert.Equal(negative[0].rect.Bottom, negative[1].rect.Top);
+			Assert.Equal(285, negative[3].rect.Bottom);
+			Assert.True(negative.All(b => b.rect.Height > 0));
+
+			// a 100% stack leaves a column that sums to zero at zero
+			ChartControl complete = Chart(ChartType.StackColumnChart, new double[,] { { 0, 0 }, { 1, 3 } });
+			complete.StackChart.StackStyle = StackStyle.Complete;
+			List<Box> full = Drawn<Box>(complete);
+			Assert.Equal(new[] { 285, 285, 285, 15 }, new[] { full[0].rect.Bottom, full[0].rect.Top, full[1].rect.Top, full[3].rect.Top });
+
 			ChartControl mixed = Chart(ChartType.StackColumnChart, new double[,] { { 1, -2 }, { 3, 1 } });
 			SceneGraph scene = mixed.Core.CreateSceneGraph(Bounds);
 			Assert.Single(scene.OfType<Text>());

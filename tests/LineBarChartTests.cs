@@ -110,6 +110,19 @@ namespace Chart.Tests
 			Assert.Equal(new object[] { 1f, 3f, 3f, 4f }, bars.Select(b => b.Value).ToArray());
 			Assert.Equal(4.0, bars[3].AccumulatedElementsValue);
 
+			// negative stacks run left from zero, the most negative row total (-4) spans the plot
+			List<Box> negative = Drawn<Box>(Chart(ChartType.StackBarChart, new double[,] { { -1, -2 }, { -3, -1 } }));
+			Assert.Equal(new[] { 385, 385 }, new[] { negative[0].rect.Right, negative[2].rect.Right });
+			Assert.Equal(negative[0].rect.Left, negative[1].rect.Right);
+			Assert.Equal(15, negative[3].rect.Left);
+			Assert.True(negative.All(b => b.rect.Width > 0));
+
+			// a 100% stack leaves a row that sums to zero at zero
+			ChartControl complete = Chart(ChartType.StackBarChart, new double[,] { { 0, 0 }, { 1, 3 } });
+			complete.StackChart.StackStyle = StackStyle.Complete;
+			List<Box> full = Drawn<Box>(complete);
+			Assert.Equal(new[] { 15, 15, 15, 385 }, new[] { full[0].rect.Left, full[0].rect.Right, full[1].rect.Right, full[3].rect.Right });
+
 			SceneGraph mixed = Chart(ChartType.StackBarChart, new double[,] { { 1, -2 }, { 3, 1 } }).Core.CreateSceneGraph(ColumnChartTests.Bounds);
 			Assert.Single(mixed.OfType<Text>());
 			Assert.Empty(mixed.OfType<Box>().Where(b => b.Path != "Border"));

@@ -285,9 +285,9 @@ namespace Infragistics.UltraChart.Core.Layers
 			StackAppearance stackAppearance = (StackAppearance)component.GetChartAppearance( ChartAppearanceTypes.Stack );
 			stackStyle = stackAppearance.StackStyle;
 
-			// For stacked bars the axis spans the largest stacked row total. When Complete is set
-			// and all data is non-positive, it spans the most negative stacked total instead.
-			double dataMin = data.GetDataMin();
+			// For stacked bars the axis spans the stacked row totals. When Complete is set and all
+			// data is non-positive, it runs from the most negative stacked total to the data maximum.
+			double dataMin = ColumnLayer.getStackedMinNegativeSeries(data);
 			double dataMax = ColumnLayer.getStackedMaxSeries(data);
 			if (stackStyle ==StackStyle.Complete&&data.GetDataMax()<=0&&data.GetDataMin()<=0)
 			{
@@ -364,19 +364,20 @@ namespace Infragistics.UltraChart.Core.Layers
 				double stackMultiplyer = 1.0;
 
 				// Positive data is anchored at 0 on the left, negative data at 0 on the right.
-				// Complete scales each row so its total reaches the axis extreme.
+				// Complete scales each row so its total reaches the axis extreme; a row that sums
+				// to zero keeps its values.
 				if (dataMax > 0)
 				{
 					dataMin = 0;
 					xAxis.Minimum = dataMin;
-					if (stackStyle == StackStyle.Complete)
+					if (stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, rowCounter) != 0)
 						stackMultiplyer = dataMax / ColumnLayer.getStackedValueForColumnSeries(data, rowCounter);
 				}
 				else
 				{
 					dataMax = 0;
 					xAxis.Maximum = dataMax;
-					if (stackStyle == StackStyle.Complete)
+					if (stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, rowCounter) != 0)
 						stackMultiplyer = ColumnLayer.getStackedMinNegativeSeries(data) / ColumnLayer.getStackedValueForColumnSeries(data, rowCounter);
 				}
 
@@ -385,8 +386,9 @@ namespace Infragistics.UltraChart.Core.Layers
 				int bottom = (int)((IMapWindow)yAxis).Map( totalPixelHeight - rowCounter - y - 1 );
 				int height = bottom - top;
 				int left = 0;
-				// The first segment of each row starts at the left edge of the plot.
-				int right = outerBounds.Left;
+				// The first segment of each row starts at zero, clamped so it never begins left of
+				// the plot area.
+				int right = Math.Max((int)((IMapWindow)xAxis).Map( xAxis.Zero ), outerBounds.Left);
 
 				Color outlineColor;
 				Color fillColor;

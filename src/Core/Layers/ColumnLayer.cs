@@ -177,8 +177,8 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			float accumulated;
 
-			// minimum and maximum range of chart
-			double min = data.GetDataMin();
+			// minimum and maximum range of chart: the most negative and largest stacked row totals
+			double min = getStackedMinNegativeSeries(data);
 			double max = (double)getStackedMaxSeries(data);
 
 			#region Axis Calculation
@@ -294,15 +294,15 @@ namespace Infragistics.UltraChart.Core.Layers
 					yAxis.Minimum = min;
 					// 100% scaling: multiplies each running sum so the row's total reaches the
 					// axis maximum; e.g. max 50 and row total 25 give a factor of 2. A row total
-					// of zero makes the factor infinite.
-					if(stackStyle == StackStyle.Complete)
+					// of zero keeps the factor at 1.
+					if(stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, row) != 0)
 						totAccumulated = max / ColumnLayer.getStackedValueForColumnSeries(data, row);
 				}
 				else
 				{
 					max = 0;
 					yAxis.Maximum = max;
-					if(stackStyle == StackStyle.Complete)
+					if(stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, row) != 0)
 						totAccumulated = getStackedMinNegativeSeries(data) / ColumnLayer.getStackedValueForColumnSeries(data, row);
 
 				}
@@ -313,7 +313,9 @@ namespace Infragistics.UltraChart.Core.Layers
 
 				int width = bottomCoordX - topCoordX;
 
-				int topCoordY = outerBounds.Bottom;
+				// The first segment of each column starts at zero, clamped so it never begins below
+				// the plot area.
+				int topCoordY = Math.Min((int) yAxis.Map(yAxis.Zero), outerBounds.Bottom);
 
 				int bottom;
 
