@@ -218,6 +218,16 @@ namespace Chart.Tests
 			Assert.Equal(new object[] { 1.0, 3.0, 0.0, 4.0 }, Drawn<Box>(bar).Select(b => b.Value).ToArray());
 			bar.BarChart.NullHandling = NullHandling.DontPlot;
 			Assert.Equal(new[] { 0, 1, 3 }, Drawn<Box>(bar).Select(b => b.Column).ToArray());
+			// a bar left out keeps its gap: slots 0, 2 and 6 of 7
+			bar.BarChart.BarSpacing = 1;
+			List<Box> bars = Drawn<Box>(bar);
+			Assert.Equal(new[] { 0, 2, 6 }, bars.Select(b => (int)Math.Round((bars[0].rect.Bottom - b.rect.Bottom) / (double)bars[0].rect.Height)).ToArray());
+
+			ChartControl column = Chart(ChartType.ColumnChart, WithNull());
+			column.ColumnChart.NullHandling = NullHandling.DontPlot;
+			column.ColumnChart.ColumnSpacing = 1;
+			List<Box> columns = Drawn<Box>(column);
+			Assert.Equal(new[] { 0, 2, 6 }, columns.Select(b => (int)Math.Round((b.rect.X - columns[0].rect.X) / (double)columns[0].rect.Width)).ToArray());
 
 			ChartControl area = Chart(ChartType.SplineAreaChart, WithNull());
 			area.SplineAreaChart.NullHandling = NullHandling.DontPlot;

@@ -200,8 +200,10 @@ namespace Infragistics.UltraChart.Core.Layers
 							switch( nullHandler )
 							{
 								case NullHandling.DontPlot:
-									// Skips this bar without adding barSpacing, so the bars that
-									// follow shift up by one gap.
+									// Skips this bar but still adds its bar gap, so the bars that
+									// follow keep their slots.
+									if( columnCounter != columnCount - 1 )
+										y += barSpacing;
 									continue;
 								case NullHandling.Zero:
 									val1 = 0;

@@ -511,7 +511,10 @@ namespace Infragistics.UltraChart.Core.Layers
 							switch (this.nullHandler)
 							{
 								case NullHandling.DontPlot:
-									// Do nothing because we are not suppossed to plot it at all.
+									// Do not plot it at all, but keep its column gap so the columns
+									// that follow keep their slots.
+									if (column != columnCount-1)
+										numColumn += columnSpacing;
 									continue;
 								case NullHandling.Zero:
 									dataValue = 0.0;
