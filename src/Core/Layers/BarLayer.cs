@@ -241,7 +241,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						box.Value = (object)val1;
 						
 						// When min/max filtering is on, values outside [min, max] are not added as
-						// bars, but their labels are still placed.
+						// bars, and get no labels either.
 						if (useMinMax)
 						{
 							if (min <= val1 && max >= val1)
@@ -252,7 +252,8 @@ namespace Infragistics.UltraChart.Core.Layers
 						for (int chartTextCounter = 0; chartTextCounter < appearance.ChartText.Count; chartTextCounter++)
 						{
 							if (appearance.ChartText[chartTextCounter].Match(rowCounter, columnCounter) 
-								&& appearance.ChartText[chartTextCounter].Visible)
+								&& appearance.ChartText[chartTextCounter].Visible
+								&& (!useMinMax || (min <= val1 && max >= val1)))
 								putText(box, scene, appearance.ChartText[chartTextCounter]);
 						}
 					}

@@ -572,10 +572,11 @@ namespace Infragistics.UltraChart.Core.Layers
 							scene.Add (rechteck);
 						}
 
-						// Add the text visible to the chart.
+						// Add the text visible to the chart, for the columns that are drawn.
 						for ( int i = 0; i < columnAppearance.ChartText.Count; i++)
 						{
-							if (columnAppearance.ChartText[i].Match(row, column) && columnAppearance.ChartText[i].Visible)
+							if (columnAppearance.ChartText[i].Match(row, column) && columnAppearance.ChartText[i].Visible
+								&& (!useminmax || (datamin <= dataValue && datamax >= dataValue)))
 								putText(rechteck, scene, (ChartTextAppearance) columnAppearance.ChartText[i]);
 						}
 
