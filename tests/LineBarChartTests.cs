@@ -110,6 +110,19 @@ namespace Chart.Tests
 			Assert.Equal(new object[] { 1f, 3f, 3f, 4f }, bars.Select(b => b.Value).ToArray());
 			Assert.Equal(4.0, bars[3].AccumulatedElementsValue);
 
+			// negative stacks run left from zero, the most negative row total (-4) spans the plot
+			List<Box> negative = Drawn<Box>(Chart(ChartType.StackBarChart, new double[,] { { -1, -2 }, { -3, -1 } }));
+			Assert.Equal(new[] { 385, 385 }, new[] { negative[0].rect.Right, negative[2].rect.Right });
+			Assert.Equal(negative[0].rect.Left, negative[1].rect.Right);
+			Assert.Equal(15, negative[3].rect.Left);
+			Assert.True(negative.All(b => b.rect.Width > 0));
+
+			// a 100% stack leaves a row that sums to zero at zero
+			ChartControl complete = Chart(ChartType.StackBarChart, new double[,] { { 0, 0 }, { 1, 3 } });
+			complete.StackChart.StackStyle = StackStyle.Complete;
+			List<Box> full = Drawn<Box>(complete);
+			Assert.Equal(new[] { 15, 15, 15, 385 }, new[] { full[0].rect.Left, full[0].rect.Right, full[1].rect.Right, full[3].rect.Right });
+
 			SceneGraph mixed = Chart(ChartType.StackBarChart, new double[,] { { 1, -2 }, { 3, 1 } }).Core.CreateSceneGraph(ColumnChartTests.Bounds);
 			Assert.Single(mixed.OfType<Text>());
 			Assert.Empty(mixed.OfType<Box>().Where(b => b.Path != "Border"));
@@ -205,6 +218,16 @@ namespace Chart.Tests
 			Assert.Equal(new object[] { 1.0, 3.0, 0.0, 4.0 }, Drawn<Box>(bar).Select(b => b.Value).ToArray());
 			bar.BarChart.NullHandling = NullHandling.DontPlot;
 			Assert.Equal(new[] { 0, 1, 3 }, Drawn<Box>(bar).Select(b => b.Column).ToArray());
+			// a bar left out keeps its gap: slots 0, 2 and 6 of 7
+			bar.BarChart.BarSpacing = 1;
+			List<Box> bars = Drawn<Box>(bar);
+			Assert.Equal(new[] { 0, 2, 6 }, bars.Select(b => (int)Math.Round((bars[0].rect.Bottom - b.rect.Bottom) / (double)bars[0].rect.Height)).ToArray());
+
+			ChartControl column = Chart(ChartType.ColumnChart, WithNull());
+			column.ColumnChart.NullHandling = NullHandling.DontPlot;
+			column.ColumnChart.ColumnSpacing = 1;
+			List<Box> columns = Drawn<Box>(column);
+			Assert.Equal(new[] { 0, 2, 6 }, columns.Select(b => (int)Math.Round((b.rect.X - columns[0].rect.X) / (double)columns[0].rect.Width)).ToArray());
 
 			ChartControl area = Chart(ChartType.SplineAreaChart, WithNull());
 			area.SplineAreaChart.NullHandling = NullHandling.DontPlot;
