@@ -148,6 +148,9 @@ namespace Chart.Tests
 			chart.AxisX.TickmarkStyle = AxisTickStyle.DataInterval;
 			chart.AxisX.TickmarkInterval = TimeSpan.FromDays(3).Ticks;
 			Assert.Equal(3, gridLines());
+			// a step of less than a pixel draws no ticks rather than one for each step
+			chart.AxisX.TickmarkInterval = TimeSpan.FromMinutes(1).Ticks;
+			Assert.Equal(0, gridLines());
 			chart.AxisX.TickmarkInterval = 0;
 			Assert.Equal(0, gridLines());
 			chart.AxisX.MajorGridLines.Visible = false;

@@ -212,8 +212,8 @@ namespace Infragistics.UltraChart.Core.Layers
 				axis.Labels.ItemFormatString;
 
 			// Continuous ticks start at the window minimum and step by a fixed interval; if the
-			// interval works out to 0 or less, no ticks are drawn, which keeps the loop from
-			// running forever.
+			// interval works out to 0 or less, or to less than a pixel, no ticks are drawn, which
+			// keeps the loop from running forever or drawing more ticks than the axis has pixels.
 			System.DateTime lastMajorTick = (System.DateTime)WindowMinimum;
 
 			// CONTINUOUS - NORMAL EvenTickmarks
@@ -237,7 +237,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				TimeSpan timespaninterval = new TimeSpan(interval);
  
 
-				if(interval > 0)
+				if(interval > 0 && windowspan.Ticks / interval <= (long)System.Math.Abs(MapRange))
 				{	    
 					while (lastMajorTick.CompareTo(WindowMaximum) <= 0)
 					{
