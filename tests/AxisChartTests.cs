@@ -7,6 +7,8 @@ using System.Linq;
 using System.Reflection;
 
 using Example;
+using Infragistics.UltraChart.Core;
+using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Resources.Appearance;
@@ -90,7 +92,8 @@ namespace Chart.Tests
 		[Fact]
 		public void GanttBarsSitOnTheirItemRowsOfTheGroupedAxisWithPercentLinksAndOwners()
 		{
-			ChartControl chart = ColumnChartTests.Chart(ChartType.GanttChart, Plan());
+			GanttDataSource plan = Plan();
+			ChartControl chart = ColumnChartTests.Chart(ChartType.GanttChart, plan);
 			chart.GanttChart.ItemSpacing = 2;
 			chart.GanttChart.SeriesSpacing = 3;
 			chart.GanttChart.ShowCompletePercentages = true;
@@ -131,6 +134,29 @@ namespace Chart.Tests
 			Assert.Contains("Design", texts);
 			Assert.Contains("Code", texts);
 			Assert.Contains(new DateTime(2024, 3, 1).ToString("d"), texts);
+
+			// the grouped axis maps back what it maps, also logarithmically, and a window over the
+			// whole range follows a new range
+			GroupedLabelAxis axis = (GroupedLabelAxis)chart.Core.Grid["Y"];
+			axis.WindowMinimum = axis.Minimum;
+			axis.WindowMaximum = axis.Maximum;
+			axis.Maximum = 40.0;
+			Assert.Equal(40.0, axis.WindowMaximum);
+			axis.Minimum = 1.0;
+			axis.RulerType = NumericAxisType.Logarithmic;
+			Assert.Equal(20, (double)axis.MapInverse(axis.Map(20.0)), 6);
+			// laid along X, its strips cover their groups inside the plot
+			GroupedLabelAxis across = new GroupedLabelAxis(chart, chart.Core, AxisNumber.X_Axis);
+			typeof(GroupedLabelAxis).GetProperty("GroupedLabelProvider", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(across, plan.Series);
+			chart.AxisX.StripLines.Visible = true;
+			chart.AxisX.StripLines.Interval = 1;
+			across.SetBounds(new Rectangle(50, 20, 300, 200));
+			SceneGraph scene = new SceneGraph();
+			across.FillSceneGraph(scene);
+			List<Box> strips = scene.OfType<Box>().ToList();
+			Assert.Equal(2, strips.Count);
+			Assert.True(strips.All(b => b.rect.Y == 20 && b.rect.Width > 0 && b.rect.Left >= 50 && b.rect.Right <= 350));
+			Assert.True(strips[0].rect.Right <= strips[1].rect.Left);
 
 			ChartControl notGantt = ColumnChartTests.Chart(ChartType.GanttChart, new double[,] { { 1 } });
 			Assert.Equal(new[] { "SR_1037" }, Drawn<Text>(notGantt).Select(TextOf).ToArray());

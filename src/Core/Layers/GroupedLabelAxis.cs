@@ -180,7 +180,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					}
 					else if (!IsVertical && IsSecondaryAxis)
 					{
-						mbounds = new Rectangle(endMapping, labelMajorEnd, labelHeight, (labelMajorEnd-labelMinor));
+						mbounds = new Rectangle(endMapping, labelMajor, labelHeight, (labelMajorEnd-labelMajor));
 					}
 					else //primary non-vertical
 					{
@@ -268,10 +268,10 @@ namespace Infragistics.UltraChart.Core.Layers
 				}
 				else
 				{
-					Y = this.axisLineStart.Y;
+					Y = span_1;
 					Height = Math.Abs(span_2-span_1);
-					width = (int)Map(mapEnd+(double)0.5);
-					X = (int)Map(mapStart-(double)0.5)-width;
+					width = (int)(Map(mapEnd+(double)0.5)-Map(mapStart-(double)0.5));
+					X = (int)Map(mapStart-(double)0.5);
 				}
 
 				Rectangle stripLineRect = new Rectangle(X,Y,width,Height);

@@ -86,8 +86,9 @@ namespace Infragistics.UltraChart.Core.Layers
 			// through the space left: range 0 to 100 with window 20 to 40 gives scale 0.2 and
 			// scroll 20/80 = 0.25.
 			m_Scale = (double)WindowRange / (double)TotalRange;
-			// When the window covers the whole range, scale is 1 and this divides by zero.
-			m_Scroll = (m_WindowMinimum - _Minimum) / ((1.0 - m_Scale) * (double)TotalRange);
+			// When the window covers the whole range, scale is 1 and there is no space left to
+			// scroll through, so scroll is 0.
+			m_Scroll = m_Scale == 1.0 ? 0.0 : (m_WindowMinimum - _Minimum) / ((1.0 - m_Scale) * (double)TotalRange);
 		}
 
 		protected override void CorrectWindowMinMax()
@@ -183,8 +184,10 @@ namespace Infragistics.UltraChart.Core.Layers
 
 		private double logmapInverse(double d_i)
 		{
-			double logVal = d_i == 0 ? 1 : Math.Log(Math.Abs(d_i), LogBase);
-			return MapMinimum + MapRange * ((logVal - Exponent_min) / Exponent_Range);
+			// Undoes logmap: the coordinate's fraction of MapRange gives the exponent, and LogBase
+			// raised to it gives the data value.
+			double logVal = Exponent_min + Exponent_Range * ((d_i - MapMinimum) / MapRange);
+			return Math.Pow(LogBase, logVal);
 		}
 
 		public override bool ItemVisible(Object d_i)
