@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 
@@ -78,6 +79,22 @@ namespace Chart.Tests
 			Assert.True(symbols.All(s => s.point.X > 300), "the legend takes the right of the plot");
 			Assert.Equal(SymbolIconSize.Large, symbols[0].iconSize);
 			Assert.Equal(new[] { "0: ", "1: " }, scene.OfType<Text>().Select(t => Label(t).Substring(0, 3)).ToArray());
+
+			// rows with an empty group value draw as a series of their own, and chart text labels
+			// the points of every series
+			DataTable rows = new DataTable();
+			rows.Columns.Add("x", typeof(double));
+			rows.Columns.Add("y", typeof(double));
+			rows.Columns.Add("group", typeof(string));
+			rows.Rows.Add(1.0, 10.0, "a");
+			rows.Rows.Add(2.0, 20.0, "");
+			rows.Rows.Add(3.0, 30.0, "");
+			chart.ChartData.DataSource = rows;
+			chart.ScatterChart.ChartText.Add(new ChartTextAppearance());
+			chart.Legend.Visible = false;
+			scene = chart.Core.CreateSceneGraph(ColumnChartTests.Bounds);
+			Assert.Equal(new[] { 1, 2 }, scene.OfType<PointSet>().Select(p => p.points.Count(d => d != null)).OrderBy(n => n).ToArray());
+			Assert.Equal(3, scene.OfType<Text>().Count());
 		}
 
 		private static string Label(Text text)

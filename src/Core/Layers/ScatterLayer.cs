@@ -281,6 +281,8 @@ namespace Infragistics.UltraChart.Core.Layers
 						// The group key is read from raw data by row index, so filtered and raw
 						// rows must line up.
 						master = rawData.GetStringValue(j, appScatter.GroupByColumn).ToString();
+						// An empty group value is keyed as "_empty", as CreateSeriesHashtable keys it.
+						if (((string)master).Length == 0) master = "_empty";
 					}
 					if (!appScatter.UseGroupByColumn || ((string)master).Equals((string)series))
 					{
@@ -429,20 +431,20 @@ namespace Infragistics.UltraChart.Core.Layers
 					connector.Path = Path;
 					scene.Add((Primitive)connector);
 				}
-			}// End Loop over series 
 
-			// Labels are added only for the point set of the last series drawn.
-			for(int i=0; i<points.points.Length; ++i)
-			{
-				for(int t=0; t<appScatter.ChartText.Count; ++t)
+				// Labels are added for the points of each series after the series is drawn.
+				for(int i=0; i<points.points.Length; ++i)
 				{
-					// Text items are matched by row with column -2.
-					if ( points.points[i] != null && appScatter.ChartText[t].Match( points.points[i].Row, -2 ) && appScatter.ChartText[t].Visible )
+					for(int t=0; t<appScatter.ChartText.Count; ++t)
 					{
-						this.putText(points.points[i], scene, appScatter.ChartText[t]);
+						// Text items are matched by row with column -2.
+						if ( points.points[i] != null && appScatter.ChartText[t].Match( points.points[i].Row, -2 ) && appScatter.ChartText[t].Visible )
+						{
+							this.putText(points.points[i], scene, appScatter.ChartText[t]);
+						}
 					}
 				}
-			}
+			}// End Loop over series 
 
 			Debug.WriteLine("Ending ScatterLayer:FillSceneGraph", "UIRenderCycle");
 
