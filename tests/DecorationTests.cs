@@ -87,6 +87,12 @@ namespace Chart.Tests
 			Assert.True(side.Height > 2 * side.Width);
 			// centred along the height of the side band
 			Assert.InRange(side.Top + side.Height / 2, 40 + 255 / 2 - 6, 40 + 255 / 2 + 6);
+			// the left title reads upward, so Near starts it at the bottom of its band
+			Assert.Single(chart.Core.CreateSceneGraph(ColumnChartTests.Bounds).OfType<Text>(), t => t.GetLabelStyle().Orientation == TextOrientation.VerticalLeftFacing);
+			chart.TitleLeft.HorizontalAlign = StringAlignment.Near;
+			Rectangle near = Ink(Render(chart), new Rectangle(0, 40, 30, 255), Color.White);
+			Assert.InRange(near.Bottom, 40 + 255 - 10, 40 + 255);
+			chart.TitleLeft.HorizontalAlign = StringAlignment.Center;
 
 			chart.TitleTop.Text = "Sales 2024";
 			Assert.True(Same(image, Render(chart)));

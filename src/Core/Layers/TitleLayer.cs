@@ -204,7 +204,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			switch(location) 
 			{
 				case TitleLocation.Left: 
-					labelStyle.Orientation = TextOrientation.VerticalRightFacing;
+					labelStyle.Orientation = TextOrientation.VerticalLeftFacing;
 					break;
 				case TitleLocation.Right:
 					labelStyle.Orientation = TextOrientation.VerticalRightFacing;
@@ -225,9 +225,13 @@ namespace Infragistics.UltraChart.Core.Layers
 						p.Y += innerBounds.Height / 2;
 						break;
 					case StringAlignment.Far:
-						p.Y += innerBounds.Height;
+						if (location == TitleLocation.Right)
+							p.Y += innerBounds.Height;
 						break;
 					case StringAlignment.Near:
+						// The left title reads upward, so it starts at the bottom.
+						if (location == TitleLocation.Left)
+							p.Y += innerBounds.Height;
 						break;
 				}
 
