@@ -149,9 +149,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			byte fillStopOpacity, GradientStyle fillGradientStyle, PaintElementType elementType)
 		{
 			defaultPE = PaintElement.standardPE;
-			// Property setters run here before initFields would apply, so the stroke, hatch and
-			// wrap settings keep their CLR zero values rather than standardPE's, and each setter
-			// calls UpdateParentProperty during construction.
+			initFields();
+			// Each setter calls UpdateParentProperty during construction.
 			Fill = fill;
 			FillStopColor = fillStopColor;
 			FillOpacity = fillOpacity;
@@ -737,7 +736,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 		/// <summary>
 		/// FillImage takes priority over ImagePath. A path is loaded from disk on every call, so
-		/// each brush request opens the file again.
+		/// each brush request opens the file again; the caller disposes an image loaded this way.
 		/// </summary>
 		private Image GetImage()
 		{
@@ -990,13 +989,15 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public bool ShouldSerialize()
 		{
-			// FillStopOpacity, FillImage, ImagePath and ImageFitStyle are not consulted, so
-			// changing only those still reports that nothing needs serialising.
 			return ShouldSerializeElementType() ||
 				ShouldSerializeFill() || 
 				ShouldSerializeFillGradientStyle() || 
 				ShouldSerializeFillOpacity() || 
 				ShouldSerializeFillStopColor() || 
+				ShouldSerializeFillStopOpacity() || 
+				ShouldSerializeFillImage() || 
+				ShouldSerializeImagePath() || 
+				ShouldSerializeImageFitStyle() || 
 				ShouldSerializeStrokeWidth() || 
 				ShouldSerializeStrokeOpacity() || 
 				ShouldSerializeStroke() || 
@@ -1015,13 +1016,17 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetAll()
 		{
-			// ResetAll does not restore FillStopOpacity, ImageFitStyle, Texture,
-			// TextureApplication, FillImage, ImagePath or CustomBrush.
+			// ResetAll does not restore ImagePath or CustomBrush.
 			ResetElementType();
 			ResetFill();
 			ResetFillGradientStyle();
 			ResetFillOpacity();
 			ResetFillStopColor();
+			ResetFillStopOpacity();
+			ResetFillImage();
+			ResetImageFitStyle();
+			ResetTexture();
+			ResetTextureApplication();
 			ResetStrokeWidth();
 			ResetStrokeOpacity();
 			ResetStroke();
@@ -1033,8 +1038,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 		public static Pen GetPen(PaintElement ele)
 		{
-			// The pen colour takes Stroke's own alpha; StrokeOpacity is not applied here.
-			return new Pen(ele.stroke, (float)ele.stroke_width);
+			// StrokeOpacity caps Stroke's own alpha, so a transparent stroke stays transparent.
+			return new Pen(Color.FromArgb(Math.Min(ele.stroke.A, ele.stroke_opacity), ele.stroke), (float)ele.stroke_width);
 		}
 
 		private static Brush GetTextureBrush(Color fillColor, PaintElement ele)
@@ -1063,11 +1068,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				else
 					textureValues = TextureValues.Invert(TextureValues.FromPreset(ele.Texture));
 			}
-			// GetUpperBound returns the last index, not the length, so the bitmap is one pixel
-			// narrower and shorter than the texture array. For example, a 64x64 array yields a
-			// 63x63 bitmap, and the last row and column of texture values are never read.
-			int width = textureValues.GetUpperBound(1);
-			int height = textureValues.GetUpperBound(0);
+			// An image loaded from ImagePath is the caller's own copy; its values are read by now.
+			if (image != null && image != ele.FillImage)
+				image.Dispose();
+			int width = textureValues.GetLength(1);
+			int height = textureValues.GetLength(0);
 
 			bitmap = new Bitmap(width, height);
 
@@ -1125,7 +1130,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					}
 				}
 			}
-			return new TextureBrush(bitmap);
+			// The brush keeps its own copy of the bitmap.
+			TextureBrush textureBrush = new TextureBrush(bitmap);
+			bitmap.Dispose();
+			return textureBrush;
 		}
 
 		/// <summary>
@@ -1169,7 +1177,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					Image image = ele.GetImage();
 					if (image != null)
 					{
-						return new TextureBrush(image);
+						brush = new TextureBrush(image);
+						if (image != ele.FillImage)
+							image.Dispose();
+						return brush;
 						}
 					return Brushes.Transparent;
 				}
@@ -1331,6 +1342,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					if (img != null)
 					{
 						brush = new TextureBrush(img);
+						if (img != ele.FillImage)
+							img.Dispose();
 					}
 					else
 						return Brushes.Transparent;
@@ -1471,9 +1484,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			{
 				if (pd.IsBrowsable && !pd.IsReadOnly)
 				{
-					// This throws a NullReferenceException when a browsable, writable property
-					// holds null, such as FillImage when it is unset.
-					paintElement.SetAttribute(pd.Name, pd.GetValue(this).ToString());
+					// A property that holds null, such as FillImage when it is unset, is written as
+					// an empty attribute.
+					paintElement.SetAttribute(pd.Name, Convert.ToString(pd.GetValue(this)));
 				}
 			}			
 			return paintElement;
