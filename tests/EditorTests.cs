@@ -301,6 +301,20 @@ namespace Chart.Tests
 			((MenuItem)form.GetType().GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
 		}
 
+		/// <summary>
+		/// The colour the screen shows at the middle of the control once pending paints are done.
+		/// </summary>
+		private static int OnScreen(Control control)
+		{
+			Application.DoEvents();
+			using (Bitmap bitmap = new Bitmap(1, 1))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+					g.CopyFromScreen(control.PointToScreen(new Point(control.Width / 2, control.Height / 2)), Point.Empty, bitmap.Size);
+				return bitmap.GetPixel(0, 0).ToArgb();
+			}
+		}
+
 		private static string[] Shown(object component, PropertyGrid grid)
 		{
 			return TypeDescriptor.GetProperties(component, grid.BrowsableAttributes.Cast<Attribute>().ToArray())
@@ -369,12 +383,17 @@ namespace Chart.Tests
 					preview.DrawToBitmap(bitmap, preview.ClientRectangle);
 					Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(preview.Width / 2, preview.Height / 2).ToArgb());
 				}
-				GridHost.Find<CheckBox>(f, "showPreview").Checked = false;
-				Assert.False(GridHost.Find<GroupBox>(f, "previewGroupBox").Visible);
-
 				Click(f, "addPaintElementButton");
 				Assert.Equal(2, pes.Count);
 				Assert.Same(pes[1], GridHost.Find<PropertyGrid>(f).SelectedObject);
+				// Picking an element with the keys shows it in the preview on screen.
+				GridHost.Key(list, Keys.Up);
+				Assert.Equal(Color.Red.ToArgb(), OnScreen(preview));
+				GridHost.Key(list, Keys.Down);
+				Assert.NotEqual(Color.Red.ToArgb(), OnScreen(preview));
+
+				GridHost.Find<CheckBox>(f, "showPreview").Checked = false;
+				Assert.False(GridHost.Find<GroupBox>(f, "previewGroupBox").Visible);
 				Click(f, "upButton");
 				Click(f, "okButton");
 			};

@@ -549,6 +549,7 @@ namespace Infragistics.UltraChart.Resources.Editor
 			if ( paintElement != null )
 			{
 				this.currentPaintElementPropertyGrid.SelectedObject = paintElement;
+				this.previewPictureBox.Invalidate();
 			}
 		}
 
@@ -753,9 +754,9 @@ namespace Infragistics.UltraChart.Resources.Editor
 			PaintElement pe = this.currentPaintElementPropertyGrid.SelectedObject as PaintElement;
 			if ( pe != null )
 			{
-                // The brush is sized to the clip rectangle, so gradients and textures fit the area
-                // being repainted.
-                Brush brush = PaintElement.GetBrush( pe, e.ClipRectangle );
+                // The brush is sized to the whole preview, so a gradient or texture stays whole when
+                // only part of the preview is repainted.
+                Brush brush = PaintElement.GetBrush( pe, this.previewPictureBox.ClientRectangle );
                 // A transparent brush clears the area instead of filling, so no stale preview is
                 // left behind.
                 if ( brush != Brushes.Transparent )
