@@ -112,6 +112,16 @@ namespace Chart.Tests
 			Assert.Equal(new Point((int)Math.Round(x.Map(1.0)), (int)Math.Round(y.Map(2.0))), lines[1].p1);
 			Assert.Equal(new Rectangle(lines[1].p2.X - 3, lines[1].p2.Y - 2, 6, 4), boxes[5].rect);
 			Assert.Equal(6, boxes.Count);
+
+			// a box or callout without a text style draws its text in the default style
+			box.TextStyle = null;
+			CalloutAnnotation callout = new CalloutAnnotation();
+			callout.Text = "note";
+			callout.TextStyle = null;
+			callout.Location = At(LocationType.Pixels, 100, 100);
+			chart.Annotations.Annotations.Add(callout);
+			Assert.Equal(Centre(column), Centre(ColumnChartTests.Drawn<Box>(chart)[4]));
+			Assert.Single(ColumnChartTests.Drawn<Callout>(chart));
 		}
 
 		[Fact]

@@ -77,8 +77,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			}
 			else
 			{
-				// Measuring falls back to 12pt Arial when TextStyle is null. The render path later
-				// reads TextStyle.Orientation, so a null TextStyle still fails there.
+				// Measuring falls back to 12pt Arial when TextStyle is null; the render path falls
+				// back to a default LabelStyle.
 				textSize = Platform.GetStringSizePixels( this.Text, new Font( "Arial", 12f ) );
 			}
 
@@ -124,10 +124,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 			if ( this.PE != null )
 			{
-				// The box shares this annotation's PaintElement instead of copying it, so the
-				// stroke and gradient values set below are written back into PE and stay there
-				// between renders.
-				box.PE = this.PE;
+				// The box gets a copy of this annotation's PaintElement, so the stroke and gradient
+				// values set below do not stay in PE between renders.
+				box.PE = this.PE.Clone();
 
 				if ( this.Border != null )
 				{
@@ -150,8 +149,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 				box.lineStyle.DrawStyle = this.Border.DrawStyle;
 
-				// A raised border turns the shared PE into a Raise gradient for good. Turning
-				// Raised off later does not undo this, because nothing resets ElementType.
+				// A raised border turns the box's copy of PE into a Raise gradient.
 				if ( this.Border.Raised && box.PE != null )
 				{
 					box.PE.FillGradientStyle = GradientStyle.Raise;
@@ -166,7 +164,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				text.labelStyle = new LabelStyle();
 			}
 
-			if ( this.TextStyle.Orientation == TextOrientation.VerticalLeftFacing )
+			if ( text.labelStyle.Orientation == TextOrientation.VerticalLeftFacing )
 			{
 				// The box and text are rotated together about the render point, so the text stays
 				// centred in the box at any angle.
@@ -175,7 +173,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					scene
 					);
 			}
-			else if ( this.TextStyle.Orientation == TextOrientation.VerticalRightFacing )
+			else if ( text.labelStyle.Orientation == TextOrientation.VerticalRightFacing )
 			{
 				this.AddRotatedPrimitives( -90, renderPoint, 
 					new Primitive[] { box, text },
@@ -183,11 +181,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					
 					);
 			}
-			else if ( TextStyle.Orientation == TextOrientation.Custom )
+			else if ( text.labelStyle.Orientation == TextOrientation.Custom )
 			{
 				// The sign of RotationAngle is flipped here, while VerticalRightFacing uses -90.
 				// So a custom angle of 90 matches VerticalRightFacing.
-				this.AddRotatedPrimitives( -this.TextStyle.RotationAngle, renderPoint,
+				this.AddRotatedPrimitives( -text.labelStyle.RotationAngle, renderPoint,
 					new Primitive[]{ box, text },
 					scene
 					);

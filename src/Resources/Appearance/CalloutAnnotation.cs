@@ -428,12 +428,15 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			
 			Text text = new Text( bubbleRect, this.Text, this.TextStyle );
 
+			if ( text.labelStyle == null )
+			{
+				text.labelStyle = new LabelStyle();
+			}
+
 			// Bubbles with zero or negative size are skipped entirely. Text is forced to
 			// horizontal, so callouts never rotate.
 			if (bubbleRect.Width>0 && bubbleRect.Height>0)
 			{
-				// This assumes Text left labelStyle set. It differs from BoxAnnotation, which
-				// guards against null here.
 				text.labelStyle.Orientation = TextOrientation.Horizontal;
 
 				scene.Add(callout);								
