@@ -113,7 +113,7 @@ namespace Chart.Tests
 			}
 		}
 
-		private static IEnumerable<GridItem> Items(GridItem item)
+		internal static IEnumerable<GridItem> Items(GridItem item)
 		{
 			return new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(Items));
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 
 using Example;
 using Infragistics.UltraChart.Core;
@@ -148,6 +149,19 @@ namespace Chart.Tests
 			Assert.Single(ColumnChartTests.Drawn<Polyline>(chart));
 			// a part without a source of its own has nothing to draw
 			Assert.Equal("SR_1017", InvalidMessage(ColumnChartTests.Chart(ChartType.ScatterLineChart, table)));
+
+			// the window's grid shows the scatter part in bold when only its null handling changed
+			chart.ScatterLineChart.Scatter.NullHandling = NullHandling.DontPlot;
+			using (MainForm form = new MainForm(chart))
+			{
+				form.Show();
+				GridItem root = form.Controls.OfType<PropertyGrid>().Single().SelectedGridItem;
+				while (root.Parent != null)
+					root = root.Parent;
+				GridItem row = ColumnChartTests.Items(root).Single(i => i.Label == "ScatterLineChart");
+				row.Expanded = true;
+				Assert.True(row.GridItems["Scatter"].PropertyDescriptor.ShouldSerializeValue(chart.ScatterLineChart));
+			}
 
 			// the parts' setters redraw through the component rather than casting the appearance to it
 			chart.ScatterLineChart.Scatter = null;

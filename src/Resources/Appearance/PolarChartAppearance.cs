@@ -345,7 +345,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			// PolarChartAppearance reached through a ScatterChartAppearance reference runs only
 			// the base check. Inside the base check, ShouldSerializeConnectWithLines is virtual
 			// and resolves to the polar override.
-			return base.ShouldSerialize() || this.ShouldSerializeFillArea();
+			return base.ShouldSerialize() || this.ShouldSerializeFillArea() || this.ShouldSerializeFreeStandingAxis() || this.ShouldSerializeAngleUnit() || this.ShouldSerializeEnableLabelFlipping() || this.ShouldSerializeLabelFlippingStartAngle() || this.ShouldSerializeLabelFlippingEndAngle();
 		}
 
 		/// <summary>
@@ -363,9 +363,15 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			this.ResetColumnY();
 			this.ResetConnectWithLines();
 			this.ResetFillArea();
+			this.ResetFreeStandingAxis();
+			this.ResetAngleUnit();
+			this.ResetEnableLabelFlipping();
+			this.ResetLabelFlippingStartAngle();
+			this.ResetLabelFlippingEndAngle();
 			this.ResetGroupByColumn();
 			this.ResetIcon();
 			this.ResetIconSize();
+			this.ResetNullHandling();
 			this.ResetUseGroupByColumn();
 		}
 		#endregion ShouldSerialize and Reset Methods

@@ -496,7 +496,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			// True as soon as any member check, the spline or the chart text reports a non-default
 			// value. The checks short-circuit from left to right.
-			return this.ShouldSerializeCharacter() || this.ShouldSerializeCharacterFont() || this.ShouldSerializeColumnX() || this.ShouldSerializeColumnY() || this.ShouldSerializeConnectWithLines() || this.ShouldSerializeGroupByColumn() || this.ShouldSerializeIcon() || this.ShouldSerializeIconSize() || this.ShouldSerializeUseGroupByColumn() || splineAppearance.ShouldSerialize() || ShouldSerializeChartText();
+			return this.ShouldSerializeCharacter() || this.ShouldSerializeCharacterFont() || this.ShouldSerializeColumnX() || this.ShouldSerializeColumnY() || this.ShouldSerializeConnectWithLines() || this.ShouldSerializeGroupByColumn() || this.ShouldSerializeIcon() || this.ShouldSerializeIconSize() || this.ShouldSerializeNullHandling() || this.ShouldSerializeUseGroupByColumn() || splineAppearance.ShouldSerialize() || ShouldSerializeChartText();
 		}
 
 

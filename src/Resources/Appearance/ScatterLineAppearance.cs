@@ -11,8 +11,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		#region Member Variables
 
 		/// <summary>
-		/// All four stay null after the parameterless constructor. ShouldSerialize and the Reset
-		/// methods dereference them without a check.
+		/// Both constructors create all four. ShouldSerialize and the Reset methods dereference
+		/// them without a check.
 		/// </summary>
 		ScatterChartAppearance								scatterAppearance;
 		LineChartAppearance								lineAppearance;
@@ -24,7 +24,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// <summary>
 		/// Constructor of the ScatterLineAppearance object.
 		/// </summary>
-		public ScatterLineAppearance()  
+		public ScatterLineAppearance() : this( null )
 		{
 		}
 
@@ -136,6 +136,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			scatterAppearance.ResetGroupByColumn();
 			scatterAppearance.ResetIcon();
 			scatterAppearance.ResetIconSize();
+			scatterAppearance.ResetNullHandling();
 			scatterAppearance.ResetUseGroupByColumn();
 		} 
 		#endregion Scatter Properties
