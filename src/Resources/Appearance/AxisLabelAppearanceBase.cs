@@ -699,8 +699,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			// both are replaced below.
 			object o = this.MemberwiseClone();
 
-			(o as AxisLabelAppearance).labelStyle = this.labelStyle.Copy();
-			(o as AxisLabelAppearance).labelStyle.Font = (this.labelStyle.Font.Clone() as System.Drawing.Font);
+			(o as AxisLabelAppearanceBase).labelStyle = this.labelStyle.Copy();
+			(o as AxisLabelAppearanceBase).labelStyle.Font = (this.labelStyle.Font.Clone() as System.Drawing.Font);
 
 			return o;
 		}

@@ -96,9 +96,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					case AxisSeriesLabelFormat.Custom:
                     default:
                         // A space is appended so the string no longer equals the token or the
-                        // empty string and the getter reports Custom. Each repeated assignment
-                        // adds another space.
-                        this.FormatString = this.FormatString + " ";
+                        // empty string and the getter reports Custom; a custom string is kept.
+                        if ( this.Format != AxisSeriesLabelFormat.Custom )
+                            this.FormatString = this.FormatString + " ";
 						break;
 				}
 				UpdateParentProperty();

@@ -77,12 +77,12 @@ namespace Infragistics.UltraChart.Resources.Editor
 			
 			BrowsableForOffsetModeAttribute target = obj as BrowsableForOffsetModeAttribute;
 			// Any instance equals Default whatever its mode, so filtering with Default matches
-			// every property; otherwise modes must match exactly, unlike the fill and location
-			// attributes.
+			// every property; otherwise the modes must share a flag, as with the fill and
+			// location attributes.
 			return ( target != null &&
 				( 
 				( target == BrowsableForOffsetModeAttribute.Default ) ||
-				( this.OffsetMode == target.OffsetMode ) 
+				( ( this.OffsetMode & target.OffsetMode ) > 0 ) 
 				) );
 		}
 
