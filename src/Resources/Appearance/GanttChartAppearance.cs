@@ -42,9 +42,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			// triggers no redraw; it is switched back on once setup is done.
 			this._emptyPercentagesPE.SetNoUpdate( true );
 			this._emptyPercentagesPE.ElementType = PaintElementType.SolidFill;
-			// The constructor default is opaque white, while ResetEmptyPercentagesPE sets a
-			// transparent fill with zero opacity, so a reset does not bring back the constructed
-			// look.
+			// The default is opaque white, as ResetEmptyPercentagesPE sets it again.
 			this._emptyPercentagesPE.Fill = Color.White;
 			this._emptyPercentagesPE.FillOpacity = 255;
 			this._emptyPercentagesPE.SetNoUpdate( false );
@@ -271,8 +269,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			this.EmptyPercentagesPE = new PaintElement( this, "EmptyPercentagesPE" );
 			this.EmptyPercentagesPE.ElementType = PaintElementType.SolidFill;
-			this.EmptyPercentagesPE.FillOpacity = 0;
-			this.EmptyPercentagesPE.Fill = Color.Transparent;
+			this.EmptyPercentagesPE.Fill = Color.White;
+			this.EmptyPercentagesPE.FillOpacity = 255;
 		}
 
 		[ LocalizedDescription("SR_1045"),
@@ -449,6 +447,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			set
 			{
 				this._ownersLabelStyle = value;
+				// Ties the new style to this chart and property, as the constructor does.
+				this._ownersLabelStyle.component = this.component;
+				this._ownersLabelStyle.SetParentAppearance( this );
+				this._ownersLabelStyle.SetParentProperty( "OwnersLabelStyle" );
 				this.UpdateAll( false, true );
 			}
 		}
@@ -492,13 +494,13 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void Reset()
 		{
-			// Reset covers neither EmptyPercentagesPE nor the spacing fields' owners; each step
-			// goes through a setter and triggers its own UpdateAll.
+			// Each step goes through a setter and triggers its own UpdateAll.
 			this.ResetColumns();
 			this.ResetItemSpacing();
 			this.ResetSeriesSpacing();
 			this.ResetShowCompletePercentages();
 			this.ResetCompletePercentagesPE();
+			this.ResetEmptyPercentagesPE();
 			this.ResetShowLinks();
 			this.ResetLinkLineStyle();
 			this.ResetLinkLineColor();

@@ -136,7 +136,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void ResetLineDrawStyle()
 		{
-			this.LineDrawStyle = DefaultConstants.D_AxisLineStyle.DrawStyle;
+			this.LineDrawStyle = DefaultConstants.D_RadarDataLineStyle;
 		}
 
 
