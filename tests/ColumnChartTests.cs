@@ -126,7 +126,7 @@ namespace Chart.Tests
 			}
 		}
 
-		internal static IEnumerable<GridItem> Items(GridItem item)
+		private static IEnumerable<GridItem> Items(GridItem item)
 		{
 			return new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(Items));
 		}

@@ -427,7 +427,7 @@ namespace Chart.Tests
 		/// <summary>
 		/// The grid's row at the path of labels, its rows unfolded on the way; null when missing.
 		/// </summary>
-		private static GridItem Row(PropertyGrid grid, params string[] path)
+		internal static GridItem Row(PropertyGrid grid, params string[] path)
 		{
 			GridItem row = grid.SelectedGridItem;
 			while (row.Parent != null)

@@ -172,12 +172,8 @@ namespace Chart.Tests
 			using (MainForm form = new MainForm(chart))
 			{
 				form.Show();
-				GridItem root = form.Controls.OfType<PropertyGrid>().Single().SelectedGridItem;
-				while (root.Parent != null)
-					root = root.Parent;
-				GridItem row = ColumnChartTests.Items(root).Single(i => i.Label == "ScatterLineChart");
-				row.Expanded = true;
-				Assert.True(row.GridItems["Scatter"].PropertyDescriptor.ShouldSerializeValue(chart.ScatterLineChart));
+				GridItem row = EditorTests.Row(form.Controls.OfType<PropertyGrid>().Single(), "Misc", "ScatterLineChart", "Scatter");
+				Assert.True(row.PropertyDescriptor.ShouldSerializeValue(chart.ScatterLineChart));
 			}
 
 			// the parts' setters redraw through the component rather than casting the appearance to it
