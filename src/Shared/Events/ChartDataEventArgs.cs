@@ -106,8 +106,7 @@ namespace Infragistics.UltraChart.Shared.Events
 		{
 			// Produces text of the form ChartDataEventArgs[rowLabel, colLabel]@(row, col,
 			// layer)=value. For example, ChartDataEventArgs[Q1, Sales]@(0, 2, L1)=42.
-			string text = "ChartDataEventArgs[" + rowLabel.ToString() + ", " + colLabel.ToString() + "]@(" + row + ", " + col + ", " + layerID + ")=" + DataValue;
-			return text;
+			return "ChartDataEventArgs[" + rowLabel.ToString() + ", " + colLabel.ToString() + "]@(" + row + ", " + col + ", " + layerID + ")=" + DataValue;
 		}
 	}
 }
