@@ -118,10 +118,10 @@ namespace Infragistics.UltraChart.Data
                 #region UltraDataSource
                 else if (data.GetType().Name.IndexOf("UltraDataSource") > -1)
                 {
-                    IListSource ultaSource = (IListSource)data;
-                    IBindingList outList = (IBindingList)ultaSource.GetList();
-                    ITypedList typedLista = (ITypedList)outList;
-                    PropertyDescriptorCollection descc = typedLista.GetItemProperties(null);
+                    IListSource ultraSource = (IListSource)data;
+                    IBindingList outList = (IBindingList)ultraSource.GetList();
+                    ITypedList typedList = (ITypedList)outList;
+                    PropertyDescriptorCollection descc = typedList.GetItemProperties(null);
                     // The first property of the first row is taken to be the child band list whose
                     // rows are charted.
                     PropertyDescriptor curDesc = descc[0];
@@ -131,7 +131,7 @@ namespace Infragistics.UltraChart.Data
 
                     // Passing the property array as accessors returns the properties of the child
                     // band, which become the table columns.
-                    descc = typedLista.GetItemProperties(xpropDesc);
+                    descc = typedList.GetItemProperties(xpropDesc);
 
                     DataTable tempX = new DataTable();
                     foreach (PropertyDescriptor descX in descc)
@@ -141,9 +141,9 @@ namespace Infragistics.UltraChart.Data
                     
 					// Throws when the source has no rows.
 					object item = outList[0];
-					IBindingList mobile = (IBindingList) curDesc.GetValue(item);
+					IBindingList childList = (IBindingList) curDesc.GetValue(item);
 
-                    foreach(Object tempData in mobile)
+                    foreach(Object tempData in childList)
                     {
                         DataRow tempRow = tempX.NewRow();
                         foreach(PropertyDescriptor desc in descc)
