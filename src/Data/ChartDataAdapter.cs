@@ -148,8 +148,7 @@ namespace Infragistics.UltraChart.Data
                         DataRow tempRow = tempX.NewRow();
                         foreach(PropertyDescriptor desc in descc)
                         {
-                            Object tData = desc.GetValue(tempData);
-                            tempRow[desc.Name] = tData;
+                            tempRow[desc.Name] = desc.GetValue(tempData);
                         }
                         tempX.Rows.Add(tempRow);
                     }
