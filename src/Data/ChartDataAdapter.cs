@@ -214,7 +214,6 @@ namespace Infragistics.UltraChart.Data
                     ArrayToChartAdapter temp = null;
 
                     Type elementType = ((Array)data).GetType().GetElementType();
-                    int rank = ((Array)data).Rank;
 
                     // Only double, int, float and long arrays are charted; any other element type
                     // leaves the adapter null.
