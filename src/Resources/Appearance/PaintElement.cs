@@ -1393,7 +1393,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 									double diagonal = Math.Sqrt(((double)rect.Width * rect.Width) + ((double)rect.Height * rect.Height));
 									int size = (int)diagonal + 2;
 									Rectangle circleRect = rect;
-									circleRect.Inflate((size - (int)rect.Width) / 2, ((size - (int)rect.Height) / 2));
+									circleRect.Inflate((size - rect.Width) / 2, ((size - rect.Height) / 2));
 									gp.AddEllipse(circleRect);
 									break;
 								case GradientStyle.Rectangular:
@@ -1403,7 +1403,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 									Rectangle ellipseRect = rect;
 									int height = (int)(rect.Height * root2) + 2;
 									int width = (int)(rect.Width * root2) + 2;
-									ellipseRect.Inflate((width - (int)rect.Width) / 2, (height - (int)rect.Height) / 2);
+									ellipseRect.Inflate((width - rect.Width) / 2, (height - rect.Height) / 2);
 									gp.AddEllipse(ellipseRect);
 									break;
 								case GradientStyle.None:
