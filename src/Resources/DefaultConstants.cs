@@ -176,7 +176,7 @@ namespace Infragistics.UltraChart.Resources
 		/// <summary>
 		/// Default fit of the chart background image.
 		/// </summary>
-		public const ImageFitStyle D_BackImageFitStyle = (ImageFitStyle)0;
+		public const ImageFitStyle D_BackImageFitStyle = ImageFitStyle.Stretched;
 
 		#endregion Background
 
@@ -269,7 +269,7 @@ namespace Infragistics.UltraChart.Resources
 		/// <summary>
 		/// Default unit of polar angles.
 		/// </summary>
-		public const AngleUnit DefAngleUnit = (AngleUnit)0;
+		public const AngleUnit DefAngleUnit = AngleUnit.Degrees;
 
 		#endregion Polar chart
 
