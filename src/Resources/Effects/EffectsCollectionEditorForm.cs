@@ -483,12 +483,12 @@ namespace Infragistics.UltraChart.Resources.Effects
 
 			if ( this.Effects != null )
 			{
-				string effectsString = this.Effects.Component.GetType().ToString();
+				string componentTypeName = this.Effects.Component.GetType().ToString();
 
 				// The chart type is picked from the component's type name. Adding one browsable
 				// attribute keeps the grid to properties marked for that chart kind. Example: with
 				// 1 existing attribute the array has 2 entries, and the new one goes at index 1.
-				if (effectsString.IndexOf ("UltraWebChart") >= 0 )
+				if (componentTypeName.IndexOf ("UltraWebChart") >= 0 )
 				{
 					if ( this.currentEffectPropertyGrid.BrowsableAttributes != null )
 					{
@@ -499,7 +499,7 @@ namespace Infragistics.UltraChart.Resources.Effects
 						this.currentEffectPropertyGrid.BrowsableAttributes = new AttributeCollection ( oAttributes );
 					}
 				}
-				else if ( effectsString.IndexOf ("UltraWinChart") >= 0)
+				else if ( componentTypeName.IndexOf ("UltraWinChart") >= 0)
 				{
 					if ( this.currentEffectPropertyGrid.BrowsableAttributes != null )
 					{
