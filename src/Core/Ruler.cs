@@ -149,16 +149,16 @@ namespace Infragistics.UltraChart.Core
         /// <returns>Double representation.</returns>
         private double linear( object d_i )
         {
-            double featherLeaver;
+            double windowRange;
             double retVal = 0;
 
             // A zero window range divides by zero here and gives infinity or NaN rather than
             // throwing, because the arithmetic is on doubles.
-            featherLeaver = NumericOf( WindowRange );
+            windowRange = NumericOf( WindowRange );
 
             // Example: map 0..500, window 10..60, value 35 gives 0 + 500 * (35 - 10) / 50 = 250.
             retVal = MapMinimum + MapRange * 
-                (NumericOf(d_i) - NumericOf( m_WindowMinimum )) / featherLeaver;
+                (NumericOf(d_i) - NumericOf( m_WindowMinimum )) / windowRange;
 
             return retVal;
         }
