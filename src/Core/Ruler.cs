@@ -923,10 +923,10 @@ namespace Infragistics.UltraChart.Core
                     }
 
 					// These counters cap the major and minor loops at 10000 and 1000 iterations,
-					// so a tiny step cannot freeze the loop. scanbar is never reset, so the minor
+					// so a tiny step cannot freeze the loop. hscanmax is never reset, so the minor
 					// tick budget is shared across all decades.
 					int scanmax = 10000;
-					int scanbar = 1000;
+					int hscanmax = 1000;
 					double min = ExponentWindowMin;
 					double max = ExponentWindowMax;
 					double vtickval = min;
@@ -951,20 +951,20 @@ namespace Infragistics.UltraChart.Core
 
 							// The minor step is a tenth of the linear gap between two majors.
 							// Example: between 10 and 100 the minors fall at 19, 28, 37 and so on.
-							object htick_i = InverseNumericOf( 
+							object hinterval_i = InverseNumericOf( 
 								(NumericOf(tickval_i) - NumericOf(ptickval_i))/10.0);
-							object tickhoriz_i;
+							object htickval_i;
 
-							tickhoriz_i = Add(ptickval_i, htick_i);
-							vhtickval = Math.Log( NumericOf(tickhoriz_i), LogBase);
+							htickval_i = Add(ptickval_i, hinterval_i);
+							vhtickval = Math.Log( NumericOf(htickval_i), LogBase);
 							// Minor ticks, up to ten between.
-							while ( (Compare(tickhoriz_i, tickval_i) < 0) &&
+							while ( (Compare(htickval_i, tickval_i) < 0) &&
 								(vhtickval < max) &&
-								((--scanbar) > 0) )
+								((--hscanmax) > 0) )
 							{
-								AtMinor(tickhoriz_i, Map(tickhoriz_i));
-								vhtickval = Math.Log( NumericOf(tickhoriz_i), LogBase);	
-								tickhoriz_i = Add( tickhoriz_i, htick_i );
+								AtMinor(htickval_i, Map(htickval_i));
+								vhtickval = Math.Log( NumericOf(htickval_i), LogBase);	
+								htickval_i = Add( htickval_i, hinterval_i );
 
 							}
 
