@@ -832,7 +832,7 @@ namespace Infragistics.UltraChart.Core
 		public void GenerateTicks()
 		{
 			object interval = null, hinterval = null;
-            double dummy;
+            double percentInterval;
 			object zeroTick = null;
 
 			double ticklength = 1;
@@ -853,13 +853,13 @@ namespace Infragistics.UltraChart.Core
 							hinterval = InverseNumericOf(NumericOf(_TickInterval) / 2.0);
 							break;
 						case AxisTickStyle.Percentage:
-                            dummy = NumericOf( TotalRange ) * _TickPercentage / 100.0;
-                            if ( dummy < double.Epsilon)
+                            percentInterval = NumericOf( TotalRange ) * _TickPercentage / 100.0;
+                            if ( percentInterval < double.Epsilon)
                             {
                                 throw ( new Exception("Very small tick interval"));
                             }
-							interval = InverseNumericOf(dummy);
-							hinterval = InverseNumericOf(dummy / 2.0);
+							interval = InverseNumericOf(percentInterval);
+							hinterval = InverseNumericOf(percentInterval / 2.0);
 							break;
 					}
 					break;
@@ -882,12 +882,12 @@ namespace Infragistics.UltraChart.Core
 
 			if (_ZeroAlign)
 			{
-                double other;
+                double product;
 
                 // A negative product means Minimum and Maximum lie on opposite sides of zero, so
                 // the ticks are offset to land on zero.
-                other = NumericOf( Multiply(Minimum, Maximum) );
-                if ( other < 0.0 )
+                product = NumericOf( Multiply(Minimum, Maximum) );
+                if ( product < 0.0 )
                 {
                     zeroTick = InverseNumericOf( Math.Abs( NumericOf(Minimum) ) % NumericOf(interval) );
                 }
