@@ -975,7 +975,8 @@ namespace Infragistics.UltraChart.Core
 		}
 
 		/// <summary>
-		/// Stub-adding
+		/// Called by GenerateTicks for each major tick; this default writes the tick's value and
+		/// screen coordinate to the console.
 		/// </summary>
 		/// <param name="val">Value of major timestroke.</param>
 		public virtual void AtMajor(object val, double mappedValue)
@@ -984,7 +985,8 @@ namespace Infragistics.UltraChart.Core
 		}
 
 		/// <summary>
-		/// Stub-adding
+		/// Called by GenerateTicks for each minor tick; this default writes the tick's value and
+		/// screen coordinate to the console.
 		/// </summary>
 		/// <param name="val">Value of minor timestroke.</param>
 		public virtual void AtMinor(object val, double mappedValue)
