@@ -118,7 +118,7 @@ namespace Infragistics.UltraChart.Core
 		public int SetDataItem(int itemCount, int inSetCount, int interSeriesSpacing, int interBarSpacing, int totalWidth, int item_i)
 		{
 			// which series am I in ?
-			double featherItem = this.SetDataItemWidth( itemCount, inSetCount, 
+			double itemWidth = this.SetDataItemWidth( itemCount, inSetCount, 
 				interSeriesSpacing, interBarSpacing, totalWidth );
 			// The guard comes after SetDataItemWidth has applied its own one, so a zero set count
 			// is treated as 1 everywhere.
@@ -134,18 +134,18 @@ namespace Infragistics.UltraChart.Core
 			double course = 
 				(interSeriesSpacing * setid + 
 				interBarSpacing * (inSetCount - 1) * setid
-				+ item_i) * featherItem;
+				+ item_i) * itemWidth;
 
 
 			int innerset = item_i % inSetCount;
 
-			double cheese = featherItem * interBarSpacing * innerset;
-			return (int)(course + cheese);
+			double innerOffset = itemWidth * interBarSpacing * innerset;
+			return (int)(course + innerOffset);
 		}
 
 		public int SetDataSet(int itemCount, int inSetCount, int interSeriesSpacing, int interBarSpacing, int totalWidth, int item_i)
 		{
-			double featherItem = this.SetDataItemWidth( itemCount, inSetCount, 
+			double itemWidth = this.SetDataItemWidth( itemCount, inSetCount, 
 				interSeriesSpacing, interBarSpacing, totalWidth );
 			if ( inSetCount == 0 )
 			{
@@ -157,7 +157,7 @@ namespace Infragistics.UltraChart.Core
 			double course = 
 				(interSeriesSpacing * setid + 
 				interBarSpacing * (inSetCount - 1) * setid
-				+ item_i) * featherItem;
+				+ item_i) * itemWidth;
 
 			return (int)(course);
 		}
@@ -182,8 +182,8 @@ namespace Infragistics.UltraChart.Core
 
 			// Integer totalWidth divided by a double course gives a fractional width. Example: 260
 			// / 13 = 20.
-			double featherItem = totalWidth / course;
-			return featherItem;
+			double itemWidth = totalWidth / course;
+			return itemWidth;
 		}
 
 		public float DateDataDate(DateTime startDate, DateTime endDate, float totalWidth, DateTime d_i)
@@ -191,9 +191,9 @@ namespace Infragistics.UltraChart.Core
 			long minTick = startDate.Ticks;
 			long maxTick = endDate.Ticks;
 			long i_tick = d_i.Ticks;
-			long featherTick = maxTick - minTick;
+			long tickRange = maxTick - minTick;
 			
-			if (featherTick == 0)
+			if (tickRange == 0)
 			{
 				return (0);
 			}
@@ -201,7 +201,7 @@ namespace Infragistics.UltraChart.Core
 			{
 				// The tick product is a long, converted to float before multiplying, so large tick
 				// counts lose precision rather than overflow.
-				return (((i_tick - minTick) * totalWidth) / featherTick);
+				return (((i_tick - minTick) * totalWidth) / tickRange);
 			}
 		}
 		public Color Data2Color(Color startColor, Color endColor, double DataMax, double DataMin, double val)
@@ -356,7 +356,7 @@ namespace Infragistics.UltraChart.Core
 		public int SetDataItem(int itemCount, int inSetCount, int interSeriesSpacing, int interBarSpacing, int totalWidth, int item_i)
 		{
 			// which series am I in ?
-			double featherItem = this.SetDataItemWidth( itemCount, inSetCount, 
+			double itemWidth = this.SetDataItemWidth( itemCount, inSetCount, 
 				interSeriesSpacing, interBarSpacing, totalWidth );
 			if ( inSetCount == 0 )
 			{
@@ -368,18 +368,18 @@ namespace Infragistics.UltraChart.Core
 			double course = 
 				(interSeriesSpacing * setid + 
 				interBarSpacing * (inSetCount - 1) * setid
-				+ item_i) * featherItem;
+				+ item_i) * itemWidth;
 
 
 			int innerset = item_i % inSetCount;
 
-			double cheese = featherItem * interBarSpacing * innerset;
-			return (int)(course + cheese);
+			double innerOffset = itemWidth * interBarSpacing * innerset;
+			return (int)(course + innerOffset);
 		}
 
 		public int SetDataSet(int itemCount, int inSetCount, int interSeriesSpacing, int interBarSpacing, int totalWidth, int item_i)
 		{
-			double featherItem = this.SetDataItemWidth( itemCount, inSetCount, 
+			double itemWidth = this.SetDataItemWidth( itemCount, inSetCount, 
 				interSeriesSpacing, interBarSpacing, totalWidth );
 			if ( inSetCount == 0 )
 			{
@@ -391,7 +391,7 @@ namespace Infragistics.UltraChart.Core
 			double course = 
 				(interSeriesSpacing * setid + 
 				interBarSpacing * (inSetCount - 1) * setid
-				+ item_i) * featherItem;
+				+ item_i) * itemWidth;
 
 			return (int)(course);
 		}
@@ -412,8 +412,8 @@ namespace Infragistics.UltraChart.Core
 				course = 1;
 			}
 
-			double featherItem = totalWidth / course;
-			return featherItem;
+			double itemWidth = totalWidth / course;
+			return itemWidth;
 		}
 
 		public float DateDataDate(DateTime startDate, DateTime endDate, float totalWidth, DateTime d_i)
@@ -421,14 +421,14 @@ namespace Infragistics.UltraChart.Core
 			long minTick = startDate.Ticks;
 			long maxTick = endDate.Ticks;
 			long i_tick = d_i.Ticks;
-			long featherTick = maxTick - minTick; 
-			if (featherTick == 0)
+			long tickRange = maxTick - minTick; 
+			if (tickRange == 0)
 			{
 				return (0);
 			}
 			else
 			{
-				return (((i_tick - minTick) * totalWidth) / featherTick);
+				return (((i_tick - minTick) * totalWidth) / tickRange);
 			}
 		}
 		public Color Data2Color(Color startColor, Color endColor, double DataMax, double DataMin, double val)
