@@ -514,7 +514,7 @@ namespace Infragistics.UltraChart.Core.Annotations
 			// add in the browsable attributes
 			if (this.Annotations != null)
 			{
-				// Build an array two sizes larger than needed by three slots: the grid's current
+				// Build an array with three slots more than the grid has attributes: the grid's current
 				// browsable attributes first, then one filter each for offset mode, location type
 				// and paint element type. Each filter starts with every flag set, so all
 				// properties show until an annotation is selected. For example, one existing
