@@ -149,16 +149,16 @@ namespace Infragistics.UltraChart.Core
         /// <returns>Double representation.</returns>
         private double linear( object d_i )
         {
-            double featherLeaver;
+            double windowRange;
             double retVal = 0;
 
             // A zero window range divides by zero here and gives infinity or NaN rather than
             // throwing, because the arithmetic is on doubles.
-            featherLeaver = NumericOf( WindowRange );
+            windowRange = NumericOf( WindowRange );
 
             // Example: map 0..500, window 10..60, value 35 gives 0 + 500 * (35 - 10) / 50 = 250.
             retVal = MapMinimum + MapRange * 
-                (NumericOf(d_i) - NumericOf( m_WindowMinimum )) / featherLeaver;
+                (NumericOf(d_i) - NumericOf( m_WindowMinimum )) / windowRange;
 
             return retVal;
         }
@@ -832,7 +832,7 @@ namespace Infragistics.UltraChart.Core
 		public void GenerateTicks()
 		{
 			object interval = null, hinterval = null;
-            double dummy;
+            double percentInterval;
 			object zeroTick = null;
 
 			double ticklength = 1;
@@ -853,13 +853,13 @@ namespace Infragistics.UltraChart.Core
 							hinterval = InverseNumericOf(NumericOf(_TickInterval) / 2.0);
 							break;
 						case AxisTickStyle.Percentage:
-                            dummy = NumericOf( TotalRange ) * _TickPercentage / 100.0;
-                            if ( dummy < double.Epsilon)
+                            percentInterval = NumericOf( TotalRange ) * _TickPercentage / 100.0;
+                            if ( percentInterval < double.Epsilon)
                             {
                                 throw ( new Exception("Very small tick interval"));
                             }
-							interval = InverseNumericOf(dummy);
-							hinterval = InverseNumericOf(dummy / 2.0);
+							interval = InverseNumericOf(percentInterval);
+							hinterval = InverseNumericOf(percentInterval / 2.0);
 							break;
 					}
 					break;
@@ -882,12 +882,12 @@ namespace Infragistics.UltraChart.Core
 
 			if (_ZeroAlign)
 			{
-                double other;
+                double product;
 
                 // A negative product means Minimum and Maximum lie on opposite sides of zero, so
                 // the ticks are offset to land on zero.
-                other = NumericOf( Multiply(Minimum, Maximum) );
-                if ( other < 0.0 )
+                product = NumericOf( Multiply(Minimum, Maximum) );
+                if ( product < 0.0 )
                 {
                     zeroTick = InverseNumericOf( Math.Abs( NumericOf(Minimum) ) % NumericOf(interval) );
                 }
@@ -923,10 +923,10 @@ namespace Infragistics.UltraChart.Core
                     }
 
 					// These counters cap the major and minor loops at 10000 and 1000 iterations,
-					// so a tiny step cannot freeze the loop. scanbar is never reset, so the minor
+					// so a tiny step cannot freeze the loop. hscanmax is never reset, so the minor
 					// tick budget is shared across all decades.
 					int scanmax = 10000;
-					int scanbar = 1000;
+					int hscanmax = 1000;
 					double min = ExponentWindowMin;
 					double max = ExponentWindowMax;
 					double vtickval = min;
@@ -951,20 +951,20 @@ namespace Infragistics.UltraChart.Core
 
 							// The minor step is a tenth of the linear gap between two majors.
 							// Example: between 10 and 100 the minors fall at 19, 28, 37 and so on.
-							object htick_i = InverseNumericOf( 
+							object hinterval_i = InverseNumericOf( 
 								(NumericOf(tickval_i) - NumericOf(ptickval_i))/10.0);
-							object tickhoriz_i;
+							object htickval_i;
 
-							tickhoriz_i = Add(ptickval_i, htick_i);
-							vhtickval = Math.Log( NumericOf(tickhoriz_i), LogBase);
+							htickval_i = Add(ptickval_i, hinterval_i);
+							vhtickval = Math.Log( NumericOf(htickval_i), LogBase);
 							// Minor ticks, up to ten between.
-							while ( (Compare(tickhoriz_i, tickval_i) < 0) &&
+							while ( (Compare(htickval_i, tickval_i) < 0) &&
 								(vhtickval < max) &&
-								((--scanbar) > 0) )
+								((--hscanmax) > 0) )
 							{
-								AtMinor(tickhoriz_i, Map(tickhoriz_i));
-								vhtickval = Math.Log( NumericOf(tickhoriz_i), LogBase);	
-								tickhoriz_i = Add( tickhoriz_i, htick_i );
+								AtMinor(htickval_i, Map(htickval_i));
+								vhtickval = Math.Log( NumericOf(htickval_i), LogBase);	
+								htickval_i = Add( htickval_i, hinterval_i );
 
 							}
 
@@ -975,7 +975,8 @@ namespace Infragistics.UltraChart.Core
 		}
 
 		/// <summary>
-		/// Stub-adding
+		/// Called by GenerateTicks for each major tick; this default writes the tick's value and
+		/// screen coordinate to the console.
 		/// </summary>
 		/// <param name="val">Value of major timestroke.</param>
 		public virtual void AtMajor(object val, double mappedValue)
@@ -984,7 +985,8 @@ namespace Infragistics.UltraChart.Core
 		}
 
 		/// <summary>
-		/// Stub-adding
+		/// Called by GenerateTicks for each minor tick; this default writes the tick's value and
+		/// screen coordinate to the console.
 		/// </summary>
 		/// <param name="val">Value of minor timestroke.</param>
 		public virtual void AtMinor(object val, double mappedValue)
