@@ -27,7 +27,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		protected override void ValidateDataForChart()
 		{
 			base.ValidateDataForChart();
-			int type, type2, type3;
+			int columnX, columnY, columnZ;
 			int numOfColumns = data.GetColumnCount();
 
 			IChartDataFilter dataFilter = data as IChartDataFilter;
@@ -38,25 +38,25 @@ namespace Infragistics.UltraChart.Core.Layers
 			{
 				if (scatterChartAppearance != null)
 				{
-					type = dataFilter.GetFilteredColumnNumber(scatterChartAppearance.ColumnX);				
-					type2 = dataFilter.GetFilteredColumnNumber(scatterChartAppearance.ColumnY);				
+					columnX = dataFilter.GetFilteredColumnNumber(scatterChartAppearance.ColumnX);				
+					columnY = dataFilter.GetFilteredColumnNumber(scatterChartAppearance.ColumnY);				
 					// Scatter charts have no Z column. 0 keeps the shared range check below from
 					// failing for it.
-					type3 = 0;
+					columnZ = 0;
 				}
 				else if (bubbleChartAppearance != null)
 				{			
-					type = dataFilter.GetFilteredColumnNumber(bubbleChartAppearance.ColumnX);				
-					type2 = dataFilter.GetFilteredColumnNumber(bubbleChartAppearance.ColumnY);				
-					type3 = dataFilter.GetFilteredColumnNumber(bubbleChartAppearance.ColumnZ);				
+					columnX = dataFilter.GetFilteredColumnNumber(bubbleChartAppearance.ColumnX);				
+					columnY = dataFilter.GetFilteredColumnNumber(bubbleChartAppearance.ColumnY);				
+					columnZ = dataFilter.GetFilteredColumnNumber(bubbleChartAppearance.ColumnZ);				
 				}
 				else
 					return;
 
 				// An index of -1 or one beyond the filtered column count means a configured column
 				// was filtered away or does not exist.
-				if (type >= numOfColumns || type2 >= numOfColumns || type3 >= numOfColumns || 
-					type == -1 || type2 == -1 || type3 == -1)
+				if (columnX >= numOfColumns || columnY >= numOfColumns || columnZ >= numOfColumns || 
+					columnX == -1 || columnY == -1 || columnZ == -1)
 				{
 					dataIsValid = false;
 					return;
@@ -110,19 +110,19 @@ namespace Infragistics.UltraChart.Core.Layers
 				ScatterChartAppearance scatterChartAppearance = GetAppearance() as ScatterChartAppearance;
 				BubbleChartAppearance bubbleChartAppearance = GetAppearance() as BubbleChartAppearance;
 
-				int type, type2, type3;
+				int columnX, columnY, columnZ;
 				if (scatterChartAppearance != null)
 				{
-					type = scatterChartAppearance.ColumnX;				
-					type2 = scatterChartAppearance.ColumnY;				
+					columnX = scatterChartAppearance.ColumnX;				
+					columnY = scatterChartAppearance.ColumnY;				
 					// -1 marks the missing Z column for scatter charts.
-					type3 = -1;
+					columnZ = -1;
 				}
 				else if (bubbleChartAppearance != null)
 				{			
-					type = bubbleChartAppearance.ColumnX;				
-					type2 = bubbleChartAppearance.ColumnY;				
-					type3 = bubbleChartAppearance.ColumnZ;				
+					columnX = bubbleChartAppearance.ColumnX;				
+					columnY = bubbleChartAppearance.ColumnY;				
+					columnZ = bubbleChartAppearance.ColumnZ;				
 				}
 				else
 					return;
@@ -132,33 +132,33 @@ namespace Infragistics.UltraChart.Core.Layers
 				// real data.
 				if (p.GetSwapRowsAndColumns())
 				{
-					if (!p.IsColumnIncluded(type))
-						type = p.GetRealRowNumber(type);
-					if (!p.IsColumnIncluded(type2))
-						type2 = p.GetRealRowNumber(type2);
-					if (!p.IsColumnIncluded(type3))
-						type3 = p.GetRealRowNumber(type3);
+					if (!p.IsColumnIncluded(columnX))
+						columnX = p.GetRealRowNumber(columnX);
+					if (!p.IsColumnIncluded(columnY))
+						columnY = p.GetRealRowNumber(columnY);
+					if (!p.IsColumnIncluded(columnZ))
+						columnZ = p.GetRealRowNumber(columnZ);
 				}
 				else
 				{
-					if (!p.IsColumnIncluded(type))
-						type = p.GetRealColumnNumber(type);
-					if (!p.IsColumnIncluded(type2))
-						type2 = p.GetRealColumnNumber(type2);
-					if (!p.IsColumnIncluded(type3))
-						type3 = p.GetRealColumnNumber(type3);
+					if (!p.IsColumnIncluded(columnX))
+						columnX = p.GetRealColumnNumber(columnX);
+					if (!p.IsColumnIncluded(columnY))
+						columnY = p.GetRealColumnNumber(columnY);
+					if (!p.IsColumnIncluded(columnZ))
+						columnZ = p.GetRealColumnNumber(columnZ);
 				}
 				if (scatterChartAppearance != null)
 				{
 					// Scatter writes the backing fields, while bubble goes through the properties.
-					scatterChartAppearance.columnXVar = type;
-					scatterChartAppearance.columnYVar = type2;
+					scatterChartAppearance.columnXVar = columnX;
+					scatterChartAppearance.columnYVar = columnY;
 				}
 				else if (bubbleChartAppearance != null)
 				{
-					bubbleChartAppearance.ColumnX = type;
-					bubbleChartAppearance.ColumnY = type2;
-					bubbleChartAppearance.ColumnZ = type3;
+					bubbleChartAppearance.ColumnX = columnX;
+					bubbleChartAppearance.ColumnY = columnY;
+					bubbleChartAppearance.ColumnZ = columnZ;
 				}
 			}
 		}
