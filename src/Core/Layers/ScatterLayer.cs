@@ -140,12 +140,12 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			// Get properties
 			int col = appScatter.ColumnX;
-			int aColumn = appScatter.ColumnY;
+			int columnY = appScatter.ColumnY;
 			// Demo data uses fixed X and Y columns instead of the appearance settings.
 			if (data is ChartDemoData)
 			{
 				col = DefaultConstants.D_ScatterChartColumnX;
-				aColumn = DefaultConstants.D_ScatterChartColumnY;
+				columnY = DefaultConstants.D_ScatterChartColumnY;
 			}
 			else if (data is IChartDataFilter)
 			{
@@ -153,12 +153,12 @@ namespace Infragistics.UltraChart.Core.Layers
 				// Appearance columns refer to the unfiltered data and are mapped to their filtered
 				// position here. If either is filtered out, columns 0 and 1 are used.
 				col = filteredData.GetFilteredColumnNumber(appScatter.ColumnX);
-				aColumn = filteredData.GetFilteredColumnNumber(appScatter.ColumnY);
-				if (col == -1 || aColumn == -1)
+				columnY = filteredData.GetFilteredColumnNumber(appScatter.ColumnY);
+				if (col == -1 || columnY == -1)
 				{
 					//Something is wrong in the filter
 					col = 0;
-					aColumn = 1;
+					columnY = 1;
 				}
 			}
 			double scatterChartSpacingPercent = 5;
@@ -166,20 +166,20 @@ namespace Infragistics.UltraChart.Core.Layers
 			// X & Y max and mins
 			X.Maximum = data.GetDataMaxColumn(col);
 			X.Minimum = data.GetDataMinColumn(col);
-			Y.Maximum = data.GetDataMaxColumn(aColumn);
-			Y.Minimum = data.GetDataMinColumn(aColumn);
+			Y.Maximum = data.GetDataMaxColumn(columnY);
+			Y.Minimum = data.GetDataMinColumn(columnY);
 
 			switch(Y.RangeType)
 			{
 				case Infragistics.UltraChart.Shared.Styles.AxisRangeType.Automatic:
-					Y.Maximum = data.GetDataMaxColumn(aColumn);
-					Y.Minimum = data.GetDataMinColumn(aColumn);
+					Y.Maximum = data.GetDataMaxColumn(columnY);
+					Y.Minimum = data.GetDataMinColumn(columnY);
 					// TotalRange is read after the data min and max are set, so the 5 percent pad
 					// is measured on the data span. Data from 10 to 30 becomes an axis from 9 to
 					// 31.
 					double barKludge2 = scatterChartSpacingPercent * (double)Y.TotalRange / 100.0;
-					Y.Maximum = data.GetDataMaxColumn(aColumn) + barKludge2;
-					Y.Minimum = data.GetDataMinColumn(aColumn) - barKludge2;		
+					Y.Maximum = data.GetDataMaxColumn(columnY) + barKludge2;
+					Y.Minimum = data.GetDataMinColumn(columnY) - barKludge2;		
 					break;
 				case Infragistics.UltraChart.Shared.Styles.AxisRangeType.Custom:
 					Y.Maximum = Y.RangeMax;
@@ -248,7 +248,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			it.MoveNext();
 
 			// Loop over series
-			object master = data.GetColumnLabel(aColumn);
+			object master = data.GetColumnLabel(columnY);
 			object series = "";
 			int countSeries = 1;
 			for (int s = 0; s < seriesCount; s++)
@@ -286,11 +286,11 @@ namespace Infragistics.UltraChart.Core.Layers
 					}
 					if (!appScatter.UseGroupByColumn || ((string)master).Equals((string)series))
 					{
-						if (X.ItemVisible((object)data.GetValue((int)j, (int) col)) && Y.ItemVisible((object)data.GetValue((int)j, (int) aColumn)))
+						if (X.ItemVisible((object)data.GetValue((int)j, (int) col)) && Y.ItemVisible((object)data.GetValue((int)j, (int) columnY)))
 						{		
 							// KLUDGE - Violates encapsulation to work around bug upwards the call stack--------------------
 							x = data.GetObjectValue((int)j, (int) col);
-							y = data.GetObjectValue((int)j, (int) aColumn);
+							y = data.GetObjectValue((int)j, (int) columnY);
 							switch (nullHandler)
 							{
 								case NullHandling.DontPlot:
@@ -307,14 +307,14 @@ namespace Infragistics.UltraChart.Core.Layers
 									break;
 							}
 							pt[p] = new DataPoint();
-							pt[p].point = MapPoint(X, Y, x, y, aColumn);
+							pt[p].point = MapPoint(X, Y, x, y, columnY);
 							pt[p].Row = j;
 							pt[p].Column = col;
 							pt[p].Caps = PCaps.Outline|PCaps.Fill|PCaps.Highlight;
 							pt[p].Chart = this.ChartCore.ChartType;
 							pt[p].Layer = this;
 							pt[p].Value = new object[2] { data.GetValue((int)j, (int) col),
-															data.GetValue((int)j, (int) aColumn)};
+															data.GetValue((int)j, (int) columnY)};
 							p++;	//Increment master index
 						}
 					}
