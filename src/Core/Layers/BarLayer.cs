@@ -116,7 +116,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			// no of bars, spacing between them, and the spacings between the cluster.
 			int totalPixelWidth =  rowCount * columnCount + (rowCount - 1) * seriesSpacing + (columnCount - 1) * barSpacing *rowCount;
-			int max2 = 0, min2 = 0, mapMax = 0, min3 = 0, max3 = 0, max4 = 0;
+			int startRow = 0, startColumn = 0, endRow = 0, axisMax = 0, endColumn = 0, max4 = 0;
 			int i, j, k;
 			// Range types other than Automatic and Custom leave the Y axis bounds as they were.
 			switch (yAxis.RangeType)
@@ -126,36 +126,36 @@ namespace Infragistics.UltraChart.Core.Layers
 					yAxis.Minimum = 0;
 					break;
 				case AxisRangeType.Custom:
-					max2 = 0;
-					min2 = (int)yAxis.RangeMin;
+					startRow = 0;
+					startColumn = (int)yAxis.RangeMin;
 					// Counts how many whole column groups RangeMin steps over, leaving the
 					// remainder in i.
-					for (i = min2; i > columnCount; i = i - columnCount)
-						max2++;
-					mapMax = rowCount - 1;
-					max3 = (int)yAxis.RangeMax;
-					for (j = max3; j > columnCount; j = j - columnCount)
-						mapMax++;
-					min3 = 0;
-					min2 = i;
+					for (i = startColumn; i > columnCount; i = i - columnCount)
+						startRow++;
+					endRow = rowCount - 1;
+					endColumn = (int)yAxis.RangeMax;
+					for (j = endColumn; j > columnCount; j = j - columnCount)
+						endRow++;
+					axisMax = 0;
+					startColumn = i;
 					// Adds up slot units from the first visible row to the last visible one. The
 					// first row counts only the columns after the remainder offset, and every row
 					// adds one series gap.
-					for (k = max2; k < mapMax; k++)
+					for (k = startRow; k < endRow; k++)
 					{
-						if (min2 >= 0)
+						if (startColumn >= 0)
 						{
-							min3 = min3 + ((columnCount - min2 - 1) * (barSpacing + 1));
-							min2 = -1;
+							axisMax = axisMax + ((columnCount - startColumn - 1) * (barSpacing + 1));
+							startColumn = -1;
 						}
 						else
-							min3 = min3 + columnCount * (barSpacing + 1);
+							axisMax = axisMax + columnCount * (barSpacing + 1);
 
-						min3 = min3 + seriesSpacing;
+						axisMax = axisMax + seriesSpacing;
 					}
 					// Adds the partial last row, using the remainder that RangeMax left in j.
-					min3 = min3 + (columnCount - j - 1) * (barSpacing + 1);
-					yAxis.Maximum = min3;
+					axisMax = axisMax + (columnCount - j - 1) * (barSpacing + 1);
+					yAxis.Maximum = axisMax;
 					yAxis.Minimum = 0;
 					break;
 			}
@@ -327,17 +327,17 @@ namespace Infragistics.UltraChart.Core.Layers
 					yAxis.Minimum = 0;
 					break;
 				case AxisRangeType.Custom:
-					int min2 = 0;
+					int startRow = 0;
 					for (int i = (int)yAxis.RangeMin; i > rowCount; i = i - rowCount)
-						min2++;
-					int mapMax = rowCount - 1;
+						startRow++;
+					int endRow = rowCount - 1;
 					for (int j = (int)yAxis.RangeMax; j > rowCount; j = j - rowCount)
-						mapMax++;
+						endRow++;
 
 					// The number of rows shown times one unit each, plus a bar gap between each
 					// pair of rows.
-					int axisMax = appearance.BarSpacing * (mapMax - min2);
-					axisMax = axisMax + (mapMax - min2 + 1);
+					int axisMax = appearance.BarSpacing * (endRow - startRow);
+					axisMax = axisMax + (endRow - startRow + 1);
 					yAxis.Maximum = axisMax;
 					yAxis.Minimum = 0;
 					break;

@@ -207,14 +207,14 @@ namespace Infragistics.UltraChart.Core.Layers
 				}
 				case AxisRangeType.Custom:
 				{
-					int min2 = 0;
+					int startRow = 0;
 					// Custom range: each full step of rowCount above the custom bound adds one row
 					// to the effective count.
-					for (int i=(int)xAxis.RangeMin; i>rowCount; i-=rowCount) min2++;
-                    int max2 = rowCount-1;
-					for (int i= (int) xAxis.RangeMax ; i>rowCount; i-=rowCount) max2++;
+					for (int i=(int)xAxis.RangeMin; i>rowCount; i-=rowCount) startRow++;
+                    int endRow = rowCount-1;
+					for (int i= (int) xAxis.RangeMax ; i>rowCount; i-=rowCount) endRow++;
 
-					int effectiveRowCount = max2-min2;
+					int effectiveRowCount = endRow-startRow;
 					int effectiveNumColumns  = columnAppearance.ColumnSpacing * effectiveRowCount;
 					// Effective slots are spacing times gaps plus one per row; e.g. 3 gaps with
 					// spacing 2 give 6 + 4 = 10.
