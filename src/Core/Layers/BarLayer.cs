@@ -116,7 +116,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			// no of bars, spacing between them, and the spacings between the cluster.
 			int totalPixelWidth =  rowCount * columnCount + (rowCount - 1) * seriesSpacing + (columnCount - 1) * barSpacing *rowCount;
-			int startRow = 0, startColumn = 0, endRow = 0, axisMax = 0, endColumn = 0, max4 = 0;
+			int startRow = 0, startColumn = 0, endRow = 0, axisMax = 0, endColumn = 0;
 			int i, j, k;
 			// Range types other than Automatic and Custom leave the Y axis bounds as they were.
 			switch (yAxis.RangeType)
