@@ -372,7 +372,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						for ( int i = 0; i < columnAppearance.ChartText.Count; i++)
 						{
 							if (columnAppearance.ChartText[i].Match(r.Row, r.Column) && columnAppearance.ChartText[i].Visible)
-								putText(r, scene, (ChartTextAppearance) columnAppearance.ChartText[i]);
+								putText(r, scene, columnAppearance.ChartText[i]);
 						}
 					}
 				}
@@ -577,7 +577,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						{
 							if (columnAppearance.ChartText[i].Match(row, column) && columnAppearance.ChartText[i].Visible
 								&& (!useminmax || (datamin <= dataValue && datamax >= dataValue)))
-								putText(rechteck, scene, (ChartTextAppearance) columnAppearance.ChartText[i]);
+								putText(rechteck, scene, columnAppearance.ChartText[i]);
 						}
 
 					}

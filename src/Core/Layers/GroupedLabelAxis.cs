@@ -261,8 +261,8 @@ namespace Infragistics.UltraChart.Core.Layers
 				{
 					// Half a unit is added at each end so the strip covers whole rows and not just
 					// row centres.
-					Y = (int)Map(mapEnd+(double)0.5);
-					Height = (int)(Map(mapStart - (double)0.5)-Y);
+					Y = (int)Map(mapEnd+0.5);
+					Height = (int)(Map(mapStart - 0.5)-Y);
 					X = this.axisLineStart.X;
 					width = Math.Abs(span_2- span_1);
 				}
@@ -270,8 +270,8 @@ namespace Infragistics.UltraChart.Core.Layers
 				{
 					Y = span_1;
 					Height = Math.Abs(span_2-span_1);
-					width = (int)(Map(mapEnd+(double)0.5)-Map(mapStart-(double)0.5));
-					X = (int)Map(mapStart-(double)0.5);
+					width = (int)(Map(mapEnd+0.5)-Map(mapStart-0.5));
+					X = (int)Map(mapStart-0.5);
 				}
 
 				Rectangle stripLineRect = new Rectangle(X,Y,width,Height);

@@ -113,7 +113,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		{
 			// Interval in axis units for labels of itemWidth pixels: 100 units over 500 pixels
 			// with 50 pixel labels gives 10.
-			WindowInterval = (double)TotalRange * ((double)itemWidth) / totalWidth;
+			WindowInterval = (double)TotalRange * itemWidth / totalWidth;
 		}
 
 		public override Object WindowRange

@@ -286,11 +286,11 @@ namespace Infragistics.UltraChart.Core.Layers
 					}
 					if (!appScatter.UseGroupByColumn || ((string)master).Equals((string)series))
 					{
-						if (X.ItemVisible((object)data.GetValue((int)j, (int) col)) && Y.ItemVisible((object)data.GetValue((int)j, (int) columnY)))
+						if (X.ItemVisible((object)data.GetValue(j, col)) && Y.ItemVisible((object)data.GetValue(j, columnY)))
 						{		
 							// KLUDGE - Violates encapsulation to work around bug upwards the call stack--------------------
-							x = data.GetObjectValue((int)j, (int) col);
-							y = data.GetObjectValue((int)j, (int) columnY);
+							x = data.GetObjectValue(j, col);
+							y = data.GetObjectValue(j, columnY);
 							switch (nullHandler)
 							{
 								case NullHandling.DontPlot:
@@ -313,8 +313,8 @@ namespace Infragistics.UltraChart.Core.Layers
 							pt[p].Caps = PCaps.Outline|PCaps.Fill|PCaps.Highlight;
 							pt[p].Chart = this.ChartCore.ChartType;
 							pt[p].Layer = this;
-							pt[p].Value = new object[2] { data.GetValue((int)j, (int) col),
-															data.GetValue((int)j, (int) columnY)};
+							pt[p].Value = new object[2] { data.GetValue(j, col),
+															data.GetValue(j, columnY)};
 							p++;	//Increment master index
 						}
 					}
@@ -327,7 +327,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					s1 = series.ToString().Trim();
 				}
 				
-				if (s1.Length > (int) 0) 
+				if (s1.Length > 0) 
 				{
 					s1 = series.ToString();
 				}
@@ -401,7 +401,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				points.Layer = this;
 				points.Row = s;
 				points.Column = col;
-				scene.Add((Primitive)points);
+				scene.Add(points);
 
 				// increment the iterator used for the series names
 				it.MoveNext();
@@ -429,7 +429,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					connector.lineStyle.DrawStyle = appScatter.LineAppearance.DrawStyle;
 					connector.PE.StrokeWidth   = appScatter.LineAppearance.Thickness; 
 					connector.Path = Path;
-					scene.Add((Primitive)connector);
+					scene.Add(connector);
 				}
 
 				// Labels are added for the points of each series after the series is drawn.

@@ -170,7 +170,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						// row's value.
 						tempPointAll2.Row = prevrow;
 						tempPointAll2.Column = colDependent;
-						tempPointAll2.Chart = (ChartType)((fillIn)? ChartType.StackArea: ChartType.StackLine);
+						tempPointAll2.Chart = (fillIn)? ChartType.StackArea: ChartType.StackLine;
 
 						tempPointAll2.Layer = this;
 	
@@ -181,7 +181,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						tempPointAll.Value = xx;
 						tempPointAll.Row = i;
 						tempPointAll.Column = colDependent;
-						tempPointAll.Chart = (ChartType)((fillIn)? ChartType.StackArea: ChartType.StackLine);
+						tempPointAll.Chart = (fillIn)? ChartType.StackArea: ChartType.StackLine;
 
 						tempPointAll.Layer = this;
 	
@@ -196,7 +196,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						tempPointAll.Value = xx;
 						tempPointAll.Row = i;
 						tempPointAll.Column = colDependent;
-						tempPointAll.Chart = (ChartType)((fillIn)? ChartType.StackArea: ChartType.StackLine);
+						tempPointAll.Chart = (fillIn)? ChartType.StackArea: ChartType.StackLine;
 
 						tempPointAll.Layer = this;
 	
@@ -223,7 +223,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				lineStyle.MidPointAnchors = chartApp.MidPointAnchors;
 
 				Polyline p = new Polyline(plot, lineStyle);
-				p.Chart = (ChartType)((fillIn)? ChartType.StackArea: ChartType.StackLine);
+				p.Chart = (fillIn)? ChartType.StackArea: ChartType.StackLine;
 			
 				p.PE.StrokeWidth = chartApp.Thickness;
 				Color pLine = colorModel.getOutlineColor(0,colDependent, 0);
