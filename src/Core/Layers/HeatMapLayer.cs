@@ -276,7 +276,7 @@ namespace Infragistics.UltraChart.Core.Layers {
 			}
 		}
 
-		private void putText(Point b1, SceneGraph scene, ChartTextAppearance chartTextAppearance, object val) {
+		private void putText(Point point, SceneGraph scene, ChartTextAppearance chartTextAppearance, object val) {
 			string format = chartTextAppearance.ItemFormatString;
 			// The value goes into the shared environment so the format string's keywords expand to
 			// it; it stays there until the next label overwrites it.
@@ -287,7 +287,6 @@ namespace Infragistics.UltraChart.Core.Layers {
 			labelStyle.FontColor = chartTextAppearance.FontColor;
 			labelStyle.VerticalAlign = chartTextAppearance.VerticalAlign;
 			labelStyle.HorizontalAlign = chartTextAppearance.HorizontalAlign;
-			Point point = b1;
 			Text t = new Text(point, labelText, labelStyle);
 			scene.Add(t);
 		}
