@@ -258,20 +258,20 @@ namespace Infragistics.UltraChart.Core.Layers
 
 
 
-			double currentDataValueSign = 0.0d; 
+			double baseline = 0.0d; 
 
            // The baseline is zero unless all values lie on one side of it, in which case it is the
            // range edge nearest zero.
            if( max < 0)
 			{
-				currentDataValueSign = max;
+				baseline = max;
 			}
 			else if(min >0)
 			{
-				currentDataValueSign = min;
+				baseline = min;
 			}
 			Point zero = new Point
-				((int) xAxis.Map(1),(int) yAxis.Map(currentDataValueSign));
+				((int) xAxis.Map(1),(int) yAxis.Map(baseline));
 
 			#endregion // Axis Calculation
 
