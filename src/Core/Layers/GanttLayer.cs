@@ -80,7 +80,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			// Starts at 0.5 and advances in the same order as GroupedLabelAxis.FillSceneGraph, so
 			// each bar lands on its item's label; change both together.
 			double n = 0.5;
-			int maxRow = 0;
+			int itemIndex = 0;
 			GanttDataSource ds = GanttData;
 			for (int i=0;i<ds.Series.Count;i++)
 			{
@@ -95,17 +95,17 @@ namespace Infragistics.UltraChart.Core.Layers
 						int mapX1 = (int)x.Map(te.Start);
 						// Holds a width, not an end coordinate: the mapped end minus the mapped
 						// start.
-						int mapX2 = (int)(x.Map(te.End) - mapX1);
-						Rectangle r = new Rectangle(mapX1,mapY,mapX2,barHeight);
+						int mapWidth = (int)(x.Map(te.End) - mapX1);
+						Rectangle r = new Rectangle(mapX1,mapY,mapWidth,barHeight);
 						Box b = new Box(r);
 						b.Row = i;
-						// maxRow is a running item index across all series, so Column is global
+						// itemIndex counts items across all series, so Column is global
 						// while Row is the series index.
-						b.Column = maxRow;
+						b.Column = itemIndex;
 						b.Caps = PCaps.All;
 						b.Layer = this;
 						b.Chart = ChartType.GanttChart;
-						Color col = this.ChartColorModel.getFillColor(i,maxRow,te.Length.Ticks);
+						Color col = this.ChartColorModel.getFillColor(i,itemIndex,te.Length.Ticks);
 						b.PE.Fill = col;
 						b.PE.FillOpacity = col.A;
 						b.Value = new DateTime[] { te.Start, te.End };
@@ -132,7 +132,7 @@ namespace Infragistics.UltraChart.Core.Layers
 							scene.Add(emptyBox);
 						}
 					}
-					maxRow++;
+					itemIndex++;
 					n++;
 					// No item spacing is added after the last item of a series; half-spacings
 					// before and after the series stand in for it.
