@@ -211,7 +211,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			}
 		}
 
-		#region Property - [...]
+		#region Property - GanttData
 
 		public GanttDataSource GanttData
 		{
@@ -219,7 +219,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			set { _ganttData = value; }
 		}
 
-		#endregion Property - [...]
+		#endregion Property - GanttData
 
 		public override void SetupDataFilter()
 		{
