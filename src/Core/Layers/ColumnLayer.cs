@@ -284,7 +284,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			for (int row=0; row < rowCount; row++)
 			{
 				accumulated	= 0;
-				double totAccumulated = 1.0D;
+				double stackMultiplier = 1.0D;
 
 				// Positive stacks are pinned to start at zero, negative stacks to end at zero;
 				// this resets the axis on every row.
@@ -296,14 +296,14 @@ namespace Infragistics.UltraChart.Core.Layers
 					// axis maximum; e.g. max 50 and row total 25 give a factor of 2. A row total
 					// of zero keeps the factor at 1.
 					if(stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, row) != 0)
-						totAccumulated = max / ColumnLayer.getStackedValueForColumnSeries(data, row);
+						stackMultiplier = max / ColumnLayer.getStackedValueForColumnSeries(data, row);
 				}
 				else
 				{
 					max = 0;
 					yAxis.Maximum = max;
 					if(stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, row) != 0)
-						totAccumulated = getStackedMinNegativeSeries(data) / ColumnLayer.getStackedValueForColumnSeries(data, row);
+						stackMultiplier = getStackedMinNegativeSeries(data) / ColumnLayer.getStackedValueForColumnSeries(data, row);
 
 				}
 
@@ -330,7 +330,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					bottom = topCoordY;
 
 					// below is where we do the behind the scenes work to insure that the stacked columns look correct.
-					topCoordY = (int) yAxis.Map(accumulated * totAccumulated);
+					topCoordY = (int) yAxis.Map(accumulated * stackMultiplier);
 
 					Box rechteck = null;
 					// Boxes are built from the top edge when the running sum is positive and from
