@@ -207,14 +207,14 @@ namespace Infragistics.UltraChart.Core.Layers
 				}
 				case AxisRangeType.Custom:
 				{
-					int min2 = 0;
+					int startRow = 0;
 					// Custom range: each full step of rowCount above the custom bound adds one row
 					// to the effective count.
-					for (int i=(int)xAxis.RangeMin; i>rowCount; i-=rowCount) min2++;
-                    int max2 = rowCount-1;
-					for (int i= (int) xAxis.RangeMax ; i>rowCount; i-=rowCount) max2++;
+					for (int i=(int)xAxis.RangeMin; i>rowCount; i-=rowCount) startRow++;
+                    int endRow = rowCount-1;
+					for (int i= (int) xAxis.RangeMax ; i>rowCount; i-=rowCount) endRow++;
 
-					int effectiveRowCount = max2-min2;
+					int effectiveRowCount = endRow-startRow;
 					int effectiveNumColumns  = columnAppearance.ColumnSpacing * effectiveRowCount;
 					// Effective slots are spacing times gaps plus one per row; e.g. 3 gaps with
 					// spacing 2 give 6 + 4 = 10.
@@ -258,20 +258,20 @@ namespace Infragistics.UltraChart.Core.Layers
 
 
 
-			double currentDataValueSign = 0.0d; 
+			double baseline = 0.0d; 
 
            // The baseline is zero unless all values lie on one side of it, in which case it is the
            // range edge nearest zero.
            if( max < 0)
 			{
-				currentDataValueSign = max;
+				baseline = max;
 			}
 			else if(min >0)
 			{
-				currentDataValueSign = min;
+				baseline = min;
 			}
 			Point zero = new Point
-				((int) xAxis.Map(1),(int) yAxis.Map(currentDataValueSign));
+				((int) xAxis.Map(1),(int) yAxis.Map(baseline));
 
 			#endregion // Axis Calculation
 
@@ -284,7 +284,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			for (int row=0; row < rowCount; row++)
 			{
 				accumulated	= 0;
-				double totAccumulated = 1.0D;
+				double stackMultiplier = 1.0D;
 
 				// Positive stacks are pinned to start at zero, negative stacks to end at zero;
 				// this resets the axis on every row.
@@ -296,14 +296,14 @@ namespace Infragistics.UltraChart.Core.Layers
 					// axis maximum; e.g. max 50 and row total 25 give a factor of 2. A row total
 					// of zero keeps the factor at 1.
 					if(stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, row) != 0)
-						totAccumulated = max / ColumnLayer.getStackedValueForColumnSeries(data, row);
+						stackMultiplier = max / ColumnLayer.getStackedValueForColumnSeries(data, row);
 				}
 				else
 				{
 					max = 0;
 					yAxis.Maximum = max;
 					if(stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, row) != 0)
-						totAccumulated = getStackedMinNegativeSeries(data) / ColumnLayer.getStackedValueForColumnSeries(data, row);
+						stackMultiplier = getStackedMinNegativeSeries(data) / ColumnLayer.getStackedValueForColumnSeries(data, row);
 
 				}
 
@@ -330,7 +330,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					bottom = topCoordY;
 
 					// below is where we do the behind the scenes work to insure that the stacked columns look correct.
-					topCoordY = (int) yAxis.Map(accumulated * totAccumulated);
+					topCoordY = (int) yAxis.Map(accumulated * stackMultiplier);
 
 					Box rechteck = null;
 					// Boxes are built from the top edge when the running sum is positive and from
@@ -372,7 +372,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						for ( int i = 0; i < columnAppearance.ChartText.Count; i++)
 						{
 							if (columnAppearance.ChartText[i].Match(r.Row, r.Column) && columnAppearance.ChartText[i].Visible)
-								putText(r, scene, (ChartTextAppearance) columnAppearance.ChartText[i]);
+								putText(r, scene, columnAppearance.ChartText[i]);
 						}
 					}
 				}
@@ -577,7 +577,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						{
 							if (columnAppearance.ChartText[i].Match(row, column) && columnAppearance.ChartText[i].Visible
 								&& (!useminmax || (datamin <= dataValue && datamax >= dataValue)))
-								putText(rechteck, scene, (ChartTextAppearance) columnAppearance.ChartText[i]);
+								putText(rechteck, scene, columnAppearance.ChartText[i]);
 						}
 
 					}
