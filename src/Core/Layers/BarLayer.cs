@@ -365,6 +365,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				float ceiling = 0;
 
 				double stackMultiplyer = 1.0;
+				float rowTotal = ColumnLayer.getStackedValueForColumnSeries(data, rowCounter);
 
 				// Positive data is anchored at 0 on the left, negative data at 0 on the right.
 				// Complete scales each row so its total reaches the axis extreme; a row that sums
@@ -373,15 +374,15 @@ namespace Infragistics.UltraChart.Core.Layers
 				{
 					dataMin = 0;
 					xAxis.Minimum = dataMin;
-					if (stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, rowCounter) != 0)
-						stackMultiplyer = dataMax / ColumnLayer.getStackedValueForColumnSeries(data, rowCounter);
+					if (stackStyle == StackStyle.Complete && rowTotal != 0)
+						stackMultiplyer = dataMax / rowTotal;
 				}
 				else
 				{
 					dataMax = 0;
 					xAxis.Maximum = dataMax;
-					if (stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, rowCounter) != 0)
-						stackMultiplyer = ColumnLayer.getStackedMinNegativeSeries(data) / ColumnLayer.getStackedValueForColumnSeries(data, rowCounter);
+					if (stackStyle == StackStyle.Complete && rowTotal != 0)
+						stackMultiplyer = ColumnLayer.getStackedMinNegativeSeries(data) / rowTotal;
 				}
 
 				// Rows are placed from the top down, so row 0 takes the highest slot.
@@ -429,7 +430,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					box2.Value = (object)ceiling;
 					box2.Path = Path;
 					
-					box2.AccumulatedElementsValue = ColumnLayer.getStackedValueForColumnSeries( data, rowCounter );
+					box2.AccumulatedElementsValue = rowTotal;
 					box2.Layer = this;
 					boxes.Add(box2);
 				}

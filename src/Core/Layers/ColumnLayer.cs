@@ -285,6 +285,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			{
 				accumulated	= 0;
 				double stackMultiplier = 1.0D;
+				float rowTotal = getStackedValueForColumnSeries(data, row);
 
 				// Positive stacks are pinned to start at zero, negative stacks to end at zero;
 				// this resets the axis on every row.
@@ -295,15 +296,15 @@ namespace Infragistics.UltraChart.Core.Layers
 					// 100% scaling: multiplies each running sum so the row's total reaches the
 					// axis maximum; e.g. max 50 and row total 25 give a factor of 2. A row total
 					// of zero keeps the factor at 1.
-					if(stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, row) != 0)
-						stackMultiplier = max / ColumnLayer.getStackedValueForColumnSeries(data, row);
+					if(stackStyle == StackStyle.Complete && rowTotal != 0)
+						stackMultiplier = max / rowTotal;
 				}
 				else
 				{
 					max = 0;
 					yAxis.Maximum = max;
-					if(stackStyle == StackStyle.Complete && ColumnLayer.getStackedValueForColumnSeries(data, row) != 0)
-						stackMultiplier = getStackedMinNegativeSeries(data) / ColumnLayer.getStackedValueForColumnSeries(data, row);
+					if(stackStyle == StackStyle.Complete && rowTotal != 0)
+						stackMultiplier = getStackedMinNegativeSeries(data) / rowTotal;
 
 				}
 
@@ -355,7 +356,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 					rechteck.Value			= accumulated;
 					rechteck.Path			= Path;
-					rechteck.AccumulatedElementsValue = getStackedValueForColumnSeries(this.data,row);
+					rechteck.AccumulatedElementsValue = rowTotal;
 
 					rechteckList.Add(rechteck);
 				}
